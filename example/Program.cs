@@ -1,0 +1,66 @@
+// The start: does the host's part for the game's scripts on the stand-in engine, as a scene
+// would. It builds the first scene, mainMenu, then plays the taps and keys given as arguments:
+// the name of a menu element (play, settings, music, returnMenu, ...), the label of an on-screen
+// button (Yes, No, Ok), or key:NAME. After each it steps about a second and prints the screen.
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using UnityEngine.Analytics;
+using UnityEngine.SceneManagement;
+
+static class Program
+{
+	static int loads, ads, events, urls;
+
+	static void Main(string[] args)
+	{
+		PlayerPrefs.UseFile("playerprefs.txt");
+		Engine.sceneBuilder = Build;
+		SceneManager.SetActive("mainMenu");
+		Build("mainMenu");
+		Engine.Step(60);
+		Show("start");
+		foreach (string tap in args)
+		{
+			if (tap.StartsWith("key:"))
+			{
+				Input.Hold(tap.Substring(4));
+				Engine.Step();
+				Input.Release(tap.Substring(4));
+			}
+			else if (Engine.Element(tap) is GUIElement element)
+				Engine.Tap(element);
+			else
+				GUI.Press(tap);
+			Engine.Step(60);
+			Show(tap);
+			if (Application.quitRequested)
+				break;
+		}
+	}
+
+	// Builds a scene's objects the plainest way the scripts allow.
+	static void Build(string scene)
+	{
+		new GameObject("Loading").AddComponent<loadingScreen>();
+		if (scene == "mainMenu")
+		{
+			var remote = new GameObject("unityRemote").AddComponent<unityRemote>();
+			Engine.Spawn<mainMenu>("mainMenu").actualizacion = remote;
+		}
+	}
+
+	static void Show(string after)
+	{
+		Console.WriteLine("== " + after + " (scene " + SceneManager.GetActiveScene().name + ")");
+		foreach (string line in Engine.ScreenLines())
+			Console.WriteLine("  " + line);
+		foreach (string s in SceneManager.loads.Skip(loads)) Console.WriteLine("  scene load: " + s);
+		foreach (string s in Advertisement.shows.Skip(ads)) Console.WriteLine("  ad shown " + s);
+		foreach (var e in Analytics.events.Skip(events)) Console.WriteLine("  analytics event: " + e.name);
+		foreach (string s in Application.openedURLs.Skip(urls)) Console.WriteLine("  opened URL: " + s);
+		if (Application.quitRequested) Console.WriteLine("  quit");
+		(loads, ads, events, urls) = (SceneManager.loads.Count, Advertisement.shows.Count, Analytics.events.Count, Application.openedURLs.Count);
+	}
+}
