@@ -70,7 +70,7 @@ public class powerLaser : MonoBehaviour {
 				// loops.
 				if(!laserSound.isPlaying && !(timer >= 1.4f))
 					laserSound.Play();
-				else if(!laserSound2.isPlaying)
+				else if(timer >= 1.4f && !laserSound2.isPlaying)
 					laserSound2.Play();
 			}
 			else
