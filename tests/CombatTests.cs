@@ -191,6 +191,23 @@ public class CombatTests : Scene
 		Assert.False(e.mirar);
 	}
 
+	[Fact]
+	public void TypeOnePatrolsThePlanetInLevel1UntilAlerted()
+	{
+		SceneManager.SetActive("level1");
+		Player(new Vector3(600, 0, 500));
+		var far = Enemy(1, new Vector3(1000, 0, 0));
+		var near = Enemy(1, new Vector3(200, 0, 0));
+		Engine.Step(60);
+		Assert.InRange(far.transform.position.magnitude, 960, 980);
+		Assert.Equal(200, near.transform.position.magnitude, 2);
+		Assert.Equal(5, Vector3.Angle(Vector3.right, near.transform.position), 1);
+		Assert.Null(GameObject.Find("disparoE"));
+		near.mirar = true;
+		Engine.Step();
+		Assert.NotNull(GameObject.Find("disparoE"));
+	}
+
 	[Theory]
 	[InlineData(8, "suelo", true)]
 	[InlineData(1, "enemigo", true)]
@@ -220,6 +237,25 @@ public class CombatTests : Scene
 		Assert.False(e);
 		Assert.True(Radar.llamada);
 		Assert.Equal(new Vector3(0, 5, 0), GameObject.Find("gema(Clone)").transform.position);
+	}
+
+	[Fact]
+	public void TurretsDropAMineralOneTimeInTwenty()
+	{
+		SceneManager.SetActive("level1");
+		Player(new Vector3(500, 0, 100));
+		for (int i = 0; i < 100; i++)
+		{
+			var e = Engine.Spawn<scriptEnemigo>("enemy");
+			e.tag = "enemigo";
+			e.enemigoTipo = 2;
+			e.transform.position = new Vector3(i * 5, 0, 0);
+			e.restaVida = 0;
+			e.mineral.tag = "mineral";
+		}
+		Engine.Step(20);
+		Assert.InRange(GameObject.FindGameObjectsWithTag("mineral").Count(g => g.name == "mineral(Clone)"), 1, 12);
+		Assert.Empty(GameObject.FindGameObjectsWithTag("enemigo"));
 	}
 
 	[Fact]
@@ -421,6 +457,24 @@ public class CombatTests : Scene
 		Assert.Equal(11, mainMenu.coins);
 		Assert.Equal("Credits: 11", r.credits.text);
 		Assert.Equal(new Vector2(1184, 300), Blip());
+	}
+
+	[Fact]
+	public void RadarArrowPointsAtTheNearestEnemyForFiveSeconds()
+	{
+		SceneManager.SetActive("level1");
+		scriptVistas.contador = 1;
+		Player(new Vector3(0, 0, -500));
+		Enemy(0, new Vector3(100, 0, 0));
+		Enemy(0, new Vector3(0, 0, 300));
+		var r = Engine.Spawn<Radar>("radar");
+		Engine.Step();
+		r.StartCoroutine(r.flechaF());
+		Assert.True(r.flecha.gameObject.activeSelf);
+		Engine.Step(180);
+		Assert.True(r.flecha.forward.x > 0.95f);
+		Engine.Step(150);
+		Assert.False(r.flecha.gameObject.activeSelf);
 	}
 
 	[Theory]
