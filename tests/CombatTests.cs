@@ -288,8 +288,8 @@ public class CombatTests : Scene
 		scriptNucleo.restaVida = 20;
 		Bolt("disparo1");
 		Engine.Step(30);
-		float[] left = { ship.restaVida, scriptNucleo.restaVida, cruiser.restaVida };
-		Assert.Equal(tag == "battleship2" ? 49 : tag == "nucleo" ? 19 : 3, tag == "battleship2" ? left[0] : tag == "nucleo" ? left[1] : left[2]);
+		float left = tag == "battleship2" ? ship.restaVida : tag == "nucleo" ? scriptNucleo.restaVida : cruiser.restaVida;
+		Assert.Equal(tag == "battleship2" ? 49 : tag == "nucleo" ? 19 : 3, left);
 	}
 
 	[Fact]
