@@ -172,4 +172,193 @@ public class SurfaceTests : Scene
 		Engine.Step(20);
 		Assert.True(door.IsPlaying("doorClose"));
 	}
+
+	static scriptTown Towns(int saved)
+	{
+		PlayerPrefs.SetInt("towns", saved);
+		var town = Engine.Spawn<scriptTown>("towns", 2);
+		foreach (var t in town.town) t.SetActive(false);
+		return town;
+	}
+
+	static scriptCasas[] Houses(scriptTown town, int count)
+	{
+		var houses = new scriptCasas[count];
+		for (int i = 0; i < count; i++)
+		{
+			houses[i] = Engine.Spawn<scriptCasas>("casa");
+			houses[i].tag = "casa";
+			houses[i].town = town;
+			houses[i].explosion.SetActive(false);
+			houses[i].transform.position = new Vector3(10 * i, 0, 0);
+			Trigger(houses[i], 2);
+		}
+		return houses;
+	}
+
+	[Fact]
+	public void ShotHousesExplodeAndEightOfThemCostATown()
+	{
+		var town = Towns(3);
+		Engine.Step();
+		Assert.True(town.town[0].activeSelf && town.town[1].activeSelf);
+		foreach (var t in town.town) t.SetActive(false);
+		var houses = Houses(town, 8);
+		Body("disparo", new Vector3(35, 0, 0), 100);
+		Engine.Step();
+		Assert.True(houses[7].explosion.activeSelf);
+		Engine.Step(30);
+		Assert.False(houses[7].explosion.activeSelf);
+		Assert.True(houses[0] == null && houses[7] == null);
+		Assert.Equal(1, PlayerPrefs.GetInt("towns"));
+		Assert.True(town.town[0].activeSelf);
+	}
+
+	[Theory]
+	[InlineData(2, 8, 1)]
+	[InlineData(2, 7, 2)]
+	[InlineData(3, 16, 0)]
+	public void EveryEightLostHousesTakeOneTownOff(int saved, int lost, int left)
+	{
+		var town = Towns(saved);
+		Houses(town, lost);
+		Body("disparo", new Vector3(100, 0, 0), 400);
+		Engine.Step(40);
+		Assert.Equal(left, PlayerPrefs.GetInt("towns"));
+	}
+
+	[Fact]
+	public void HousesSpareThePilotOnFootAndSinkUncountedInWater()
+	{
+		var town = Towns(2);
+		var houses = Houses(town, 2);
+		scriptPlayer.salNave = true;
+		var pilot = Body("player0", Vector3.zero);
+		Engine.Step();
+		Assert.False(houses[0].explosion.activeSelf);
+		scriptPlayer.salNave = false;
+		pilot.transform.position = new Vector3(10, 0, 0);
+		Body("agua", new Vector3(0, -1, 0));
+		Engine.Step();
+		Assert.True(houses[0] == null);
+		Assert.True(houses[1].explosion.activeSelf);
+		Engine.Step(30);
+		Assert.True(houses[1] == null);
+		Assert.Equal(2, PlayerPrefs.GetInt("towns"));
+	}
+
+	[Fact]
+	public void CiviliansRunToThePilotWhileCorreIsSet()
+	{
+		SceneManager.SetActive("insideGliese");
+		var person = Engine.Spawn<scriptPeople>("people");
+		var animator = person.gameObject.AddComponent<Animator>();
+		person.player.position = new Vector3(10, 0, 0);
+		Engine.Step(60);
+		Assert.Equal(Vector3.zero, person.transform.position);
+		Assert.Equal(10, person.distancia);
+		scriptPeople.corre = true;
+		Engine.Step(60);
+		Assert.True(animator.GetBool("run"));
+		Assert.Equal(4, person.transform.position.x, 0.1f);
+		person.player.position = new Vector3(100, 0, 0);
+		Engine.Step(60);
+		Assert.InRange(person.transform.position.x, 4, 4.2f);
+	}
+
+	[Fact]
+	public void KeplerWalkersLeaveAfterTenSecondsAndTheTownsComeBack()
+	{
+		SceneManager.SetActive("insideKepler22b");
+		var town = Towns(1);
+		var person = Engine.Spawn<scriptPeople>("people");
+		person.gameObject.AddComponent<Animator>();
+		Engine.Step();
+		town.town[0].SetActive(false);
+		Engine.Step(590);
+		Assert.Equal(39.4f, person.transform.position.z, 0.1f);
+		Engine.Step(10);
+		Assert.True(person == null);
+		Engine.Step(295);
+		Assert.False(town.town[0].activeSelf);
+		Engine.Step(10);
+		Assert.True(town.town[0].activeSelf);
+	}
+
+	[Theory]
+	[InlineData("insideGliese", 0, 0, "people", false, true)]
+	[InlineData("insideGliese", 1, 0, "people", false, false)]
+	[InlineData("insideEarth", 0, 0, "people", false, false)]
+	[InlineData("insideEarth", 1, 0, "people2", false, false)]
+	[InlineData("insideEarth", 1, 0, "people", false, true)]
+	[InlineData("insideEarth", 1, 1, "people2", false, true)]
+	[InlineData("insideGliese", 0, 0, "people", true, false)]
+	public void CiviliansShowByTheSavedProgress(string scene, int freed, int system, string tag, bool simulator, bool shown)
+	{
+		SceneManager.SetActive(scene);
+		PlayerPrefs.SetInt(scene, freed);
+		PlayerPrefs.SetInt("sSystem1", system);
+		mainMenu.simulator = simulator;
+		var person = Engine.Spawn<scriptPeople>("people");
+		person.tag = tag;
+		person.gameObject.AddComponent<Animator>();
+		Engine.Step();
+		Assert.Equal(shown, person.gameObject.activeSelf);
+	}
+
+	static scriptPyramid Pyramid()
+	{
+		var pyramid = Engine.Spawn<scriptPyramid>("piramide");
+		for (int i = 0; i < 4; i++) new GameObject("bloque").transform.parent = pyramid.transform;
+		pyramid.transform.position = new Vector3(100, 0, 0);
+		pyramid.gameObject.AddComponent<Rigidbody>().isKinematic = true;
+		Trigger(pyramid, 20);
+		return pyramid;
+	}
+
+	[Fact]
+	public void PyramidSwaysAndHurtsThePilot()
+	{
+		var pyramid = Pyramid();
+		var pilot = Engine.Spawn<scriptPlayer>("nave");
+		pilot.enabled = false;
+		pilot.tag = "player0";
+		pilot.gameObject.AddComponent<BoxCollider>();
+		pilot.gameObject.AddComponent<Rigidbody>().isKinematic = true;
+		pilot.transform.position = new Vector3(0, 500, 0);
+		Engine.Step(60);
+		Assert.Equal(2, pyramid.transform.eulerAngles.y, 0.1f);
+		pilot.transform.position = pyramid.transform.position;
+		Engine.Step();
+		Assert.Equal(95, scriptHealth.curHp);
+		Assert.True(pilot.explosion.activeSelf);
+		pilot.transform.position = new Vector3(0, 500, 0);
+		Engine.Step(110);
+		float still = pyramid.transform.eulerAngles.y;
+		Assert.Equal(2, still, 0.1f);
+		Engine.Step(40);
+		Assert.Equal(1, pyramid.transform.eulerAngles.y, 0.05f);
+	}
+
+	[Fact]
+	public void PyramidFallsWhenABlockIsLostAndHurtsTheEnemiesOnLanding()
+	{
+		var pyramid = Pyramid();
+		var holder = new GameObject("enemigo");
+		holder.SetActive(false);
+		var enemy = holder.AddComponent<scriptEnemigo>();
+		enemy.restaVida = 4;
+		pyramid.enemigos = new GameObject[8];
+		pyramid.enemigos[3] = holder;
+		Body("suelo", new Vector3(100, -30, 0), 20);
+		Engine.Step();
+		Object.Destroy(pyramid.GetComponentsInChildren<Transform>()[1].gameObject);
+		Engine.Step(2);
+		Assert.False(pyramid.GetComponent<Rigidbody>().isKinematic);
+		Engine.Step(180);
+		Assert.Equal(1, enemy.restaVida);
+		Assert.False(pyramid.explosion.activeSelf);
+		Engine.Step(200);
+		Assert.True(pyramid.explosion.activeSelf);
+	}
 }
