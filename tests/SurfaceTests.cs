@@ -361,4 +361,159 @@ public class SurfaceTests : Scene
 		Engine.Step(200);
 		Assert.True(pyramid.explosion.activeSelf);
 	}
+
+	[Theory]
+	[InlineData(1, false, false)]
+	[InlineData(0, false, true)]
+	[InlineData(0, true, false)]
+	public void BeatenEnemiesStayHiddenByTheSavedProgress(int beaten, bool simulator, bool shown)
+	{
+		PlayerPrefs.SetInt("insideMars", beaten);
+		mainMenu.simulator = simulator;
+		var enemy = Engine.Spawn<scriptDestruirEnemigo>("enemigo");
+		enemy.planeta = "insideMars";
+		Engine.Step();
+		Assert.Equal(shown, enemy.gameObject.activeSelf);
+	}
+
+	[Theory]
+	[InlineData("insideMars", 0, 0, false, true)]
+	[InlineData("insideEarth", 1, 1, false, true)]
+	[InlineData("insideEarth", 1, 0, false, false)]
+	[InlineData("insideEarth", 0, 1, false, false)]
+	[InlineData("insideMars", 0, 0, true, false)]
+	public void EarthFlagShowsByTheSavedProgress(string scene, int freed, int system, bool peopleAboard, bool shown)
+	{
+		SceneManager.SetActive(scene);
+		PlayerPrefs.SetInt("insideEarth", freed);
+		PlayerPrefs.SetInt("sSystem1", system);
+		scriptPlayer.roloevivo = peopleAboard;
+		var flag = Engine.Spawn<scriptFlagEarth>("bandera");
+		Engine.Step();
+		Assert.Equal(shown, flag.gameObject.activeSelf);
+	}
+
+	static tapa1 Lid(string scene, int enemies, float distance, float scale)
+	{
+		SceneManager.SetActive(scene);
+		Radar.enemigos = new GameObject[enemies];
+		var lid = Engine.Spawn<tapa1>("tapa");
+		lid.gameObject.AddComponent<AudioSource>().loop = true;
+		lid.transform.position = new Vector3(0, 0, distance);
+		lid.transform.localScale = Vector3.one * scale;
+		lid.nucleoSaturn.SetActive(false);
+		lid.naveCrucero.SetActive(false);
+		return lid;
+	}
+
+	[Fact]
+	public void SaturnLidOpensOnTheCoreOnceFortyEnemiesAreLeft()
+	{
+		var lid = Lid("insideSaturn", 40, 700, 1);
+		Engine.Step(60);
+		Assert.True(lid.nucleoSaturn.activeSelf);
+		Assert.True(lid.GetComponent<AudioSource>().isPlaying);
+		Assert.Equal(0.8f, lid.transform.localScale.x, 0.01f);
+		Radar.enemigos = new GameObject[50];
+		Engine.Step(250);
+		Assert.True(lid == null);
+	}
+
+	[Theory]
+	[InlineData(41, 700)]
+	[InlineData(40, 800)]
+	public void LidStaysShutWithMoreEnemiesOrThePilotFar(int enemies, float distance)
+	{
+		var lid = Lid("insideSaturn", enemies, distance, 1);
+		Engine.Step(60);
+		Assert.False(lid.nucleoSaturn.activeSelf);
+		Assert.Equal(1, lid.transform.localScale.x);
+	}
+
+	[Fact]
+	public void NeptuneLidReleasesTheCruiserAndCallsTheRadar()
+	{
+		var lid = Lid("insideNeptune", 10, 100, 100);
+		Engine.Step(60);
+		Assert.True(lid.naveCrucero.activeSelf);
+		Assert.True(Radar.llamada);
+		Assert.Equal(90, lid.transform.localScale.x, 0.1f);
+	}
+
+	[Fact]
+	public void SecondLidHidesOneSecondAfterLoadWhenFewEnemiesAreLeft()
+	{
+		Radar.enemigos = new GameObject[5];
+		var lid = Engine.Spawn<tapa2>("tapa2");
+		lid.enemigosRestantes = 5;
+		Engine.Step(59);
+		Assert.True(lid.gameObject.activeSelf);
+		Engine.Step(5);
+		Assert.False(lid.gameObject.activeSelf);
+	}
+
+	static Renderer[] Interior(string scene, int enemies, float distance, out interno inside)
+	{
+		SceneManager.SetActive(scene);
+		Radar.enemigos = new GameObject[enemies];
+		inside = Engine.Spawn<interno>("interno");
+		inside.transform.position = new Vector3(0, 0, distance);
+		var part = new GameObject("pieza");
+		part.transform.parent = inside.transform;
+		return new Renderer[] { inside.gameObject.AddComponent<MeshRenderer>(), part.AddComponent<MeshRenderer>() };
+	}
+
+	[Fact]
+	public void SaturnInteriorStaysHiddenUntilFortyEnemiesAreLeftThenStaysShown()
+	{
+		var parts = Interior("insideSaturn", 41, 700, out _);
+		Engine.Step();
+		Assert.False(parts[0].enabled || parts[1].enabled);
+		Radar.enemigos = new GameObject[40];
+		Engine.Step();
+		Assert.True(parts[0].enabled && parts[1].enabled);
+		Radar.enemigos = new GameObject[41];
+		Engine.Step();
+		Assert.True(parts[1].enabled);
+	}
+
+	[Theory]
+	[InlineData("insideSaturn", 40, 800, false)]
+	[InlineData("insideJupiter", 100, 1300, true)]
+	[InlineData("insideJupiter", 0, 1301, false)]
+	public void InteriorsShowByDistanceAndEnemiesLeft(string scene, int enemies, float distance, bool shown)
+	{
+		var parts = Interior(scene, enemies, distance, out _);
+		Engine.Step();
+		Assert.Equal(shown, parts[1].enabled);
+	}
+
+	[Fact]
+	public void GemsAppearAfterSevenSecondsAndVanishFarBelow()
+	{
+		var gem = Engine.Spawn<destruyeGema>("gema");
+		var look = gem.gameObject.AddComponent<MeshRenderer>();
+		look.enabled = false;
+		Engine.Step(419);
+		Assert.False(look.enabled);
+		Engine.Step(3);
+		Assert.True(look.enabled);
+		gem.transform.position = new Vector3(0, -2501, 0);
+		Engine.Step();
+		Assert.True(gem == null);
+	}
+
+	[Fact]
+	public void HolesKeepTheirSizeFiveSecondsThenShrinkAway()
+	{
+		var hole = Engine.Spawn<scriptDestoryHole>("agujero");
+		hole.transform.localScale = new Vector3(10, 1, 10);
+		Engine.Step(290);
+		Assert.Equal(10, hole.transform.localScale.x);
+		Engine.Step(70);
+		Assert.Equal(5, hole.transform.localScale.z, 0.2f);
+		Assert.Equal(1, hole.transform.localScale.y);
+		Engine.Step(70);
+		Assert.True(hole == null);
+	}
 }
