@@ -134,7 +134,7 @@ namespace UnityEngine
 			GUI.EndFrame();
 			foreach (var d in destroys.Where(d => d.at <= Time.time + 1e-4f).ToList()) { destroys.Remove(d); Kill(d.target); }
 			objects.RemoveAll(g => g.destroyed);
-			if (pendingScene != null && Time.frameCount > pendingFrame) LoadNow();
+			if (pendingScene != null && Time.frameCount >= pendingFrame) LoadNow();
 			PlayerPrefs.Flush();
 		}
 
