@@ -295,9 +295,10 @@ public class HealthTests : Scene
 		Assert.True(Shows("Design - Programming"));
 		Assert.True(scriptPlayer.pause);
 		Assert.False(h.vida.enabled);
-		Engine.Step(60 * 110);
+		Time.deltaTime = 0.5f;
+		Engine.Step(2 * 114);
 		Assert.Empty(SceneManager.loads);
-		Engine.Step(60 * 7);
+		Engine.Step(2 * 2);
 		Assert.Equal(new[] { "mainMenu" }, SceneManager.loads);
 		Assert.False(scriptPlayer.pause);
 	}
