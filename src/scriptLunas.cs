@@ -53,10 +53,8 @@ public class scriptLunas : MonoBehaviour
 			}
 			if (!(scriptPlayer.factor >= 3.5f))
 			{
-				PlayerPrefs.SetInt("lastPositionX", (int)other.transform.position.x);
-				PlayerPrefs.SetInt("lastPositionY", (int)(other.transform.position.y + 200));
-				PlayerPrefs.SetInt("lastPositionZ", (int)other.transform.position.z);
-				PlayerPrefs.SetString("lastLevelLoaded", "default");
+				scriptPlayer.lastPosition = new Vector3(other.transform.position.x, other.transform.position.y + 200, other.transform.position.z);
+				scriptPlayer.lastLevelLoaded = "default";
 				loadingScreen.loading = true;
 				SceneManager.LoadScene(loadLevel);
 			}
