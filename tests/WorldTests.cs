@@ -13,6 +13,8 @@ public class WorldTests : Scene
 		scriptPlayer.hyperOn = false; scriptPlayer.pause = false; scriptPlayer.despegar = false; scriptPlayer.salNave = false;
 		scriptPlayer.lastPosition = Vector3.zero; scriptPlayer.lastLevelLoaded = null; scriptPlayer.block2 = false;
 		scriptHealth.curHp = 100; scriptWarning.start = false; loadingScreen.loading = false;
+		scriptPlaneta1Terrain.mostrar = false; scriptAtm.dentroAtm = false; scriptAtm2.anillo = false; scriptVistas.contador = 0;
+		RenderSettings.fog = false; RenderSettings.fogDensity = 0.01f; FauxGravityBody.planeta = null;
 	}
 
 	// The player's ship as the planets see it: tagged player0, a collider and a kinematic body.
@@ -145,5 +147,256 @@ public class WorldTests : Scene
 			Assert.Equal(new Vector3(999.5f, 200, 0), scriptPlayer.lastPosition);
 			Assert.Equal("default", scriptPlayer.lastLevelLoaded);
 		}
+	}
+
+	static scriptPlaneta1Terrain Surface(string scene, Vector3 playerAt)
+	{
+		SceneManager.SetActive(scene);
+		var t = Engine.Spawn<scriptPlaneta1Terrain>("terrain");
+		t.player = Ship(playerAt).transform;
+		t.limX = new Vector2(-500, 500); t.limY = new Vector2(-100, 100); t.limZ = new Vector2(-500, 500);
+		return t;
+	}
+
+	[Theory]
+	[InlineData(0, true, 0.3f)]
+	[InlineData(1, false, 0.1f)]
+	public void SurfaceSetsDayOrNightByTheDiaKey(int dia, bool sunUp, float light)
+	{
+		PlayerPrefs.SetInt("dia", dia);
+		var t = Surface("insideMercury", Vector3.zero);
+		t.sun.SetActive(!sunUp);
+		Engine.Step();
+		Assert.Equal(sunUp, t.sun.activeSelf);
+		Assert.Equal(light, t.luzFondo.intensity);
+	}
+
+	[Fact]
+	public void SurfaceBriefsTheMissionAndKeepsThePlayerInside()
+	{
+		var enemy = new GameObject("enemy") { tag = "enemigo" };
+		var t = Surface("insideMars", new Vector3(-600, 50, 0));
+		Engine.Step();
+		Assert.Equal(new Vector3(-500, 50, 0), t.player.position);
+		Assert.True(enemy.activeSelf);
+		Assert.False(Drawn("Destroy all enemies and then land on the base."));
+		Engine.Step(60);
+		Assert.True(Drawn("Destroy all enemies and then land on the base."));
+		Engine.Step(300);
+		Assert.False(Drawn("Destroy all enemies and then land on the base."));
+	}
+
+	[Fact]
+	public void ClearedSurfaceHidesItsEnemiesAndTheBriefing()
+	{
+		PlayerPrefs.SetInt("insideMars", 1);
+		var enemy = new GameObject("enemy") { tag = "enemigo" };
+		Surface("insideMars", Vector3.zero);
+		Engine.Step(70);
+		Assert.False(enemy.activeSelf);
+		Assert.True(scriptPlaneta1Terrain.mostrar);
+		Assert.DoesNotContain(GUI.screen, d => d.kind == "label");
+	}
+
+	[Fact]
+	public void UnlockProgressionShowsOnlyReachedPlanets()
+	{
+		PlayerPrefs.SetInt("insideMercury", 1); PlayerPrefs.SetInt("insideMars", 1); PlayerPrefs.SetInt("soldLuna3", 1);
+		var n = Engine.Spawn<scriptNiveles>("niveles");
+		var marsCollider = n.marsP.AddComponent<SphereCollider>();
+		Engine.Step();
+		Assert.True(n.venus.activeSelf);
+		Assert.False(n.earth.activeSelf);
+		Assert.False(n.earthP.GetComponent<Renderer>().enabled);
+		Assert.False(n.mars.activeSelf);
+		Assert.False(marsCollider.enabled);
+		Assert.True(n.jupiter.activeSelf);
+		Assert.True(n.europa.activeSelf);
+		Assert.False(n.saturn.activeSelf);
+		mainMenu.simulator = true;
+		n.system(0);
+		Assert.True(n.neptune.activeSelf && n.mars.activeSelf && marsCollider.enabled);
+		n.worm();
+		Assert.False(n.earth.activeSelf || n.neptune.activeSelf);
+		Assert.True(n.venus.activeSelf);
+	}
+
+	static scriptSun Sun(Vector3 shipAt)
+	{
+		var sun = Engine.Spawn<scriptSun>("sun");
+		sun.gameObject.AddComponent<MeshRenderer>();
+		sun.target = Ship(shipAt).transform;
+		sun.limX = sun.limY = sun.limZ = new Vector2(10000, -10000);
+		return sun;
+	}
+
+	[Theory]
+	[InlineData(300, 1, 0, true, false)]
+	[InlineData(380, 1, 100, true, false)]
+	[InlineData(1000, 1, 100, false, false)]
+	[InlineData(5700, 5, 100, true, true)]
+	public void SunBurnsWarnsAndTurnsBackAtTheEdge(float x, float factor, float hp, bool warning, bool edge)
+	{
+		var sun = Sun(new Vector3(x, 0, 0));
+		sun.referencia.SetActive(false);
+		scriptPlayer.factor = factor; scriptPlayer.hyperOn = true;
+		Engine.Step();
+		Assert.Equal(hp, scriptHealth.curHp);
+		Assert.Equal(warning, scriptWarning.start);
+		Assert.Equal(edge, sun.referencia.activeSelf);
+		Assert.Equal(!edge, scriptPlayer.hyperOn);
+		if (edge) Assert.Equal("Map", scriptPlayer.planetName);
+		if (edge) Assert.True(scriptPlayer.factor < 5);
+	}
+
+	[Fact]
+	public void SunKeepsTheShipInsideTheWorldBounds()
+	{
+		var sun = Sun(new Vector3(10200, 0, -11000));
+		scriptPlayer.hyperOn = true;
+		Engine.Step();
+		Assert.False(scriptPlayer.hyperOn);
+		Assert.Equal(new Vector3(10200, 0, -10500), sun.target.position);
+	}
+
+	[Theory]
+	[InlineData(0, "sunMat[0]", 1, 1, true)]
+	[InlineData(1, "sunMat[1]", 1, 0, false)]
+	[InlineData(2, "sunMat[0]", 1, 1, false)]
+	public void SunColoursBySystem(int system, string material, float red, float green, bool meteors)
+	{
+		wormhole.system = system;
+		var sun = Sun(new Vector3(1000, 0, 0));
+		Engine.Step();
+		Assert.Equal(material, sun.GetComponent<MeshRenderer>().material.name);
+		Assert.Equal(new Color(red, green, green, 1), sun.sunColor.color);
+		Assert.Equal(meteors, scriptSun.meteoritos);
+	}
+
+	static wormhole Wormhole(int black, int system)
+	{
+		PlayerPrefs.SetInt("insideEarth", 1); PlayerPrefs.SetInt("sSystem1", 1);
+		wormhole.system = system;
+		var w = Engine.Spawn<wormhole>("wormhole");
+		w.gameObject.AddComponent<MeshRenderer>();
+		w.gameObject.AddComponent<AudioSource>();
+		w.gameObject.AddComponent<SphereCollider>().isTrigger = true;
+		w.transform.position = new Vector3(2000, 0, 0);
+		w.wormBlack = black; w.tiempo = 0.5f;
+		w.planeta.AddComponent<scriptAtm2>().enabled = false;
+		w.inside.AddComponent<OceanTexMovement>();
+		w.scriptSun = Engine.Spawn<scriptSun>("sun");
+		w.scriptSun.gameObject.AddComponent<MeshRenderer>();
+		w.scriptSun.enabled = false;
+		w.scriptNiveles = Engine.Spawn<scriptNiveles>("niveles");
+		w.scriptNiveles.enabled = false;
+		return w;
+	}
+
+	[Theory]
+	[InlineData(0, 0, 1, false, 1, "Gliese 176b")]
+	[InlineData(0, 1, 1, false, 0, "Venus")]
+	[InlineData(1, 1, 0, true, 2, "Kepler 22b")]
+	[InlineData(1, 2, 0, true, 0, "Venus")]
+	public void WormholeCarriesThePlayerToTheNextSystem(int black, int from, float factor, bool hyper, int to, string name)
+	{
+		var w = Wormhole(black, from);
+		Engine.Step();
+		var ship = Ship(new Vector3(2000, 0, 0.5f));
+		scriptPlayer.factor = factor; scriptPlayer.hyperOn = hyper;
+		Engine.Step(2);
+		Assert.Equal(w.transform.position, ship.transform.position);
+		Assert.True(scriptPlayer.block2);
+		Assert.False(scriptPlayer.hyperOn);
+		Engine.Step(40);
+		Assert.Equal(to, wormhole.system);
+		Assert.Equal(name, w.nombrePlaneta.text);
+		Engine.Step(70);
+		Assert.False(scriptPlayer.block2);
+		Assert.Equal(1.5f, scriptPlayer.factor);
+		Assert.Equal(100, scriptHealth.curHp);
+	}
+
+	[Theory]
+	[InlineData(0, 0, 3, false)]
+	[InlineData(1, 1, 0, false)]
+	public void WormholeKillsTooFastOrWithoutHyperdrive(int black, int from, float factor, bool hyper)
+	{
+		Wormhole(black, from);
+		Engine.Step();
+		Ship(new Vector3(2000, 0, 0));
+		scriptPlayer.factor = factor; scriptPlayer.hyperOn = hyper;
+		Engine.Step(60);
+		Assert.Equal(0, scriptHealth.curHp);
+		Assert.Equal(from, wormhole.system);
+	}
+
+	[Fact]
+	public void RegularWormholeStaysShutBeforeEarthAndInTheDarkSystem()
+	{
+		var w = Wormhole(0, 0);
+		PlayerPrefs.SetInt("insideEarth", 0);
+		Engine.Step();
+		Assert.False(w.gameObject.activeSelf);
+		Assert.Equal("Venus", w.nombrePlaneta.text);
+	}
+
+	static (scriptAtm2 atm, GameObject ship) Atmosphere(float factor)
+	{
+		var planet = new GameObject("venus") { tag = "insideVenus" };
+		planet.transform.position = new Vector3(1000, 0, 0);
+		var attractor = planet.AddComponent<FauxGravityAttractor>();
+		var atm = planet.AddComponent<scriptAtm2>();
+		Engine.Placeholders(atm);
+		planet.AddComponent<SphereCollider>().radius = 50;
+		planet.GetComponent<SphereCollider>().isTrigger = true;
+		var ship = Ship(new Vector3(960, 0, 0));
+		var body = ship.AddComponent<FauxGravityBody>();
+		body.attractor = new FauxGravityAttractor[12];
+		body.attractor[1] = attractor;
+		body.enabled = false;
+		ship.GetComponent<Rigidbody>().freezeRotation = true;
+		atm.gravedad = body;
+		scriptPlayer.factor = factor;
+		return (atm, ship);
+	}
+
+	[Fact]
+	public void AtmosphereBringsFogAndThePlanetsGravity()
+	{
+		var (atm, ship) = Atmosphere(1);
+		scriptPlayer.hyperOn = true;
+		Engine.Step(120);
+		Assert.True(RenderSettings.fog);
+		Assert.True(RenderSettings.fogDensity > 0);
+		Assert.Equal(atm.cFogColorDia.r, RenderSettings.fogColor.r, 2);
+		Assert.Equal("insideVenus", FauxGravityBody.planeta);
+		Assert.True(atm.gravedad.enabled && scriptAtm.dentroAtm);
+		Assert.False(scriptPlayer.hyperOn || atm.stars.activeSelf || atm.llamarada.enabled);
+		Assert.True(ship.transform.up.x < -0.1f);
+		Assert.Equal(100, scriptHealth.curHp);
+	}
+
+	[Fact]
+	public void AtmosphereBurnsAShipAboveFactorOneAndAHalf()
+	{
+		Atmosphere(1.5f);
+		Engine.Step();
+		Assert.Equal(0, scriptHealth.curHp);
+	}
+
+	[Theory]
+	[InlineData(false, 0.5f)]
+	[InlineData(true, 0.9f)]
+	public void AtmosphereDragSlowsTheShip(bool deep, float after)
+	{
+		var drag = new GameObject("atm").AddComponent<scriptAtm>();
+		drag.gameObject.AddComponent<SphereCollider>().isTrigger = true;
+		Ship(Vector3.zero);
+		scriptPlayer.factor = 1;
+		Engine.Step();
+		scriptAtm.dentroAtm = deep;
+		Engine.Step(60);
+		Assert.Equal(after, scriptPlayer.factor, 1);
 	}
 }
