@@ -399,4 +399,182 @@ public class WorldTests : Scene
 		Engine.Step(60);
 		Assert.Equal(after, scriptPlayer.factor, 1);
 	}
+
+	[Theory]
+	[InlineData(1, true)]
+	[InlineData(0, false)]
+	public void PlanetShowsItsBodyAndLabelOnlyWhenUnlocked(int mercuryDone, bool shown)
+	{
+		PlayerPrefs.SetInt("insideMercury", mercuryDone);
+		var p = Planet("insideVenus", 1550);
+		var body = p.gameObject.AddComponent<MeshRenderer>();
+		var enemy = new GameObject("enemy");
+		enemy.transform.parent = p.transform;
+		p.enemigo[0] = enemy;
+		p.nombre.enabled = false;
+		Engine.Step(70);
+		Assert.Equal(shown, body.enabled);
+		Assert.Equal(shown, p.nombre.enabled);
+		if (shown) Assert.Equal(Color.yellow, p.nombre.material.color);
+		Assert.Equal(500 / 1550f, p.transform.localScale.x, 3);
+		p.player.position = p.transform.position - new Vector3(100, 0, 0);
+		Engine.Step();
+		Assert.Equal(shown, enemy.transform.parent == null);
+		Assert.False(p.nombre.enabled);
+	}
+
+	[Fact]
+	public void RingFogsAndRaisesTheAlarmWhichBlinks()
+	{
+		var alarm = Engine.Spawn<scriptWarning>("warning");
+		var ring = Engine.Spawn<scriptRing>("ring");
+		ring.gameObject.AddComponent<SphereCollider>().isTrigger = true;
+		ring.referencia.SetActive(false);
+		var ship = Ship(new Vector3(0, 0, 100));
+		scriptPlayer.hyperOn = true;
+		Engine.Step();
+		ship.transform.position = Vector3.zero;
+		Engine.Step(30);
+		Assert.True(scriptWarning.start && scriptAtm2.anillo && ring.referencia.activeSelf && RenderSettings.fog);
+		Assert.Equal(ring.cFogColor, RenderSettings.fogColor);
+		Assert.False(scriptPlayer.hyperOn || alarm.warning.enabled);
+		Engine.Step(40);
+		Assert.True(alarm.warning.enabled);
+		scriptPlayer.pause = true;
+		Engine.Step();
+		Assert.False(alarm.warning.enabled);
+		ship.transform.position = new Vector3(0, 0, 100);
+		Engine.Step();
+		Assert.False(scriptWarning.start || ring.referencia.activeSelf || RenderSettings.fog);
+	}
+
+	[Theory]
+	[InlineData(false, true)]
+	[InlineData(true, false)]
+	public void BlackHolePullsThePlayerInUnlessInHyperspace(bool hyper, bool pulled)
+	{
+		var hole = new GameObject("hole").AddComponent<scriptNoRetorno>();
+		hole.gameObject.AddComponent<SphereCollider>().radius = 200;
+		hole.GetComponent<SphereCollider>().isTrigger = true;
+		var ship = Ship(new Vector3(100, 0, 0));
+		scriptPlayer.hyperOn = hyper;
+		Engine.Step(10);
+		Assert.Equal(new Vector3(-2835, -12, -2780), scriptPlayer.lastPosition);
+		Assert.Equal(pulled, ship.transform.position.magnitude < 90);
+		Assert.Equal(hyper, scriptPlayer.block2);
+	}
+
+	[Fact]
+	public void DivingUnderEnceladusFlipsTheWorldAndComingOutRestoresIt()
+	{
+		SceneManager.SetActive("insideEnceladus");
+		var water = Engine.Spawn<Underwater>("water");
+		water.gameObject.AddComponent<AudioSource>();
+		water.gameObject.AddComponent<BoxCollider>().size = new Vector3(100, 10, 100);
+		water.GetComponent<BoxCollider>().isTrigger = true;
+		var floor = water.sueloBase.AddComponent<MeshRenderer>();
+		var ship = Ship(new Vector3(0, 100, 0));
+		scriptPlayer.factor = 3;
+		Engine.Step(130);
+		Assert.False(floor.enabled);
+		ship.transform.position = Vector3.zero;
+		Engine.Step(2);
+		Assert.True(RenderSettings.fog && water.UnderWaterPlane.activeSelf && floor.enabled);
+		Assert.Equal(water.nFogDensity, RenderSettings.fogDensity);
+		Assert.Equal(-2, water.aguaPlane1.position.y);
+		Assert.True(water.ground.transform.up.y < -0.9f);
+		Assert.Equal(2, scriptPlayer.factor);
+		ship.transform.position = new Vector3(0, 100, 0);
+		Engine.Step();
+		Assert.False(RenderSettings.fog || water.UnderWaterPlane.activeSelf || floor.enabled);
+		Assert.Equal(0, water.aguaPlane1.position.y);
+		Assert.True(water.ground.transform.up.y > 0.9f);
+		Assert.Equal(1, scriptPlayer.factor);
+	}
+
+	[Fact]
+	public void AShotBelowEuropasIceOpensTheHole()
+	{
+		SceneManager.SetActive("insideEuropa");
+		var water = Engine.Spawn<Underwater>("water");
+		water.gameObject.AddComponent<AudioSource>();
+		water.gameObject.AddComponent<BoxCollider>().size = new Vector3(100, 200, 100);
+		water.GetComponent<BoxCollider>().isTrigger = true;
+		Engine.Step();
+		Assert.False(water.holeCollider.enabled);
+		var shot = Ship(new Vector3(20, -58, 30));
+		shot.tag = "disparo";
+		Engine.Step();
+		Assert.True(water.holeCollider.enabled);
+		Assert.Equal(new Vector3(20, -57, 30), water.holeCollider.transform.position);
+		Assert.Equal(new Vector3(20, 43.5f, 30), GameObject.Find("hole(Clone)").transform.position);
+	}
+
+	[Fact]
+	public void WaterPlaneIsGroundOnlyWhileThePlayerIsOutOfTheWater()
+	{
+		SceneManager.SetActive("insideEuropa");
+		var plane = new GameObject("Water Plane") { tag = "suelo" };
+		var zone = new GameObject("zone").AddComponent<sueloEnceladus>();
+		var trigger = zone.gameObject.AddComponent<SphereCollider>();
+		trigger.isTrigger = true;
+		var ship = Ship(Vector3.zero);
+		Engine.Step(2);
+		Assert.Equal("Untagged", plane.tag);
+		ship.transform.position = new Vector3(0, 50, 0);
+		Engine.Step();
+		Assert.Equal("suelo", plane.tag);
+		Assert.False(trigger.enabled);
+	}
+
+	[Fact]
+	public void MeteorsFallExplodeAndRespawnAndKillOnContact()
+	{
+		var rock = Engine.Spawn<scriptMeteorito>("meteor");
+		rock.rockVel = 600;
+		rock.transform.position = new Vector3(0, 30, 0);
+		Engine.Step();
+		rock.objetivo = new Vector3(0, -4, 0);
+		Engine.Step(5);
+		Assert.NotNull(GameObject.Find("explosion(Clone)"));
+		Assert.True(rock.transform.position.y >= 500);
+		rock.gameObject.AddComponent<SphereCollider>().isTrigger = true;
+		Ship(rock.transform.position);
+		Engine.Step();
+		Assert.Equal(0, scriptHealth.curHp);
+	}
+
+	[Theory]
+	[InlineData(1, 40)]
+	[InlineData(-1, 0)]
+	public void AsteroidsDriftTowardTheirTargetUnlessFrozen(float factor, float moved)
+	{
+		var rock = Engine.Spawn<scriptAsteroide>("asteroid");
+		rock.objetivo.transform.position = new Vector3(0, 0, 1000);
+		Engine.Step();
+		Assert.True(rock.transform.position.magnitude < 30);
+		float z = rock.transform.position.z;
+		scriptPlayer.factor = factor;
+		Engine.Step(60);
+		Assert.Equal(moved, rock.transform.position.z - z, 0);
+	}
+
+	[Theory]
+	[InlineData("insideEnceladus", 100, 200)]
+	[InlineData("insideTitan", 95, 0)]
+	public void GeyserLiftsOnEnceladusAndBurnsElsewhere(string scene, float hp, float lift)
+	{
+		SceneManager.SetActive(scene);
+		var geyser = Engine.Spawn<scriptVolcan>("geyser");
+		geyser.gameObject.AddComponent<SphereCollider>().isTrigger = true;
+		var ship = Ship(Vector3.zero);
+		geyser.GetComponent<SphereCollider>().radius = 1000;
+		Engine.Step(61);
+		Assert.Equal(lift, ship.transform.position.y, 0);
+		Assert.Equal(hp, scriptHealth.curHp, 0);
+		Assert.Equal(lift == 0, scriptWarning.start);
+		ship.transform.position = new Vector3(0, 5000, 0);
+		Engine.Step(310);
+		Assert.False(scriptWarning.start);
+	}
 }
