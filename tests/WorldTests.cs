@@ -577,4 +577,36 @@ public class WorldTests : Scene
 		Engine.Step(310);
 		Assert.False(scriptWarning.start);
 	}
+
+	[Fact]
+	public void SceneryMovesWhatItMoves()
+	{
+		Screen.width = 2560; Screen.height = 1080;
+		var spin = Engine.Spawn<Rotate>("spin"); spin.vel = 90;
+		var turn = Engine.Spawn<rotater>("turn"); turn.xSpeed = 90; turn.ySpeed = turn.zSpeed = 0;
+		var moon = Engine.Spawn<scriptMoon>("moon"); moon.transform.position = new Vector3(100, 0, 0);
+		var ocean = Engine.Spawn<OceanTexMovement>("ocean"); ocean.gameObject.AddComponent<MeshRenderer>();
+		var behind = Engine.Spawn<RenderBehind>("behind"); behind.gameObject.AddComponent<MeshRenderer>();
+		var glow = Engine.Spawn<scriptIntensidad>("glow"); glow.gameObject.AddComponent<MeshRenderer>();
+		var lights = Engine.Spawn<scriptBase>("base");
+		var nebula = Engine.Spawn<scriptNebula>("nebula"); nebula.nebulaBlue.transform.position = new Vector3(2000, 0, 0);
+		var cockpit = Engine.Spawn<ajusteCockpit>("cockpit");
+		var label = Engine.Spawn<hoveringText>("label"); label.target.position = new Vector3(0, 0, 10);
+		Engine.Step();
+		Assert.Equal(Color.blue, lights.luz1.GetComponent<Renderer>().material.color);
+		Engine.Step(59);
+		Assert.Equal(90, spin.transform.eulerAngles.z, 0);
+		Assert.Equal(90, turn.transform.eulerAngles.y, 0);
+		Assert.True(moon.transform.position.z < 0);
+		Assert.Equal(-0.01f, ocean.GetComponent<Renderer>().material.GetTextureOffset("_MainTex").x, 3);
+		Assert.Equal(2900, behind.GetComponent<Renderer>().material.renderQueue);
+		Assert.Equal(3, glow.GetComponent<Renderer>().material.GetFloat("_AMultiplier"), 1);
+		Assert.False(nebula.nebulaBlue.activeSelf);
+		Assert.True(nebula.nebulaRed.activeSelf);
+		Assert.Equal(-384, cockpit.transform.localPosition.z);
+		Assert.Equal(0.5f, label.transform.position.x, 2);
+		Assert.True(label.transform.position.y > 0.55f);
+		Engine.Step(10);
+		Assert.Equal(Color.red, lights.luz4.GetComponent<Renderer>().material.color);
+	}
 }
