@@ -322,7 +322,7 @@ public class scriptPlayer : MonoBehaviour {
         peopleIn = PlayerPrefs.GetFloat("peopleIn");
         // With people aboard (peopleIn not 0) the second view texture is used, except in the
         // simulator.
-        if (peopleIn != 0 && simulator == false) vistasScript.vistas = vistasScript.vistasText[1]; else vistasScript.vistas = vistasScript.vistasText[0];
+        if (peopleIn != 0 && mainMenu.simulator == false) vistasScript.vistas = vistasScript.vistasText[1]; else vistasScript.vistas = vistasScript.vistasText[0];
         vistasScript.refrescar();
         if (peopleIn == 0 || SceneManager.GetActiveScene().name == "insideKepler22b") roloevivo = false;
         // Coming back from a planet restores the saved flight position and turns the ship 90
