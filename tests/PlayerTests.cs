@@ -15,7 +15,7 @@ public class PlayerTests : Scene
 		scriptPlayer.roloevivo = false; scriptPlayer.gDirY = 1; Input.acceleration = new Vector3(0, 0, -1); scriptVistas.contador = 0;
 		scriptHealth.curHp = 100; Radar.enemigos = new GameObject[0]; scriptAtm.dentroAtm = false;
 		wormhole.stay = false; tutorial.muestraAyuda = false; unityRemote.customEventsEnable = false;
-		scriptNucleo.restaVida = 100; scriptDisparo.target = null;
+		scriptNucleo.restaVida = 100; scriptDisparo.target = null; scriptHealth.mostrarMenu = false;
 	}
 
 	static scriptPlayer Ship(string scene = "level1", int playerType = 1)
@@ -131,5 +131,128 @@ public class PlayerTests : Scene
 			Engine.Step();
 		}
 		Assert.Equal(degrees, p.transform.eulerAngles.y - before, 0);
+	}
+
+	// Boost held adds 1/s up to 2 in level1 and 10/s up to 9 on planets; a finger on empty screen
+	// brakes 1/s in level1 and 4/s on planets, never below 0; coasting above 1.1 drops 6/s.
+	[Theory]
+	[InlineData("level1", 1, 0, 3, 2)]
+	[InlineData("insideMars", 1, 0, 2, 9)]
+	[InlineData("level1", 2, 2, 1, 1)]
+	[InlineData("insideMars", 2, 2, 1, 0)]
+	[InlineData("level1", 0, 1.5f, 0.05f, 1.2f)]
+	public void BoostBrakeAndCoastingSetTheThrottle(string scene, int finger, float from, float seconds, float factor)
+	{
+		var p = Ship(scene);
+		scriptPlayer.factor = from;
+		if (finger > 0) Input.SetTouches(new Touch { position = finger == 1 ? At(p.boostButton) : new Vector2(640, 360), phase = TouchPhase.Stationary });
+		Engine.Step((int)(seconds * 60));
+		Assert.Equal(factor, scriptPlayer.factor, 2);
+	}
+
+	[Fact]
+	public void HudTapsToggleHyperspaceMenuMapViewAndPause()
+	{
+		var p = Ship();
+		p.pauseButton.pixelInset = new Rect(600, 650, 50, 50);
+		Touch(At(p.boostButton), TouchPhase.Ended, 2);
+		Assert.True(scriptPlayer.hyperOn);
+		scriptPlayer.hyperOn = false;
+		Engine.Tap(p.menuButton);
+		Assert.True(p.menu);
+		Touch(new Vector2(30, 520), TouchPhase.Ended);
+		Assert.True(scriptPlayer.mostrarMenu);
+		Engine.Step(60);
+		Assert.True(p.map.activeSelf);
+		Assert.Contains(GUI.screen, d => d.text == "Map");
+		Touch(At(p.vistasScript.vistas), TouchPhase.Ended);
+		Assert.Equal(2, scriptVistas.contador);
+		Touch(At(p.pauseButton), TouchPhase.Ended);
+		Assert.True(scriptHealth.mostrarMenu);
+	}
+
+	[Fact]
+	public void DoubleTapOnEmptyScreenTogglesLandingModeOnPlanets()
+	{
+		Ship("insideMars");
+		Touch(new Vector2(640, 360), TouchPhase.Ended, 2);
+		Assert.True(scriptPlayer.canLand);
+	}
+
+	[Fact]
+	public void HyperspaceTurnsTowardThePickedPlanetAndSpeedsUp()
+	{
+		var p = Ship();
+		var mars = new GameObject("Mars");
+		mars.transform.position = new Vector3(5000, 0, 0);
+		scriptPlayer.planetName = "Mars";
+		scriptPlayer.findPlanet = true;
+		Touch(At(p.boostButton), TouchPhase.Ended, 2);
+		Engine.Step(240);
+		Assert.True(scriptPlayer.hyperOn);
+		Assert.True(scriptPlayer.factor > 2.5f);
+		Assert.True(p.transform.forward.x > 0.5f);
+	}
+
+	[Fact]
+	public void HyperspaceEndsWithin800OfThePlanet()
+	{
+		var p = Ship();
+		new GameObject("Mars").transform.position = new Vector3(0, 0, 700);
+		scriptPlayer.planetName = "Mars";
+		scriptPlayer.hyperOn = true;
+		scriptPlayer.factor = 3;
+		Engine.Step();
+		Assert.False(scriptPlayer.hyperOn);
+		Assert.Equal("Map", scriptPlayer.planetName);
+	}
+
+	[Fact]
+	public void HeldFireShootsLaserBolts()
+	{
+		var p = Ship();
+		Input.SetTouches(new Touch { position = At(p.fireButton), phase = TouchPhase.Stationary });
+		Engine.Step(30);
+		Assert.NotNull(GameObject.Find("disparo1"));
+	}
+
+	[Fact]
+	public void TheBeamLaserShinesOnlyWhileFireIsHeld()
+	{
+		PlayerPrefs.SetInt("laserChosen", 2);
+		var p = Ship();
+		Input.SetTouches(new Touch { position = At(p.fireButton), phase = TouchPhase.Stationary });
+		Engine.Step();
+		Assert.True(p.powerLaser[0].gunLine.enabled);
+		Touch(At(p.fireButton), TouchPhase.Ended);
+		Assert.False(p.powerLaser[0].gunLine.enabled);
+		Assert.Null(GameObject.Find("disparo1"));
+	}
+
+	[Fact]
+	public void TheWeaponRowSelectsMissilesAndAReleasedFireLaunchesOne()
+	{
+		var p = Ship();
+		p.menu = true;
+		Touch(new Vector2(1005, 250), TouchPhase.Ended);
+		Assert.Same(p.missileText, p.fireButton.texture);
+		Engine.Tap(p.fireButton);
+		Assert.Equal(4, mainMenu.misiles);
+		Assert.NotNull(GameObject.Find("torpedo1"));
+		mainMenu.misiles = 0;
+		Object.Destroy(GameObject.Find("torpedo1"));
+		Engine.Tap(p.fireButton);
+		Assert.Null(GameObject.Find("torpedo1"));
+	}
+
+	[Fact]
+	public void MissilesLockOnAnEnemyAhead()
+	{
+		var p = Ship();
+		p.fireButton.texture = p.missileText;
+		var enemy = Block("enemigo", new Vector3(0, 0, 500), size: 20);
+		Engine.Step();
+		Assert.Same(enemy, scriptDisparo.target);
+		Assert.Equal(Color.red, p.miraMat.color);
 	}
 }
