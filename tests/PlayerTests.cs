@@ -33,7 +33,10 @@ public class PlayerTests : Scene
 		p.radarScript = radar.AddComponent<Radar>();
 		p.target = new GameObject("Feisar_Ship");
 		p.target.transform.parent = p.transform;
+		p.target.transform.localScale = Vector3.one * 0.01f;
 		p.fireButton.texture = p.laserText;
+		p.refugio = Engine.Spawn<refugioScript>("refugio").gameObject;
+		p.refugio.AddComponent<Animation>();
 		p.refugio.SetActive(false);
 		var fps = p.gameObject.AddComponent<FPSInputController>();
 		fps.enabled = false;
@@ -41,6 +44,20 @@ public class PlayerTests : Scene
 		p.gameObject.AddComponent<AudioSource>();
 		p.gameObject.AddComponent<SphereCollider>();
 		p.gameObject.AddComponent<Rigidbody>().isKinematic = true;
+		Engine.Step();
+		return p;
+	}
+
+	// Lands in landing mode on ground (a trigger tagged suelo) at a gentle factor: the pilot steps
+	// out above a solid floor.
+	static scriptPlayer OnFoot(string scene = "insideMars")
+	{
+		var p = Ship(scene);
+		p.transform.position = new Vector3(0, 2, 0);
+		Block("floor", new Vector3(0, -1, 0)).GetComponent<BoxCollider>().size = new Vector3(100, 1, 100);
+		scriptPlayer.canLand = true;
+		scriptPlayer.factor = 0.2f;
+		Block("suelo", p.transform.position, true, 4);
 		Engine.Step();
 		return p;
 	}
@@ -254,5 +271,175 @@ public class PlayerTests : Scene
 		Engine.Step();
 		Assert.Same(enemy, scriptDisparo.target);
 		Assert.Equal(Color.red, p.miraMat.color);
+	}
+
+	[Fact]
+	public void AGroundAheadWithinTenOnAPlanetIsACrash()
+	{
+		var p = Ship("insideMars");
+		scriptPlayer.factor = 1;
+		Block("suelo", new Vector3(0, 0, 8), size: 2);
+		Engine.Step();
+		Assert.Equal(-0.5f, scriptPlayer.factor, 2);
+		Assert.Equal(95, scriptHealth.curHp);
+		Assert.True(p.explosion.activeSelf);
+	}
+
+	[Theory]
+	[InlineData("aguijon", 0, 80)]
+	[InlineData("barras", 0, 80)]
+	[InlineData("asteroide", 0, 97)]
+	[InlineData("asteroide", 1, 0)]
+	public void HitsByTagCostHealth(string tag, int mode, float hp)
+	{
+		PlayerPrefs.SetInt("mode", mode);
+		var p = Ship();
+		Block(tag, p.transform.position, true);
+		Engine.Step();
+		Assert.Equal(hp, scriptHealth.curHp);
+		Assert.True(scriptHealth.damage);
+	}
+
+	[Fact]
+	public void LandingOnTheBaseThenLeavingPaysTheFirstDepartureAndLoadsLevel1()
+	{
+		unityRemote.customEventsEnable = true;
+		var p = Ship("insideMars");
+		p.transform.position = new Vector3(0, 2, 0);
+		scriptPlayer.canLand = true;
+		scriptPlayer.factor = 0.25f;
+		Block("base", p.transform.position, true, 4);
+		Engine.Step();
+		Assert.True(p.landed);
+		Engine.Step(60);
+		GUI.Press("Take off");
+		Engine.Step(1100);
+		Assert.Equal(50, mainMenu.coins);
+		Assert.Equal(1, PlayerPrefs.GetInt("insideMars"));
+		Assert.Equal(1, PlayerPrefs.GetInt("mensaje"));
+		Assert.Contains(UnityEngine.Analytics.Analytics.events, e => e.name == "Level completed");
+		Assert.Equal("level1", SceneManager.GetActiveScene().name);
+		Assert.Equal("planeta", scriptPlayer.lastLevelLoaded);
+	}
+
+	[Fact]
+	public void ThePilotStepsOutOnGroundAndBoardsTheCopyAgain()
+	{
+		var p = OnFoot();
+		Assert.True(scriptPlayer.salNave);
+		Assert.Single(GameObject.FindGameObjectsWithTag("playerX"));
+		Assert.True(p.GetComponent<CharacterController>().enabled);
+		Assert.True(p.GetComponent<FPSInputController>().enabled);
+		Assert.True(p.GetComponent<CharacterMotor>().enabled);
+		Assert.False(p.Player[0].GetComponent<Renderer>().enabled);
+		Engine.Step(660);
+		Assert.False(scriptPlayer.salNave);
+		Assert.Empty(GameObject.FindGameObjectsWithTag("playerX"));
+		Assert.False(p.GetComponent<FPSInputController>().enabled);
+		Assert.True(p.Player[0].GetComponent<Renderer>().enabled);
+	}
+
+	// The walk input is factor squared and capped at 1; the motor walks it at 10 per second.
+	[Theory]
+	[InlineData(0.5f, 2.5f)]
+	[InlineData(-0.5f, -2.5f)]
+	[InlineData(2, 10)]
+	public void WalkingSquaresTheFactorCappedAtOne(float factor, float perSecond)
+	{
+		var pilot = new GameObject("pilot").AddComponent<FPSInputController>();
+		scriptPlayer.factor = factor;
+		Engine.Step(61);
+		Assert.Equal(perSecond, pilot.transform.position.z, 2);
+	}
+
+	[Fact]
+	public void OxygenDrainsOnFootAndKillsAtZero()
+	{
+		var p = OnFoot();
+		Engine.Step(120);
+		Assert.Equal("O = 099% \nGems: 0", p.O2Text.text);
+		Time.deltaTime = 0.5f;
+		Engine.Step(400);
+		Assert.Equal(0, scriptHealth.curHp);
+	}
+
+	[Fact]
+	public void TheShelterIsBuilt300BehindTheReferencePoint()
+	{
+		var p = OnFoot();
+		p.referencia.parent = p.transform;
+		p.referencia.localPosition = Vector3.zero;
+		p.menu = true;
+		Touch(new Vector2(1005, 380), TouchPhase.Ended);
+		Assert.True(p.refugio.activeSelf);
+		Assert.Equal(p.transform.position.z - 300, p.refugio.transform.position.z, 2);
+		Assert.Equal(p.transform.position.y + 30, p.refugio.transform.position.y, 2);
+		Assert.Equal(Vector3.zero, p.referencia.localPosition);
+	}
+
+	[Fact]
+	public void MineralOnFootPaysTwentyCoins()
+	{
+		var p = OnFoot();
+		p.GetComponent<SphereCollider>().enabled = false;
+		var mineral = Block("mineral", p.transform.position, true);
+		Engine.Step(2);
+		Assert.Equal(20, mainMenu.coins);
+		Assert.True(mineral == null);
+	}
+
+	[Fact]
+	public void PeoplePickedUpOnGlieseSwitchTheViewTexture()
+	{
+		var p = Ship("insideGliese");
+		Block("people", p.transform.position, true);
+		Engine.Step(2);
+		Assert.Same(p.vistasScript.vistasText[1], p.vistasScript.vistas);
+		Assert.True(p.vistasScript.vistasText[1].enabled);
+	}
+
+	[Fact]
+	public void StealthSpendsOneChargeAndLastsSixtySeconds()
+	{
+		mainMenu.manto = 1;
+		var p = Ship();
+		p.menu = true;
+		Touch(new Vector2(1005, 315), TouchPhase.Ended);
+		Assert.Equal(0, mainMenu.manto);
+		Engine.Step(130);
+		Assert.Same(p.materialInv, p.Player[0].GetComponent<Renderer>().material);
+		Assert.True(scriptEnemigo.pause);
+		Engine.Step(3600);
+		Assert.NotSame(p.materialInv, p.Player[0].GetComponent<Renderer>().material);
+		Assert.False(scriptEnemigo.pause);
+	}
+
+	[Fact]
+	public void TheViewButtonCyclesViewsOneToFour()
+	{
+		var p = Ship(playerType: 3);
+		var v = p.vistasScript;
+		Assert.Same(v.cockpitMaterial[2], v.cockpit.GetComponent<MeshRenderer>().material);
+		Assert.Equal(1, scriptVistas.contador);
+		var seen = new int[4];
+		for (int i = 0; i < 4; i++)
+		{
+			Touch(At(v.vistas), TouchPhase.Ended);
+			seen[i] = scriptVistas.contador;
+			if (i == 1) Assert.True(v.camera4.GetComponent<Camera>().enabled);
+		}
+		Assert.Equal(new[] { 2, 3, 4, 1 }, seen);
+	}
+
+	[Fact]
+	public void ResetCancelsHyperspaceAndBacksTheShipOff()
+	{
+		var p = Ship();
+		scriptPlayer.hyperOn = true;
+		scriptPlayer.factor = 10;
+		p.Reset();
+		Assert.False(scriptPlayer.hyperOn);
+		Assert.Equal(-1, scriptPlayer.factor);
+		Assert.False(p.particles.activeSelf);
 	}
 }

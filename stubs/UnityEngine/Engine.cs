@@ -143,8 +143,8 @@ namespace UnityEngine
 
 		internal static void RequestScene(string name)
 		{
+			if (pendingScene == null) pendingFrame = Time.frameCount + 1;
 			pendingScene = name;
-			pendingFrame = Time.frameCount + 1;
 		}
 
 		static void LoadNow()
