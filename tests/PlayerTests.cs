@@ -16,6 +16,7 @@ public class PlayerTests : Scene
 		scriptHealth.curHp = 100; Radar.enemigos = new GameObject[0]; scriptAtm.dentroAtm = false;
 		wormhole.stay = false; tutorial.muestraAyuda = false; unityRemote.customEventsEnable = false;
 		scriptNucleo.restaVida = 100; scriptDisparo.target = null; scriptHealth.mostrarMenu = false;
+		scriptPlayer.muestraBonus = false;
 	}
 
 	static scriptPlayer Ship(string scene = "level1", int playerType = 1)
@@ -441,5 +442,68 @@ public class PlayerTests : Scene
 		Assert.False(scriptPlayer.hyperOn);
 		Assert.Equal(-1, scriptPlayer.factor);
 		Assert.False(p.particles.activeSelf);
+	}
+
+	[Fact]
+	public void ABreakdownCountsDownTwentySecondsToLandThenDestroysTheShip()
+	{
+		var p = Ship("insideMars");
+		scriptPlayer.averia1 = 1;
+		Engine.Step(60);
+		Assert.Equal("Land urgently! Repair the spaceship! \n19", p.averiaText.text);
+		Assert.True(p.averiaHumo.activeSelf);
+		Engine.Step(1200);
+		Assert.Equal(0, scriptHealth.curHp);
+		Assert.True(scriptPlayer.averia1 >= 2);
+	}
+
+	[Fact]
+	public void TheRobotTakesTwoGemsToRepair()
+	{
+		PlayerPrefs.SetInt("gema", 3);
+		var p = OnFoot();
+		scriptPlayer.averia1 = 3;
+		var robot = Engine.Spawn<ea>("robot");
+		robot.tag = "robot";
+		robot.ScriptP = p;
+		robot.transform.parent = new GameObject("dock").transform;
+		robot.gameObject.AddComponent<Rigidbody>().isKinematic = true;
+		robot.gameObject.AddComponent<AudioSource>();
+		robot.gameObject.AddComponent<BoxCollider>().isTrigger = true;
+		robot.referencia.position = p.transform.position;
+		Engine.Step();
+		Assert.True(robot.reparar);
+		Assert.Null(robot.transform.parent);
+		Assert.Equal(1, PlayerPrefs.GetInt("gema"));
+	}
+
+	// After the first departure the bonus screen offers a rewarded video: 50, or 1000 on Neptune.
+	[Theory]
+	[InlineData("insideMars", true, 50)]
+	[InlineData("insideNeptune", true, 1000)]
+	[InlineData("insideMars", false, 0)]
+	public void TheBonusVideoPaysItsReward(string scene, bool adReady, int coins)
+	{
+		UnityEngine.Advertisements.Advertisement.isInitialized = adReady;
+		Ship(scene);
+		scriptPlayer.muestraBonus = true;
+		GUI.Press("video[0]");
+		Engine.Step(70);
+		Assert.Equal(coins, mainMenu.coins);
+		Assert.Equal(adReady, UnityEngine.Advertisements.Advertisement.shows.Contains("rewardedVideo"));
+		Assert.Equal(!adReady, GUI.screen.Any(d => d.text == "No videos available"));
+	}
+
+	[Fact]
+	public void PauseHidesTheHudAndResumingRestoresIt()
+	{
+		var p = Ship();
+		scriptPlayer.pause = true;
+		Engine.Step();
+		Assert.False(p.boostButton.enabled || p.fireButton.enabled || p.menuButton.enabled);
+		Assert.False(p.vistasScript.vistas.enabled);
+		scriptPlayer.pause = false;
+		Engine.Step();
+		Assert.True(p.boostButton.enabled && p.fireButton.enabled && p.menuButton.enabled);
 	}
 }
