@@ -354,11 +354,18 @@ public class PlayerTests : Scene
 	}
 
 	[Fact]
-	public void OxygenDrainsOnFootAndKillsAtZero()
+	public void OxygenDrainsOnFootRefillsInTheShelterAndKillsAtZero()
 	{
 		var p = OnFoot();
 		Engine.Step(120);
 		Assert.Equal("O = 099% \nGems: 0", p.O2Text.text);
+		p.refugio.tag = "refugio";
+		p.refugio.transform.position = p.transform.position;
+		p.refugio.AddComponent<BoxCollider>().isTrigger = true;
+		p.refugio.SetActive(true);
+		Engine.Step(30);
+		Assert.Equal("O = 100% \nGems: 0", p.O2Text.text);
+		p.refugio.SetActive(false);
 		Time.deltaTime = 0.5f;
 		Engine.Step(400);
 		Assert.Equal(0, scriptHealth.curHp);
