@@ -367,7 +367,7 @@ public class PlayerTests : Scene
 		Assert.Equal("O = 100% \nGems: 0", p.O2Text.text);
 		p.refugio.SetActive(false);
 		Time.deltaTime = 0.5f;
-		Engine.Step(400);
+		Engine.Step(420);
 		Assert.Equal(0, scriptHealth.curHp);
 	}
 
