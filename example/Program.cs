@@ -1,7 +1,9 @@
 // The start: does the host's part for the game's scripts on the stand-in engine, as a scene
 // would. It builds the first scene, mainMenu, then plays the taps and keys given as arguments:
-// the name of a menu element (play, settings, music, returnMenu, ...), the label of an on-screen
-// button (Yes, No, Ok), or key:NAME. After each it steps about a second and prints the screen.
+// the name of a menu or HUD element (play, settings, returnMenu, boostButton, fireButton,
+// pauseButton, ...), the label of an on-screen button (Yes, No, Ok, Menu), key:NAME, or wait:S
+// (S seconds more). After each it steps about a second and prints the screen. When level1 loads
+// it builds that scene (Level1.cs) and goes on.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -23,7 +25,9 @@ static class Program
 		Show("start");
 		foreach (string tap in args)
 		{
-			if (tap.StartsWith("key:"))
+			if (tap.StartsWith("wait:"))
+				Engine.Step(60 * int.Parse(tap.Substring(5)));
+			else if (tap.StartsWith("key:"))
 			{
 				Input.Hold(tap.Substring(4));
 				Engine.Step();
@@ -49,11 +53,16 @@ static class Program
 			var remote = new GameObject("unityRemote").AddComponent<unityRemote>();
 			Engine.Spawn<mainMenu>("mainMenu").actualizacion = remote;
 		}
+		else if (scene == "level1")
+			Level1.Build();
 	}
 
 	static void Show(string after)
 	{
 		Console.WriteLine("== " + after + " (scene " + SceneManager.GetActiveScene().name + ")");
+		if (GameObject.FindWithTag("player0") is GameObject ship)
+			Console.WriteLine("  ship at " + ship.transform.position + ", speed factor " + scriptPlayer.factor.ToString("0.00")
+				+ ", bolts " + GameObject.FindGameObjectsWithTag("disparo").Count(g => g.name == "disparo1"));
 		foreach (string line in Engine.ScreenLines())
 			Console.WriteLine("  " + line);
 		foreach (string s in SceneManager.loads.Skip(loads)) Console.WriteLine("  scene load: " + s);

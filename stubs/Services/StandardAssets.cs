@@ -39,7 +39,7 @@ public class Joystick : MonoBehaviour
 	public GUITexture gui;
 	int fingerId = -1;
 
-	void Start() => gui = GetComponent<GUITexture>();
+	void Awake() => gui = GetComponent<GUITexture>();
 
 	// A touch that begins on the GUITexture is followed until it ends; position is its offset from the texture's centre over half its size, clamped to -1..1.
 	void Update()

@@ -59,7 +59,7 @@ namespace UnityEngine
 				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
 				{
 					if (f.IsDefined(typeof(NonSerializedAttribute), false) || f.GetValue(script) is Object o && o) continue;
-					if (f.FieldType.IsArray && Blank(f.FieldType.GetElementType(), f.Name + "[0]") != null)
+					if (f.FieldType.IsArray && Blankable(f.FieldType.GetElementType()))
 					{
 						if (f.GetValue(script) is Array a && a.Length > 0) continue;
 						var array = Array.CreateInstance(f.FieldType.GetElementType(), arrayLength);
@@ -70,13 +70,14 @@ namespace UnityEngine
 				}
 		}
 
+		static bool Blankable(Type type) => typeof(Object).IsAssignableFrom(type) && !type.IsAbstract && !(typeof(MonoBehaviour).IsAssignableFrom(type) && type.Assembly != typeof(Object).Assembly);
+
 		static Object Blank(Type type, string name)
 		{
-			if (!typeof(Object).IsAssignableFrom(type) || type.IsAbstract) return null;
+			if (!Blankable(type)) return null;
 			if (type == typeof(GameObject)) return new GameObject(name) { placeholder = true };
 			if (typeof(Component).IsAssignableFrom(type))
 			{
-				if (typeof(MonoBehaviour).IsAssignableFrom(type) && type.Assembly != typeof(Object).Assembly) return null;
 				var g = new GameObject(name) { placeholder = true };
 				return type == typeof(Transform) ? g.transform : g.AddComponent(type);
 			}
@@ -143,8 +144,9 @@ namespace UnityEngine
 
 		internal static void RequestScene(string name)
 		{
+			// A load already pending is not put off by asking again (scripts ask every frame).
+			if (pendingScene == null) pendingFrame = Time.frameCount + 1;
 			pendingScene = name;
-			pendingFrame = Time.frameCount + 1;
 		}
 
 		static void LoadNow()
