@@ -1,6 +1,7 @@
 // The level1 scene as the example builds it, the plainest way the scripts allow: the player's
 // ship tagged player0 with its scripts, the objects the scripts find by name, the sun, the
 // planets, the minimap, the unlocks and one enemy. Every other reference is a blank placeholder.
+// scriptHealth has an object of its own: it hides the ship on death and asks to go on.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -17,7 +18,7 @@ public static class Level1
 		new GameObject("prePlayer").transform.SetParent(ship.transform, false);
 		ship.AddComponent<AudioSource>();
 		var player = Add<scriptPlayer>(ship);
-		var health = Add<scriptHealth>(ship);
+		var health = Add<scriptHealth>(Object("scriptHealth"));
 		player.radarScript = Add<Radar>(ship);
 		player.vistasScript = Add<scriptVistas>(ship);
 		player.vistasScript.vistasText = new[] { Blank("vistasText[0]"), Blank("vistasText[1]"), Blank("vistasText[2]") };
