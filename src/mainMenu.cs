@@ -1046,6 +1046,7 @@ public class mainMenu : MonoBehaviour
 					checkButton.Play();
 					mensaje = 0;
 					refrescar();
+					((Behaviour)play).enabled = ((Behaviour)shopMenu).enabled = ((Behaviour)simulation).enabled = ((Behaviour)settings).enabled = ((Behaviour)help).enabled = ((Behaviour)quit).enabled = ((Behaviour)flag).enabled = ((Behaviour)info).enabled = ((Behaviour)idioma).enabled = true;
 					Application.OpenURL("https://play.google.com/store/apps/details?id=YOUR_APP_ID");
 				}
 				else if (GUI.Button(new Rect(Screen.width / 2 - 200, Screen.height / 2 - 50, 80, 65), "No"))
@@ -1053,6 +1054,7 @@ public class mainMenu : MonoBehaviour
 					checkButton.Play();
 					mensaje = 0;
 					refrescar();
+					((Behaviour)play).enabled = ((Behaviour)shopMenu).enabled = ((Behaviour)simulation).enabled = ((Behaviour)settings).enabled = ((Behaviour)help).enabled = ((Behaviour)quit).enabled = ((Behaviour)flag).enabled = ((Behaviour)info).enabled = ((Behaviour)idioma).enabled = true;
 				}
 			}
 			// Dialog slots in confirmation[]: 0 is the play flow, 1 health, 2 missile, 3 ship
