@@ -143,8 +143,9 @@ namespace UnityEngine
 
 		internal static void RequestScene(string name)
 		{
+			// A script that asks again while a load is pending does not put it off.
+			if (pendingScene == null) pendingFrame = Time.frameCount + 1;
 			pendingScene = name;
-			pendingFrame = Time.frameCount + 1;
 		}
 
 		static void LoadNow()
