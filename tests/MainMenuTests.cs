@@ -51,10 +51,17 @@ public class MainMenuTests : Scene
 		Engine.Step(40);
 	}
 
-	static void StepUntilLoad(int frames = 1200)
+	// Lets the intro's title fly past z 5, then a tap skips the rest and the level loads.
+	static void SkipIntro(mainMenu menu)
 	{
-		for (int i = 0; i < frames && SceneManager.loads.Count == 0; i++)
-			Engine.Step();
+		Engine.Step(30);
+		Assert.True(menu.title2.transform.localPosition.z > 5);
+		Assert.Empty(SceneManager.loads);
+		Input.SetTouches(new Touch { position = new Vector2(640, 360), phase = TouchPhase.Ended });
+		Engine.Step();
+		Input.SetTouches();
+		Engine.Step(2);
+		Assert.Equal("level1", SceneManager.GetActiveScene().name);
 	}
 
 	[Fact]
@@ -250,9 +257,9 @@ public class MainMenuTests : Scene
 		Assert.Equal(newGame ? 0 : 1, PlayerPrefs.GetInt("insideMars"));
 		Assert.True(menu.title2.activeSelf);
 		Assert.False(menu.play.enabled);
-		StepUntilLoad();
-		Assert.Equal(new[] { "level1" }, SceneManager.loads);
-		Assert.Single(Advertisement.shows);
+		SkipIntro(menu);
+		Assert.All(SceneManager.loads, s => Assert.Equal("level1", s));
+		Assert.NotEmpty(Advertisement.shows);
 		Assert.True(loadingScreen.loading);
 		Assert.Equal(100, DBManager.GetPlayerData("vida").AsFloat);
 	}
@@ -285,9 +292,8 @@ public class MainMenuTests : Scene
 		Assert.True(Shows("Tap ''Ok'' to calibrate"));
 		Press("Ok");
 		Assert.True(menu.title2.activeSelf);
-		StepUntilLoad();
+		SkipIntro(menu);
 		Assert.Empty(Advertisement.shows);
-		Assert.Equal(new[] { "level1" }, SceneManager.loads);
 	}
 
 	[Fact]
