@@ -213,8 +213,9 @@ public class MainMenuTests : Scene
 		Press("textures[42]");
 		Assert.Equal(1, PlayerPrefs.GetInt("laserChosen"));
 		Assert.Equal("textures[45]", menu.laser.texture.name);
-		Press("textures[46]");
+		Press("textures[43]");
 		Assert.Equal(1, PlayerPrefs.GetInt("laserChosen"));
+		Assert.True(Shows("Red Laser cost"));
 	}
 
 	[Fact]
