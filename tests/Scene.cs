@@ -1,4 +1,8 @@
-// Test helper: a new world for each test, and the mainMenu scene as the example builds it.
+// Test helper: a new world for each test, with the game's statics as a new start has them, and
+// the mainMenu scene as the example builds it.
+using System;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -7,11 +11,17 @@ using Xunit;
 
 public abstract class Scene
 {
+	static readonly (FieldInfo field, object value)[] statics = typeof(mainMenu).Assembly.GetTypes()
+		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+		.Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => (f, f.GetValue(null))).ToArray();
+
 	protected Scene()
 	{
+		foreach (var (field, value) in statics)
+			field.SetValue(null, value is Array a ? a.Clone() : value);
 		Engine.Reset();
 		PlayerPrefs.DeleteAll();
-		Random.InitState(1);
+		UnityEngine.Random.InitState(1);
 	}
 
 	protected static mainMenu Menu()
