@@ -588,8 +588,7 @@ public class scriptPlayer : MonoBehaviour {
             boostButton.enabled = true;
             if (salNave == true) O2Text.enabled = true;
             if (salNave == true && contVista != 3) helmet.enabled = true;
-            fireButton.enabled = true;
-            menuButton.enabled = true;
+            fireButton.enabled = menuButton.enabled = !simulator;
             if(tilt == 1) joystic.SetActive(true);
             missileCount.text = string.Empty;
             unaVez = true;

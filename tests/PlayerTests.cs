@@ -112,6 +112,8 @@ public class PlayerTests : Scene
 		Assert.Same(p.vistasScript.vistasText[texture], p.vistasScript.vistas);
 		Assert.Equal(!simulator, credits.activeSelf);
 		Assert.Equal(!simulator, p.mira.activeSelf);
+		Engine.Step();
+		Assert.Equal(!simulator, p.fireButton.enabled && p.menuButton.enabled);
 	}
 
 	[Theory]

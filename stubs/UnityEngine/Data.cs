@@ -57,7 +57,6 @@ namespace UnityEngine
 			while (points.Count <= index) points.Add(Vector3.zero);
 			points[index] = position;
 		}
-		public Vector3 GetPosition(int index) => index < points.Count ? points[index] : Vector3.zero;
 	}
 
 	// Audio source: plays from Play until Stop, or until its clip's length has passed unless it loops.

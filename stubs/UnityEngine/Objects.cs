@@ -133,7 +133,6 @@ namespace UnityEngine
 				if (this is MonoBehaviour mb && gameObject != null && gameObject.activeInHierarchy && mb.awoken) Engine.Send(mb, value ? "OnEnable" : "OnDisable");
 			}
 		}
-		public bool isActiveAndEnabled => on && gameObject.activeInHierarchy;
 	}
 
 	public class MonoBehaviour : Behaviour
