@@ -191,6 +191,22 @@ public class PlayerTests : Scene
 		Assert.True(scriptHealth.mostrarMenu);
 	}
 
+	// The picked planet's label shows 2 s and blanks 1 s.
+	[Fact]
+	public void ThePickedPlanetLabelBlinksInLevel1()
+	{
+		Ship();
+		new GameObject("Mars").transform.position = new Vector3(0, 0, 5000);
+		scriptPlayer.planetName = "Mars";
+		string Label() => GUI.screen.Single(d => d.kind == "label" && d.rect.Equals(new Rect(20, 170, 170, 60))).text;
+		Engine.Step(60);
+		Assert.Equal("Mars", Label());
+		Engine.Step(90);
+		Assert.Equal("", Label());
+		Engine.Step(60);
+		Assert.Equal("Mars", Label());
+	}
+
 	[Fact]
 	public void DoubleTapOnEmptyScreenTogglesLandingModeOnPlanets()
 	{
@@ -293,14 +309,32 @@ public class PlayerTests : Scene
 	[InlineData("barras", 0, 80)]
 	[InlineData("asteroide", 0, 97)]
 	[InlineData("asteroide", 1, 0)]
+	[InlineData("enemigo", 0, 95)]
+	[InlineData("battleship2", 0, 95)]
+	[InlineData("pez", 0, 95)]
+	[InlineData("crucero", 0, 95)]
 	public void HitsByTagCostHealth(string tag, int mode, float hp)
 	{
 		PlayerPrefs.SetInt("mode", mode);
 		var p = Ship();
-		Block(tag, p.transform.position, true);
+		p.explosion.SetActive(false);
+		var foe = Block(tag, p.transform.position, true).AddComponent<scriptEnemigo>();
+		foe.enabled = false;
 		Engine.Step();
 		Assert.Equal(hp, scriptHealth.curHp);
 		Assert.True(scriptHealth.damage);
+		Assert.True(p.explosion.activeSelf);
+		Assert.Equal(tag is "enemigo" or "pez" or "crucero" ? -1 : 4, foe.restaVida);
+	}
+
+	[Fact]
+	public void AFishOnKepler22bIsPushedAsideUnharmed()
+	{
+		var p = Ship("insideKepler22b");
+		var fish = Block("pez", p.transform.position, true);
+		Engine.Step();
+		Assert.NotEqual(p.transform.position.x, fish.transform.position.x);
+		Assert.Equal(100, scriptHealth.curHp);
 	}
 
 	[Fact]
@@ -369,7 +403,11 @@ public class PlayerTests : Scene
 		Assert.Equal("O = 100% \nGems: 0", p.O2Text.text);
 		p.refugio.SetActive(false);
 		Time.deltaTime = 0.5f;
-		Engine.Step(420);
+		Engine.Step(340);
+		Assert.False(scriptHealth.damage);
+		Engine.Step(30);
+		Assert.True(scriptHealth.damage);
+		Engine.Step(50);
 		Assert.Equal(0, scriptHealth.curHp);
 	}
 
