@@ -464,14 +464,21 @@ public class WorldTests : Scene
 		Assert.Equal(hyper, scriptPlayer.block2);
 	}
 
+	// A water volume of the given height in a scene: a trigger box with its splash sound.
+	static Underwater Water(string scene, float height)
+	{
+		SceneManager.SetActive(scene);
+		var water = Engine.Spawn<Underwater>("water");
+		water.gameObject.AddComponent<AudioSource>();
+		var box = water.gameObject.AddComponent<BoxCollider>();
+		(box.size, box.isTrigger) = (new Vector3(100, height, 100), true);
+		return water;
+	}
+
 	[Fact]
 	public void DivingUnderEnceladusFlipsTheWorldAndComingOutRestoresIt()
 	{
-		SceneManager.SetActive("insideEnceladus");
-		var water = Engine.Spawn<Underwater>("water");
-		water.gameObject.AddComponent<AudioSource>();
-		water.gameObject.AddComponent<BoxCollider>().size = new Vector3(100, 10, 100);
-		water.GetComponent<BoxCollider>().isTrigger = true;
+		var water = Water("insideEnceladus", 10);
 		var floor = water.sueloBase.AddComponent<MeshRenderer>();
 		var ship = Ship(new Vector3(0, 100, 0));
 		scriptPlayer.factor = 3;
@@ -495,11 +502,7 @@ public class WorldTests : Scene
 	[Fact]
 	public void AShotBelowEuropasIceOpensTheHole()
 	{
-		SceneManager.SetActive("insideEuropa");
-		var water = Engine.Spawn<Underwater>("water");
-		water.gameObject.AddComponent<AudioSource>();
-		water.gameObject.AddComponent<BoxCollider>().size = new Vector3(100, 200, 100);
-		water.GetComponent<BoxCollider>().isTrigger = true;
+		var water = Water("insideEuropa", 200);
 		Engine.Step();
 		Assert.False(water.holeCollider.enabled);
 		var shot = Ship(new Vector3(20, -58, 30));
