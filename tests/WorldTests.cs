@@ -80,8 +80,8 @@ public class WorldTests : Scene
 		Engine.Step();
 		double days = (DateTime.Now - new DateTime(2000, 1, 1)).TotalDays;
 		double m = (0.5 * days + 10) * Math.PI / 180;
-		Assert.Equal(1000 * Math.Cos(m), p.transform.position.x, 0);
-		Assert.Equal(1000 * Math.Sin(m), p.transform.position.z, 0);
+		Assert.Equal(1000 * Math.Cos(m), p.transform.position.x, 0.5);
+		Assert.Equal(1000 * Math.Sin(m), p.transform.position.z, 0.5);
 		Assert.Equal(0, p.transform.position.y);
 		Assert.Equal(25, p.transform.localEulerAngles.x, 2);
 	}
