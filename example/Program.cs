@@ -1,10 +1,12 @@
 // The start: does the host's part for the game's scripts on the stand-in engine, as a scene
 // would. It builds the first scene, mainMenu, then plays the taps and keys given as arguments:
 // the name of a menu or HUD element (play, settings, returnMenu, boostButton, fireButton,
-// pauseButton, ...), the label of an on-screen button (Yes, No, Ok, Menu), key:NAME, or wait:S
-// (S seconds more). After each it steps about a second and prints the screen. When level1 loads
-// it builds that scene (Level1.cs) and goes on.
+// pauseButton, ...), the label of an on-screen button (Yes, No, Ok, Menu), drawn:TEXT (a tap
+// where the last frame drew TEXT: a map icon, a label), twice:X,Y (a double tap at that screen
+// point, y from the bottom), key:NAME, or wait:S (S seconds more). After each it steps about a
+// second and prints the screen. When a scene loads it builds it (Scenes.cs) and goes on.
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -18,9 +20,9 @@ static class Program
 	static void Main(string[] args)
 	{
 		PlayerPrefs.UseFile("playerprefs.txt");
-		Engine.sceneBuilder = Build;
+		Engine.sceneBuilder = Scenes.Build;
 		SceneManager.SetActive("mainMenu");
-		Build("mainMenu");
+		Scenes.Build("mainMenu");
 		Engine.Step(60);
 		Show("start");
 		foreach (string tap in args)
@@ -33,6 +35,16 @@ static class Program
 				Engine.Step();
 				Input.Release(tap.Substring(4));
 			}
+			else if (tap.StartsWith("drawn:"))
+			{
+				var drawn = GUI.screen.FirstOrDefault(d => d.text == tap.Substring(6));
+				Touch(new Vector2(drawn.rect.x + drawn.rect.width / 2, Screen.height - drawn.rect.y - drawn.rect.height / 2), 1);
+			}
+			else if (tap.StartsWith("twice:"))
+			{
+				float[] xy = tap.Substring(6).Split(',').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+				Touch(new Vector2(xy[0], xy[1]), 2);
+			}
 			else if (Engine.Element(tap) is GUIElement element)
 				Engine.Tap(element);
 			else
@@ -44,17 +56,14 @@ static class Program
 		}
 	}
 
-	// Builds a scene's objects the plainest way the scripts allow.
-	static void Build(string scene)
+	// A finger held still at a screen point for a frame, then lifted (the taps-th tap there).
+	static void Touch(Vector2 at, int taps)
 	{
-		new GameObject("Loading").AddComponent<loadingScreen>();
-		if (scene == "mainMenu")
-		{
-			var remote = new GameObject("unityRemote").AddComponent<unityRemote>();
-			Engine.Spawn<mainMenu>("mainMenu").actualizacion = remote;
-		}
-		else if (scene == "level1")
-			Level1.Build();
+		Input.SetTouches(new Touch { position = at, phase = TouchPhase.Stationary, tapCount = taps });
+		Engine.Step();
+		Input.SetTouches(new Touch { position = at, phase = TouchPhase.Ended, tapCount = taps });
+		Engine.Step();
+		Input.SetTouches();
 	}
 
 	static void Show(string after)

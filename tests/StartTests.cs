@@ -1,21 +1,77 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
 public class StartTests : Scene
 {
-	[Fact]
-	public void Level1AsTheExampleBuildsItRunsAndShowsTheHud()
+	// A finger held still for a frame at a screen point, then lifted.
+	static void Touch(Vector2 at, int taps = 1)
 	{
-		(mainMenu.playerType, mainMenu.simulator, mainMenu.vida, mainMenu.language, wormhole.system, scriptPlayer.gDirY) = (1, false, 100, 0, 0, -2);
-		// gDirY -2 is what the menu's calibration gives with the device at rest, as in the example.
+		Input.SetTouches(new Touch { position = at, phase = TouchPhase.Stationary, tapCount = taps });
+		Engine.Step();
+		Input.SetTouches(new Touch { position = at, phase = TouchPhase.Ended, tapCount = taps });
+		Engine.Step();
+		Input.SetTouches();
+	}
+
+	// Where the last frame drew the text, as a touch position (y from the bottom).
+	static Vector2 Drawn(string text)
+	{
+		Rect r = GUI.screen.First(d => d.text == text).rect;
+		return new Vector2(r.x + r.width / 2, Screen.height - r.y - r.height / 2);
+	}
+
+	static string Message() => GUI.screen.FirstOrDefault(d => d.rect.Equals(new Rect(240, 170, 800, 300))).text;
+
+	static void StepUntil(System.Func<bool> done, int seconds)
+	{
+		for (int i = 0; i < 60 * seconds && !done(); i++) Engine.Step();
+	}
+
+	// The README's trip, from level1 as the menu leaves it after "Watch tutorial?" Yes.
+	[Fact]
+	public void TheTripGoesFromTheTutorialByTheMapToMercurysBaseAndBackToTheReturnPoint()
+	{
+		(mainMenu.playerType, mainMenu.vida, mainMenu.manto, scriptPlayer.gDirY, tutorial.ns) = (1, 100, 5, -2, true);
+		Engine.sceneBuilder = Scenes.Build;
 		SceneManager.SetActive("level1");
-		var player = Level1.Build();
-		Engine.Step(60);
-		Assert.Contains("pauseButton, boostButton, fireButton=laserText, menuButton", Engine.ScreenLines()[0]);
+		Scenes.Build("level1");
+		Engine.Step(60 * 8);
+		Assert.StartsWith("SPACESHIP MOVEMENT", Message());
+		GUI.Press("Ok");
+		Engine.Step(60 * 6);
+		Assert.StartsWith("SPEED UP", Message());
+		GUI.Press("X");
+		Engine.Step();
+		GUI.Press("Yes");
+		Engine.Step();
+		Touch(Drawn("Map"));
+		Engine.Step();
+		Touch(Drawn("mercuryTex"));
+		Assert.Equal("Mercury", scriptPlayer.planetName);
+		Engine.Tap(Engine.Element("boostButton"));
+		StepUntil(() => SceneManager.GetActiveScene().name != "level1", 120);
+		Assert.Equal("insideMercury", SceneManager.GetActiveScene().name);
+		Vector3 back = scriptPlayer.lastPosition;
+		var player = GameObject.FindWithTag("player0").GetComponent<scriptPlayer>();
+		Engine.Step(60 * 2);
+		Assert.Contains(GUI.screen, d => d.text == "Destroy all enemies and then land on the base.");
+		Engine.Tap(player.menuButton);
+		Touch(Drawn("Stealth: 5"));
+		Engine.Step(120);
+		for (int i = 0; i < 4; i++) { Engine.Tap(player.fireButton); Engine.Step(60); }
+		Engine.Step(60 * 6);
+		Assert.Empty(Radar.enemigos);
+		Touch(new Vector2(640, 360), 2);
 		Engine.Tap(player.boostButton);
-		Engine.Step(60);
-		Assert.InRange(scriptPlayer.factor, 0.1f, 0.3f);
-		Assert.InRange(player.transform.position.z, -999.5f, -995f);
+		StepUntil(() => player.landed, 15);
+		Assert.True(player.landed);
+		GUI.Press("Take off");
+		StepUntil(() => SceneManager.GetActiveScene().name == "level1", 25);
+		Engine.Step();
+		Assert.Equal(50 + 1, mainMenu.coins);
+		Assert.Equal(1, PlayerPrefs.GetInt("insideMercury"));
+		Assert.Equal(back, GameObject.FindWithTag("player0").transform.position);
 	}
 }
