@@ -248,9 +248,12 @@ public class wormhole : MonoBehaviour {
 			if (system == 1) flota.SetActive(false);
 			else desactivar[0].SetActive(false);
 			((OceanTexMovement)inside.GetComponent(typeof(OceanTexMovement))).enabled = true;
-			// Snaps the player to the wormhole's centre and orientation for the transit.
-			other.transform.position = myTransform.position;
-			other.transform.rotation = myTransform.rotation;
+			// Snaps the player to the wormhole's centre and orientation for the transit; a player
+			// killed for want of hyperdrive stays at lastPosition.
+			if (wormBlack == 0 || scriptHealth.curHp > 0) {
+				other.transform.position = myTransform.position;
+				other.transform.rotation = myTransform.rotation;
+			}
 			if (scriptVistas.contador == 4) scriptVistas.contador = 0;
 		} else if (other.gameObject.tag == "enemigo" && wormBlack == 0) other.gameObject.transform.position = myTransform.position + 50*Vector3.up;
 	}

@@ -8,7 +8,7 @@ public class HealthTests : Scene
 {
 	// The HUD's scriptHealth beside the player's ship (its scriptPlayer present but not running),
 	// with the level's "Loading" object; Start runs on the first step.
-	static scriptHealth Health(string scene, float hp = 100, int vidas = 0, bool simulator = false)
+	internal static scriptHealth Health(string scene, float hp = 100, int vidas = 0, bool simulator = false)
 	{
 		mainMenu.simulator = simulator; mainMenu.language = 0; mainMenu.vida = hp; mainMenu.vidas = vidas; mainMenu.coins = 0;
 		scriptPlayer.pause = scriptPlayer.block2 = scriptPlayer.salNave = scriptPlayer.hyperOn = false;

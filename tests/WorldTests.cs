@@ -332,6 +332,25 @@ public class WorldTests : Scene
 	}
 
 	[Fact]
+	public void DarkWormholeWithoutHyperdriveKillsTheShipAtItsLastPositionSoItRevivesOutside()
+	{
+		var h = HealthTests.Health("level1", vidas: 5);
+		Wormhole(1, 1);
+		Engine.Step(70);
+		scriptPlayer.lastPosition = new Vector3(0, 0, -1000);
+		h.player.AddComponent<SphereCollider>();
+		h.player.AddComponent<Rigidbody>().isKinematic = true;
+		h.player.transform.position = new Vector3(2000, 0, 0);
+		Engine.Step();
+		Assert.False(h.player.activeSelf);
+		GUI.Press("Yes");
+		Engine.Step(30);
+		Assert.Equal(100, scriptHealth.curHp);
+		Assert.Equal(4, mainMenu.vidas);
+		Assert.Equal(scriptPlayer.lastPosition, h.player.transform.position);
+	}
+
+	[Fact]
 	public void RegularWormholeStaysShutBeforeEarthAndInTheDarkSystem()
 	{
 		var w = Wormhole(0, 0);
