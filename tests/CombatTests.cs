@@ -75,7 +75,7 @@ public class CombatTests : Scene
 		return b;
 	}
 
-	static powerLaser Laser()
+	internal static powerLaser Laser()
 	{
 		var g = new GameObject("laser");
 		g.SetActive(false);

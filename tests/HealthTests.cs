@@ -121,6 +121,24 @@ public class HealthTests : Scene
 		Assert.Empty(SceneManager.loads);
 	}
 
+	// Dying in the fade that follows the start: the fade reads the hidden ship's radar and throws,
+	// after the prompt is drawn, until the revived ship lets it end.
+	[Fact]
+	public void ADeathDuringTheFadeStillAsksAndRevives()
+	{
+		var h = Health("level1", vidas: 2);
+		Engine.Step(10);
+		scriptHealth.curHp = 30;
+		Engine.Step(2);
+		Assert.True(Shows("Use health kit?"));
+		Logged<System.NullReferenceException>();
+		GUI.Press("Yes");
+		Engine.Step(120);
+		Assert.True(h.player.activeSelf);
+		Assert.Equal(1, mainMenu.vidas);
+		Assert.False(h.background.enabled);
+	}
+
 	[Theory]
 	[InlineData(2, "Use health kit?", "No")]
 	[InlineData(0, "Add health to continue", "Ok")]

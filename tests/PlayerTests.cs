@@ -55,7 +55,7 @@ public class PlayerTests : Scene
 	{
 		var p = Ship(scene);
 		p.transform.position = new Vector3(0, 2, 0);
-		Block("floor", new Vector3(0, -1, 0)).GetComponent<BoxCollider>().size = new Vector3(100, 1, 100);
+		Block("floor", new Vector3(0, -1, 0)).GetComponent<BoxCollider>().size = new Vector3(300, 1, 300);
 		scriptPlayer.canLand = true;
 		scriptPlayer.factor = 0.2f;
 		Block("suelo", p.transform.position, true, 4);
@@ -504,24 +504,46 @@ public class PlayerTests : Scene
 		Assert.True(scriptPlayer.averia1 >= 2);
 	}
 
+	// In a breakdown on foot the gem dropped 100 above lands on the ground and is picked up; with two
+	// gems the robot leaves the shelter, homes on the parked copy of the (blank) ship model and
+	// repairs it.
 	[Fact]
-	public void TheRobotTakesTwoGemsToRepair()
+	public void ABreakdownOnFootDropsAGemToPickUpAndTheRobotRepairsTheParkedShip()
 	{
-		PlayerPrefs.SetInt("gema", 3);
+		PlayerPrefs.SetInt("gema", 1);
 		var p = OnFoot();
+		p.GetComponent<SphereCollider>().enabled = false;
+		p.gema.tag = "gema";
+		p.gema.transform.position = new Vector3(5000, 0, 5000);
+		p.gema.AddComponent<BoxCollider>();
+		p.gema.AddComponent<SphereCollider>().isTrigger = true;
+		p.gema.GetComponent<SphereCollider>().radius = 2;
+		p.gema.AddComponent<Rigidbody>();
 		scriptPlayer.averia1 = 3;
+		Engine.Step(330);
+		var gem = GameObject.Find("gema(Clone)");
+		Assert.Equal(0, gem.transform.position.y, 0.05f);
+		p.transform.position = gem.transform.position + Vector3.up;
+		Engine.Step(2);
+		Assert.True(gem == null);
+		Assert.Equal(2, PlayerPrefs.GetInt("gema"));
 		var robot = Engine.Spawn<ea>("robot");
 		robot.tag = "robot";
 		robot.ScriptP = p;
-		robot.transform.parent = new GameObject("dock").transform;
 		robot.gameObject.AddComponent<Rigidbody>().isKinematic = true;
 		robot.gameObject.AddComponent<AudioSource>();
 		robot.gameObject.AddComponent<BoxCollider>().isTrigger = true;
-		robot.referencia.position = p.transform.position;
+		robot.referencia.position = new Vector3(-30, 0, 0);
+		robot.transform.parent = robot.refugio = new GameObject("refugio").transform;
+		p.transform.position = new Vector3(-30, 0, 0);
 		Engine.Step();
 		Assert.True(robot.reparar);
 		Assert.Null(robot.transform.parent);
-		Assert.Equal(1, PlayerPrefs.GetInt("gema"));
+		Assert.Equal(0, PlayerPrefs.GetInt("gema"));
+		Engine.Step(1800);
+		Assert.Equal(0, scriptPlayer.averia1);
+		Assert.False(p.averiaHumo.activeSelf);
+		Assert.Same(robot.refugio, robot.transform.parent);
 	}
 
 	// After the first departure the bonus screen offers a rewarded video: 50, or 1000 on Neptune.

@@ -9,7 +9,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public abstract class Scene
+public abstract class Scene : IDisposable
 {
 	static readonly (FieldInfo field, object value)[] statics = typeof(mainMenu).Assembly.GetTypes()
 		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
@@ -22,6 +22,17 @@ public abstract class Scene
 		Engine.Reset();
 		PlayerPrefs.DeleteAll();
 		UnityEngine.Random.InitState(1);
+	}
+
+	// A script's exception is logged and the frame goes on; a test fails on one it did not expect.
+	public void Dispose() => Assert.Empty(Engine.logged);
+
+	// The exception a test expects its scripts to have thrown, taken off the log.
+	protected static void Logged<T>() where T : Exception
+	{
+		Assert.NotEmpty(Engine.logged);
+		Assert.All(Engine.logged, e => Assert.IsType<T>(e));
+		Engine.logged.Clear();
 	}
 
 	protected static mainMenu Menu()

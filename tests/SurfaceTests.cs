@@ -214,6 +214,22 @@ public class SurfaceTests : Scene
 		Assert.True(town.town[0].activeSelf);
 	}
 
+	// The beam keeps hitting the house until it is gone; the run that outlives it ends there.
+	[Fact]
+	public void ABeamedHouseCountsOnce()
+	{
+		var town = Towns(2);
+		var houses = Houses(town, 7);
+		houses[0].transform.position = new Vector3(0, 0, 20);
+		CombatTests.Laser();
+		Engine.Step(120);
+		Assert.True(houses[0] == null);
+		Logged<MissingReferenceException>();
+		Body("disparo", new Vector3(35, 0, 0), 100);
+		Engine.Step(40);
+		Assert.Equal(2, PlayerPrefs.GetInt("towns"));
+	}
+
 	[Theory]
 	[InlineData(2, 8, 1)]
 	[InlineData(2, 7, 2)]

@@ -526,7 +526,7 @@ public class WorldTests : Scene
 		Assert.False(water.holeCollider.enabled);
 		var shot = Ship(new Vector3(20, -58, 30));
 		shot.tag = "disparo";
-		Engine.Step();
+		Engine.Step(30);
 		Assert.True(water.holeCollider.enabled);
 		Assert.Equal(new Vector3(20, -57, 30), water.holeCollider.transform.position);
 		Assert.Equal(new Vector3(20, 43.5f, 30), GameObject.Find("hole(Clone)").transform.position);

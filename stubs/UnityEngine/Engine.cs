@@ -20,6 +20,8 @@ namespace UnityEngine
 
 		// Called with the scene's name after SceneManager.LoadScene has loaded it, to build its objects.
 		public static Action<string> sceneBuilder;
+		// What scripts threw in messages and coroutines: written to the console, and the frame went on.
+		public static readonly List<Exception> logged = new List<Exception>();
 
 		internal static IEnumerable<GameObject> Live() => objects.Where(g => !g.destroyed && g.activeInHierarchy).ToList();
 
@@ -28,7 +30,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (var g in objects) g.destroyed = true;
-			objects.Clear(); destroys.Clear(); coroutines.Clear();
+			objects.Clear(); destroys.Clear(); coroutines.Clear(); logged.Clear();
 			pendingScene = null;
 			Time.time = 0; Time.frameCount = 0; Time.deltaTime = 1f / 60;
 			Input.Reset(); GUI.Reset();
@@ -140,7 +142,7 @@ namespace UnityEngine
 		}
 
 		static List<MonoBehaviour> Behaviours() => objects.Where(g => !g.destroyed && g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
-		static bool Runs(MonoBehaviour mb) => !mb.destroyed && mb.enabled && mb.gameObject.activeInHierarchy && mb.awoken;
+		static bool Runs(MonoBehaviour mb) => !mb.destroyed && mb.enabled && mb.owner.activeInHierarchy && mb.awoken;
 
 		internal static void RequestScene(string name)
 		{
@@ -172,9 +174,9 @@ namespace UnityEngine
 			}
 			else if (o is Component c)
 			{
-				if (c is Transform) { Kill(c.gameObject); return; }
+				if (c is Transform) { Kill(c.owner); return; }
 				c.destroyed = true;
-				c.gameObject.components.Remove(c);
+				c.owner.components.Remove(c);
 			}
 			else o.destroyed = true;
 		}
@@ -196,7 +198,7 @@ namespace UnityEngine
 					if (nowActive && !mb.awoken) { if (o.activeInHierarchy) Wake(mb); }
 					else if (mb.enabled && mb.awoken) Send(mb, nowActive ? "OnEnable" : "OnDisable");
 				}
-			if (!nowActive) coroutines.RemoveAll(c => !c.owner.gameObject.activeInHierarchy);
+			if (!nowActive) coroutines.RemoveAll(c => c.owner.destroyed || !c.owner.owner.activeInHierarchy);
 		}
 
 		static MethodInfo Message(Type type, string name)
@@ -214,7 +216,7 @@ namespace UnityEngine
 			if (m == null) return;
 			object result;
 			try { result = m.Invoke(mb, m.GetParameters().Length == 0 ? null : args); }
-			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+			catch (TargetInvocationException e) { Log(e.InnerException); return; }
 			if (result is IEnumerator routine) Run(mb, routine);
 		}
 
@@ -231,9 +233,18 @@ namespace UnityEngine
 			return c;
 		}
 
+		static void Log(Exception e)
+		{
+			logged.Add(e);
+			Console.WriteLine(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
+		}
+
 		static void Resume(Coroutine c)
 		{
-			if (c.owner.destroyed || !c.owner.gameObject.activeInHierarchy || !c.routine.MoveNext()) { c.done = true; coroutines.Remove(c); return; }
+			bool more = false;
+			try { more = !c.owner.destroyed && c.owner.owner.activeInHierarchy && c.routine.MoveNext(); }
+			catch (Exception e) { Log(e); }
+			if (!more) { c.done = true; coroutines.Remove(c); return; }
 			object y = c.routine.Current;
 			c.resumeFrame = 0;
 			if (y is WaitForSeconds w) c.resumeAt = Time.time + w.seconds;

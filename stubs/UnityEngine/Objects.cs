@@ -21,6 +21,8 @@ namespace UnityEngine
 		public override bool Equals(object o) => o is Object other ? this == other : o == null && destroyed;
 		public override int GetHashCode() => System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
 		public override string ToString() => name + " (" + GetType().Name + ")";
+		// What a script reaches through a destroyed object throws, as in the engine.
+		internal T Alive<T>(T value) => destroyed ? throw new MissingReferenceException("The " + GetType().Name + " " + name + " was destroyed but is still used.") : value;
 
 		public static void Destroy(Object o) => Destroy(o, 0);
 		public static void Destroy(Object o, float t) { if (!IsNull(o)) Engine.destroys.Add((o, Time.time + t)); }
@@ -35,18 +37,20 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> components = new List<Component>();
 		internal bool activeSelfValue = true, kept, placeholder;
-		public string tag = "Untagged";
+		string tagValue = "Untagged";
+		public string tag { get => Alive(tagValue); set => tagValue = Alive(value); }
 		public int layer;
-		public Transform transform { get; }
+		readonly Transform own;
+		public Transform transform => Alive(own);
 		public GameObject gameObject => this;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
-			transform = new Transform();
-			transform.Attach(this);
-			components.Add(transform);
+			own = new Transform();
+			own.Attach(this);
+			components.Add(own);
 			Engine.objects.Add(this);
 		}
 
@@ -55,7 +59,7 @@ namespace UnityEngine
 		[Obsolete] public bool active { get => activeInHierarchy; set => SetActive(value); }
 		public void SetActive(bool value)
 		{
-			if (value == activeSelfValue) return;
+			if (Alive(value) == activeSelfValue) return;
 			bool was = activeInHierarchy;
 			activeSelfValue = value;
 			if (was != activeInHierarchy) Engine.ActivationChanged(this, !was);
@@ -73,10 +77,12 @@ namespace UnityEngine
 		}
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
+		internal Component Held(Type type) => components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
+
 		// A placeholder of a scene with missing parts holds any engine component its users ask for.
 		public Component GetComponent(Type type)
 		{
-			foreach (var c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
+			if (Held(type) is Component c) return c;
 			if (placeholder && !type.IsAbstract && type.Assembly == typeof(GameObject).Assembly && typeof(Component).IsAssignableFrom(type)) return AddComponent(type);
 			return null;
 		}
@@ -95,12 +101,12 @@ namespace UnityEngine
 
 	public class Component : Object
 	{
-		GameObject owner;
+		internal GameObject owner;
 		internal void Attach(GameObject g) => owner = g;
-		public GameObject gameObject => owner;
-		public Transform transform => owner.transform;
+		public GameObject gameObject => Alive(owner);
+		public Transform transform => gameObject.transform;
 		public override string name { get => owner.name; set => owner.name = value; }
-		public string tag { get => owner.tag; set => owner.tag = value; }
+		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 
 		public Component GetComponent(Type type) => owner.GetComponent(type);
 		public T GetComponent<T>() => owner.GetComponent<T>();
@@ -130,7 +136,7 @@ namespace UnityEngine
 			{
 				if (on == value) return;
 				on = value;
-				if (this is MonoBehaviour mb && gameObject != null && gameObject.activeInHierarchy && mb.awoken) Engine.Send(mb, value ? "OnEnable" : "OnDisable");
+				if (this is MonoBehaviour mb && owner != null && owner.activeInHierarchy && mb.awoken) Engine.Send(mb, value ? "OnEnable" : "OnDisable");
 			}
 		}
 	}
@@ -152,6 +158,7 @@ namespace UnityEngine
 
 	public sealed class WaitForSeconds { internal readonly float seconds; public WaitForSeconds(float seconds) => this.seconds = seconds; }
 	public sealed class WaitForEndOfFrame { }
+	public class MissingReferenceException : Exception { public MissingReferenceException(string message) : base(message) { } }
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute { public Type m_Type0; public RequireComponent(Type type) => m_Type0 = type; }

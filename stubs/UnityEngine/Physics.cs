@@ -13,7 +13,15 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public bool isTrigger;
-		public Rigidbody attachedRigidbody => GetComponentInParent(typeof(Rigidbody)) as Rigidbody;
+		public Rigidbody attachedRigidbody
+		{
+			get
+			{
+				for (Transform t = transform; t != null; t = t.parent)
+					if (t.gameObject.Held(typeof(Rigidbody)) is Rigidbody r) return r;
+				return null;
+			}
+		}
 		public virtual Bounds bounds
 		{
 			get
@@ -84,18 +92,7 @@ namespace UnityEngine
 		public CollisionFlags Move(Vector3 motion)
 		{
 			transform.position += new Vector3(motion.x, 0, motion.z);
-			isGrounded = false;
-			if (motion.y < 0)
-			{
-				Vector3 foot = bounds.center - new Vector3(0, bounds.extents.y, 0);
-				foreach (var hit in Physics.Hits(new Ray(foot + Vector3.up * 0.01f, Vector3.down), -motion.y + 0.01f))
-					if (!hit.collider.isTrigger && hit.collider.gameObject != gameObject)
-					{
-						motion.y = -(hit.distance - 0.01f);
-						isGrounded = true;
-						break;
-					}
-			}
+			isGrounded = motion.y < 0 && Physics.Fall(gameObject, bounds, ref motion.y);
 			transform.position += new Vector3(0, motion.y, 0);
 			return isGrounded ? CollisionFlags.Below : CollisionFlags.None;
 		}
@@ -158,6 +155,20 @@ namespace UnityEngine
 
 		static bool Moves(Collider c) => c.attachedRigidbody != null || c is CharacterController;
 
+		// A fall of -dy from the foot of these bounds stops on the first solid collider below that
+		// is not the body's own: true when it lands there.
+		internal static bool Fall(GameObject body, Bounds b, ref float dy)
+		{
+			Vector3 foot = b.center - new Vector3(0, b.extents.y, 0);
+			foreach (var hit in Hits(new Ray(foot + Vector3.up * 0.01f, Vector3.down), -dy + 0.01f))
+				if (!hit.collider.isTrigger && !Component.Tree(body).Contains(hit.collider.gameObject))
+				{
+					dy = -(hit.distance - 0.01f);
+					return true;
+				}
+			return false;
+		}
+
 		internal static void Step()
 		{
 			foreach (var g in Engine.Live())
@@ -165,7 +176,11 @@ namespace UnityEngine
 					if (!rb.isKinematic && rb.useGravity)
 					{
 						rb.velocity += gravity * Time.deltaTime;
-						rb.transform.position += rb.velocity * Time.deltaTime;
+						Vector3 move = rb.velocity * Time.deltaTime;
+						var solids = Component.Tree(g).SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled && !c.isTrigger).ToList();
+						if (move.y < 0 && solids.Count > 0 && Fall(g, solids.Select(c => c.bounds).Aggregate((a, b) => { a.Encapsulate(b); return a; }), ref move.y))
+							rb.velocity = Vector3.zero;
+						rb.transform.position += move;
 					}
 			var all = Colliders();
 			var now = new HashSet<(Collider, Collider)>();
