@@ -8,7 +8,7 @@ public class HealthTests : Scene
 {
 	// The HUD's scriptHealth beside the player's ship (its scriptPlayer present but not running),
 	// with the level's "Loading" object; Start runs on the first step.
-	static scriptHealth Health(string scene, float hp = 100, int vidas = 0, bool simulator = false)
+	internal static scriptHealth Health(string scene, float hp = 100, int vidas = 0, bool simulator = false)
 	{
 		mainMenu.simulator = simulator; mainMenu.language = 0; mainMenu.vida = hp; mainMenu.vidas = vidas; mainMenu.coins = 0;
 		scriptPlayer.pause = scriptPlayer.block2 = scriptPlayer.salNave = scriptPlayer.hyperOn = false;
@@ -119,6 +119,24 @@ public class HealthTests : Scene
 		Assert.True(h.player.activeSelf);
 		Assert.False(scriptPlayer.pause);
 		Assert.Empty(SceneManager.loads);
+	}
+
+	// Dying in the fade that follows the start: the fade reads the hidden ship's radar and throws,
+	// after the prompt is drawn, until the revived ship lets it end.
+	[Fact]
+	public void ADeathDuringTheFadeStillAsksAndRevives()
+	{
+		var h = Health("level1", vidas: 2);
+		Engine.Step(10);
+		scriptHealth.curHp = 30;
+		Engine.Step(2);
+		Assert.True(Shows("Use health kit?"));
+		Logged<System.NullReferenceException>();
+		GUI.Press("Yes");
+		Engine.Step(120);
+		Assert.True(h.player.activeSelf);
+		Assert.Equal(1, mainMenu.vidas);
+		Assert.False(h.background.enabled);
 	}
 
 	[Theory]

@@ -332,6 +332,25 @@ public class WorldTests : Scene
 	}
 
 	[Fact]
+	public void DarkWormholeWithoutHyperdriveKillsTheShipAtItsLastPositionSoItRevivesOutside()
+	{
+		var h = HealthTests.Health("level1", vidas: 5);
+		Wormhole(1, 1);
+		Engine.Step(70);
+		scriptPlayer.lastPosition = new Vector3(0, 0, -1000);
+		h.player.AddComponent<SphereCollider>();
+		h.player.AddComponent<Rigidbody>().isKinematic = true;
+		h.player.transform.position = new Vector3(2000, 0, 0);
+		Engine.Step();
+		Assert.False(h.player.activeSelf);
+		GUI.Press("Yes");
+		Engine.Step(30);
+		Assert.Equal(100, scriptHealth.curHp);
+		Assert.Equal(4, mainMenu.vidas);
+		Assert.Equal(scriptPlayer.lastPosition, h.player.transform.position);
+	}
+
+	[Fact]
 	public void RegularWormholeStaysShutBeforeEarthAndInTheDarkSystem()
 	{
 		var w = Wormhole(0, 0);
@@ -507,7 +526,7 @@ public class WorldTests : Scene
 		Assert.False(water.holeCollider.enabled);
 		var shot = Ship(new Vector3(20, -58, 30));
 		shot.tag = "disparo";
-		Engine.Step();
+		Engine.Step(30);
 		Assert.True(water.holeCollider.enabled);
 		Assert.Equal(new Vector3(20, -57, 30), water.holeCollider.transform.position);
 		Assert.Equal(new Vector3(20, 43.5f, 30), GameObject.Find("hole(Clone)").transform.position);
