@@ -70,7 +70,7 @@ public class StartTests : Scene
 		GUI.Press("Take off");
 		StepUntil(() => SceneManager.GetActiveScene().name == "level1", 25);
 		Engine.Step();
-		Assert.Equal(50 + 1, mainMenu.coins);
+		Assert.Equal(50 + 1, mainMenu.coins); // the first departure and the kill
 		Assert.Equal(1, PlayerPrefs.GetInt("insideMercury"));
 		Assert.Equal(back, GameObject.FindWithTag("player0").transform.position);
 	}
