@@ -36,14 +36,11 @@ static class Program
 				Input.Release(tap.Substring(4));
 			}
 			else if (tap.StartsWith("drawn:"))
-			{
-				var drawn = GUI.screen.FirstOrDefault(d => d.text == tap.Substring(6));
-				Touch(new Vector2(drawn.rect.x + drawn.rect.width / 2, Screen.height - drawn.rect.y - drawn.rect.height / 2), 1);
-			}
+				Engine.Tap(GUI.At(tap.Substring(6)));
 			else if (tap.StartsWith("twice:"))
 			{
 				float[] xy = tap.Substring(6).Split(',').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
-				Touch(new Vector2(xy[0], xy[1]), 2);
+				Engine.Tap(new Vector2(xy[0], xy[1]), 2);
 			}
 			else if (Engine.Element(tap) is GUIElement element)
 				Engine.Tap(element);
@@ -54,16 +51,6 @@ static class Program
 			if (Application.quitRequested)
 				break;
 		}
-	}
-
-	// A finger held still at a screen point for a frame, then lifted (the taps-th tap there).
-	static void Touch(Vector2 at, int taps)
-	{
-		Input.SetTouches(new Touch { position = at, phase = TouchPhase.Stationary, tapCount = taps });
-		Engine.Step();
-		Input.SetTouches(new Touch { position = at, phase = TouchPhase.Ended, tapCount = taps });
-		Engine.Step();
-		Input.SetTouches();
 	}
 
 	static void Show(string after)

@@ -5,23 +5,6 @@ using Xunit;
 
 public class StartTests : Scene
 {
-	// A finger held still for a frame at a screen point, then lifted.
-	static void Touch(Vector2 at, int taps = 1)
-	{
-		Input.SetTouches(new Touch { position = at, phase = TouchPhase.Stationary, tapCount = taps });
-		Engine.Step();
-		Input.SetTouches(new Touch { position = at, phase = TouchPhase.Ended, tapCount = taps });
-		Engine.Step();
-		Input.SetTouches();
-	}
-
-	// Where the last frame drew the text, as a touch position (y from the bottom).
-	static Vector2 Drawn(string text)
-	{
-		Rect r = GUI.screen.First(d => d.text == text).rect;
-		return new Vector2(r.x + r.width / 2, Screen.height - r.y - r.height / 2);
-	}
-
 	static string Message() => GUI.screen.FirstOrDefault(d => d.rect.Equals(new Rect(240, 170, 800, 300))).text;
 
 	static void StepUntil(System.Func<bool> done, int seconds)
@@ -46,9 +29,9 @@ public class StartTests : Scene
 		Engine.Step();
 		GUI.Press("Yes");
 		Engine.Step();
-		Touch(Drawn("Map"));
+		Engine.Tap(GUI.At("Map"));
 		Engine.Step();
-		Touch(Drawn("mercuryTex"));
+		Engine.Tap(GUI.At("mercuryTex"));
 		Assert.Equal("Mercury", scriptPlayer.planetName);
 		Engine.Tap(Engine.Element("boostButton"));
 		StepUntil(() => SceneManager.GetActiveScene().name != "level1", 120);
@@ -58,12 +41,12 @@ public class StartTests : Scene
 		Engine.Step(60 * 2);
 		Assert.Contains(GUI.screen, d => d.text == "Destroy all enemies and then land on the base.");
 		Engine.Tap(player.menuButton);
-		Touch(Drawn("Stealth: 5"));
+		Engine.Tap(GUI.At("Stealth: 5"));
 		Engine.Step(120);
 		for (int i = 0; i < 4; i++) { Engine.Tap(player.fireButton); Engine.Step(60); }
 		Engine.Step(60 * 6);
 		Assert.Empty(Radar.enemigos);
-		Touch(new Vector2(640, 360), 2);
+		Engine.Tap(new Vector2(640, 360), 2);
 		Engine.Tap(player.boostButton);
 		StepUntil(() => player.landed, 15);
 		Assert.True(player.landed);

@@ -100,10 +100,15 @@ namespace UnityEngine
 		public static void Tap(GUIElement e)
 		{
 			Rect r = e is GUITexture t ? t.pixelInset : new Rect(0, 0, 0, 0);
-			var at = new Vector2(r.x + r.width / 2 + e.transform.position.x * Screen.width, r.y + r.height / 2 + e.transform.position.y * Screen.height);
-			Input.SetTouches(new Touch { position = at, phase = TouchPhase.Stationary, tapCount = 1 });
+			Tap(new Vector2(r.x + r.width / 2 + e.transform.position.x * Screen.width, r.y + r.height / 2 + e.transform.position.y * Screen.height));
+		}
+
+		// The same at a screen point (y from the bottom), as the taps-th tap there.
+		public static void Tap(Vector2 at, int taps = 1)
+		{
+			Input.SetTouches(new Touch { position = at, phase = TouchPhase.Stationary, tapCount = taps });
 			Step();
-			Input.SetTouches(new Touch { position = at, phase = TouchPhase.Ended, tapCount = 1 });
+			Input.SetTouches(new Touch { position = at, phase = TouchPhase.Ended, tapCount = taps });
 			Step();
 			Input.SetTouches();
 		}

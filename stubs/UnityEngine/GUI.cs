@@ -70,6 +70,8 @@ namespace UnityEngine
 
 		// Host side: press a button (by label or texture name), or move the slider drawn at a rect, in the next frame.
 		public static void Press(string label) => pressNext.Add(label);
+		// The centre of what the last frame drew with that text, as a touch position (y from the bottom).
+		public static Vector2 At(string text) { Rect r = screen.First(d => d.text == text).rect; return new Vector2(r.x + r.width / 2, Screen.height - r.y - r.height / 2); }
 		public static void Slide(Rect r, float value) => slides[r] = value;
 
 		internal static void Reset()
