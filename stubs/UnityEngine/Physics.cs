@@ -169,6 +169,13 @@ namespace UnityEngine
 			return false;
 		}
 
+		// The bounds of a body's solid colliders, or null when it has none.
+		static Bounds? Solid(GameObject body)
+		{
+			var solids = Component.Tree(body).SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled && !c.isTrigger).ToList();
+			return solids.Count == 0 ? null : solids.Select(c => c.bounds).Aggregate((a, b) => { a.Encapsulate(b); return a; });
+		}
+
 		internal static void Step()
 		{
 			foreach (var g in Engine.Live())
@@ -177,8 +184,7 @@ namespace UnityEngine
 					{
 						rb.velocity += gravity * Time.deltaTime;
 						Vector3 move = rb.velocity * Time.deltaTime;
-						var solids = Component.Tree(g).SelectMany(o => o.components.OfType<Collider>()).Where(c => c.enabled && !c.isTrigger).ToList();
-						if (move.y < 0 && solids.Count > 0 && Fall(g, solids.Select(c => c.bounds).Aggregate((a, b) => { a.Encapsulate(b); return a; }), ref move.y))
+						if (move.y < 0 && Solid(g) is Bounds b && Fall(g, b, ref move.y))
 							rb.velocity = Vector3.zero;
 						rb.transform.position += move;
 					}
