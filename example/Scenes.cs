@@ -1,10 +1,10 @@
 // The scenes as the example builds them, the plainest way the scripts allow: mainMenu; level1 with
 // the player's ship, the sun, the planets on their orbits and the Moon, the map with its nebulae,
 // the unlocks, an enemy that hunts, a wormhole, the tutorial and the info panel; and any planet or
-// moon surface (inside...) with the same ship, ground over a solid floor, the base, the terrain
-// limits, the shelter and its robot, an enemy that hunts and the alien core. Every other
-// reference is a blank placeholder. What scripts instantiate (shots) sits under an inactive
-// holder, as a prefab sits outside the scene.
+// moon surface (inside...) with the same ship, ground over a solid floor, the sea, the base, the
+// terrain limits, the shelter and its robot, an enemy that hunts, the alien core, the tutorial and
+// the info panel. Every other reference is a blank placeholder. What scripts instantiate (shots,
+// blasts, gems) sits under an inactive holder, as a prefab sits outside the scene.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -80,45 +80,58 @@ public static class Scenes
 		hole.inside.AddComponent<MeshRenderer>();
 		hole.inside.AddComponent<OceanTexMovement>();
 		Enemy(new Vector3(0, 800, 600));
+		Guides(player);
+	}
+
+	// A planet or moon surface, 1000 from the origin (out of the tutorial's sun warning): the ship
+	// 20 above the ground, the base ahead, the enemy between. The terrain starts first, so that a
+	// cleared scene's enemies are gone before the ship's radar counts them.
+	static void Surface()
+	{
+		var o = new Vector3(1000, 0, 0);
+		var terrain = Add<scriptPlaneta1Terrain>(Object("terrain"));
+		var player = Ship(o + new Vector3(0, 20, 0));
+		Box("ground", "suelo", o, new Vector3(2000, 2, 2000), true);
+		Box("floor", "Untagged", o + new Vector3(0, -2, 0), new Vector3(2000, 2, 2000), false);
+		Box("base", "base", o + new Vector3(0, 10, 70), new Vector3(40, 40, 40), true);
+		Place("Agua", o + new Vector3(0, -100, 0)).AddComponent<MeshRenderer>(); // the sea the Earth, Uranus and Neptune surfaces recolour
+		(terrain.player, terrain.limX, terrain.limY, terrain.limZ) = (player.transform, new Vector2(0, 2000), new Vector2(-100, 1000), new Vector2(-1000, 1000));
+		// The shelter, with its robot inside, stays off until the pilot builds it 30 above the
+		// pilot, so its inside is 30 below its pivot, and the robot stands on its floor.
+		var shelter = Object("refugio", "refugio", o + new Vector3(-100, 0, 0)).AddComponent<refugioScript>();
+		shelter.gameObject.AddComponent<Animation>();
+		Box(shelter.gameObject, 20, true);
+		shelter.GetComponent<BoxCollider>().center = new Vector3(0, -30, 0);
+		var robot = Place("robot", new Vector3(0, -29, 0), shelter.transform).AddComponent<ea>();
+		(robot.tag, robot.refugio, robot.referencia, robot.ScriptP, player.refugio) = ("robot", shelter.transform, Place("floor", new Vector3(0, -29, 0), shelter.transform).transform, player, shelter.gameObject);
+		robot.gameObject.AddComponent<Rigidbody>().isKinematic = true;
+		robot.gameObject.AddComponent<AudioSource>();
+		Box(robot.gameObject, 2, true);
+		Engine.Placeholders(shelter);
+		Engine.Placeholders(robot);
+		Enemy(o + new Vector3(0, 20, 40));
+		var core = Add<scriptNucleo>(Object("nucleo", "nucleo", o + new Vector3(300, 20, 300)));
+		core.gameObject.AddComponent<MeshRenderer>();
+		core.gameObject.AddComponent<AudioSource>();
+		Trigger(core.gameObject, 5);
+		(core.player, core.distancia, core.nave) = (player.transform, 200, player.target);
+		Guides(player);
+	}
+
+	// The tutorial and the info panel.
+	static void Guides(scriptPlayer player)
+	{
 		var guide = Add<tutorial>(Object("tutorial"));
 		(guide.ScriptP, guide.joystick) = (player, player.joystic.GetComponent<GUITexture>());
 		(guide.aro, guide.finger) = (Blank("aro"), new[] { Blank("finger[0]"), Blank("finger[1]") });
 		Add<scriptSimulator>(Object("scriptSimulator"));
 	}
 
-	// A planet or moon surface: the ship 20 above the ground, the base ahead, the enemy between.
-	static void Surface()
-	{
-		var player = Ship(new Vector3(0, 20, 0));
-		Box("ground", "suelo", Vector3.zero, new Vector3(2000, 2, 2000), true);
-		Box("floor", "Untagged", new Vector3(0, -2, 0), new Vector3(2000, 2, 2000), false);
-		Box("base", "base", new Vector3(0, 10, 70), new Vector3(40, 40, 40), true);
-		Place("Agua", new Vector3(0, -100, 0)); // the sea the Earth, Uranus and Neptune surfaces recolour
-		var terrain = Add<scriptPlaneta1Terrain>(Object("terrain"));
-		(terrain.player, terrain.limX, terrain.limY, terrain.limZ) = (player.transform, new Vector2(-1000, 1000), new Vector2(-100, 1000), new Vector2(-1000, 1000));
-		// The shelter, with its robot inside, stays off until the pilot builds it.
-		var shelter = Object("refugio", "refugio", new Vector3(-100, 0, 0)).AddComponent<refugioScript>();
-		shelter.gameObject.AddComponent<Animation>();
-		Box(shelter.gameObject, 20, true);
-		var robot = Place("robot", Vector3.zero, shelter.transform).AddComponent<ea>();
-		(robot.tag, robot.refugio, robot.referencia, robot.ScriptP, player.refugio) = ("robot", shelter.transform, shelter.transform, player, shelter.gameObject);
-		robot.gameObject.AddComponent<Rigidbody>().isKinematic = true;
-		robot.gameObject.AddComponent<AudioSource>();
-		Box(robot.gameObject, 2, true);
-		Engine.Placeholders(shelter);
-		Engine.Placeholders(robot);
-		Enemy(new Vector3(0, 20, 40));
-		var core = Add<scriptNucleo>(Object("nucleo", "nucleo", new Vector3(300, 20, 300)));
-		core.gameObject.AddComponent<MeshRenderer>();
-		core.gameObject.AddComponent<AudioSource>();
-		Trigger(core.gameObject, 5);
-		(core.player, core.distancia) = (player.transform, 200);
-	}
-
 	// The player's ship tagged player0 with its scripts: a collider and a kinematic body so that
-	// planets, shots and triggers meet it; the model at the scale the views assume, with the gun
-	// point on it; the bolt and missile; the lasers, the joystick and the pause button; the
-	// health and the HUD alarm.
+	// planets, shots and triggers meet it; the model in its own units under a holder at the scale
+	// the views assume, with the gun point on it; the bolt, the missile with its trail and blast,
+	// the shot on foot and the gem a breakdown drops; the lasers, the joystick and the pause
+	// button; the health and the HUD alarm.
 	static scriptPlayer Ship(Vector3 at)
 	{
 		new GameObject("preEnemyCredits");
@@ -127,11 +140,22 @@ public static class Scenes
 		ship.AddComponent<Rigidbody>().isKinematic = true;
 		ship.AddComponent<AudioSource>();
 		var player = Add<scriptPlayer>(ship);
-		player.target = Place("Feisar_Ship", Vector3.zero, ship.transform);
-		player.target.transform.localScale = Vector3.one * 0.01f;
+		var holder = Place("model", Vector3.zero, ship.transform);
+		holder.transform.localScale = Vector3.one * 0.01f;
+		player.target = Place("Feisar_Ship", new Vector3(0, 8.163452f, 0), holder.transform);
+		player.Player = new GameObject[6]; // the six ships' models, one shown
+		for (int i = 0; i < 6; i++)
+			(player.Player[i] = Place("Player[" + i + "]", Vector3.zero, player.target.transform)).AddComponent<MeshRenderer>();
 		player.arma1 = Place("arma1", new Vector3(-0.5457652f, 9.791024f, 100.7979f), player.target.transform).transform;
 		player.referencia = Place("referencia", Vector3.zero, ship.transform).transform;
-		(player.disparoAire, player.proyectil) = (Template<scriptDisparo>("disparo1", "disparo"), Template<scriptDisparo>("torpedo1", "disparo"));
+		(player.disparoAire, player.proyectil, player.disparoTierra) = (Template<scriptDisparo>("disparo1", "disparo"), Template<scriptDisparo>("torpedo1", "disparo"), Template<scriptDisparo>("disparoTierra", "disparo"));
+		var missile = player.proyectil.GetComponent<scriptDisparo>();
+		missile.estela = Place("estela", Vector3.zero, missile.transform).AddComponent<ParticleSystem>();
+		missile.explosionSpace = missile.explosionPlanet = Template<scriptExplosion>("explosion", "Untagged", 20).gameObject;
+		player.gema = Place("gema", Vector3.zero, prefabs.transform);
+		player.gema.tag = "gema";
+		Trigger(player.gema, 2).gameObject.AddComponent<BoxCollider>();
+		player.gema.AddComponent<Rigidbody>();
 		player.radarScript = Add<Radar>(ship);
 		player.radarScript.centerObject = ship.transform;
 		player.vistasScript = Add<scriptVistas>(ship);
@@ -162,7 +186,7 @@ public static class Scenes
 		Trigger(enemy.gameObject, 2).gameObject.AddComponent<Rigidbody>().isKinematic = true;
 		enemy.lanzador1 = Place("lanzador1", new Vector3(0, 0, -3), enemy.transform).transform;
 		enemy.lanzador1.localRotation = Quaternion.Euler(-90, 0, 0);
-		enemy.disparo = Template<scriptDisparoE>("disparoE", "Untagged");
+		enemy.disparo = Template<scriptDisparoE>("disparoE", "disparo");
 	}
 
 	static GameObject Object(string name, string tag = "Untagged", Vector3 position = default)
@@ -188,12 +212,13 @@ public static class Scenes
 		return script;
 	}
 
-	// A shot as scripts instantiate it: a trigger sphere with a kinematic body and its sound.
-	static Transform Template<T>(string name, string tag) where T : MonoBehaviour
+	// A shot (or what else scripts instantiate) as they do: a trigger sphere with a kinematic body
+	// and its sound.
+	static Transform Template<T>(string name, string tag, float radius = 0.5f) where T : MonoBehaviour
 	{
 		var g = Place(name, Vector3.zero, prefabs.transform);
 		g.tag = tag;
-		Trigger(g, 0.5f).gameObject.AddComponent<Rigidbody>().isKinematic = true;
+		Trigger(g, radius).gameObject.AddComponent<Rigidbody>().isKinematic = true;
 		g.AddComponent<AudioSource>();
 		Add<T>(g);
 		return g.transform;

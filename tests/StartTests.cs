@@ -12,11 +12,14 @@ public class StartTests : Scene
 		for (int i = 0; i < 60 * seconds && !done(); i++) Engine.Step();
 	}
 
-	// The README's trip, from level1 as the menu leaves it after "Watch tutorial?" Yes.
-	[Fact]
-	public void TheTripGoesFromTheTutorialByTheMapToMercurysBaseAndBackToTheReturnPoint()
+	// The README's trips, from level1 as the menu leaves it after "Watch tutorial?" Yes: in the
+	// game the enemy is shot down first; in the simulator there is none to shoot.
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void TheTripGoesFromTheTutorialByTheMapToMercurysBaseAndBackToTheReturnPoint(bool simulator)
 	{
-		(mainMenu.playerType, mainMenu.vida, mainMenu.manto, scriptPlayer.gDirY, tutorial.ns) = (1, 100, 5, -2, true);
+		(mainMenu.playerType, mainMenu.vida, mainMenu.manto, scriptPlayer.gDirY, tutorial.ns, mainMenu.simulator) = (1, 100, 5, -2, true, simulator);
 		Engine.sceneBuilder = Scenes.Build;
 		SceneManager.SetActive("level1");
 		Scenes.Build("level1");
@@ -39,12 +42,15 @@ public class StartTests : Scene
 		Vector3 back = scriptPlayer.lastPosition;
 		var player = GameObject.FindWithTag("player0").GetComponent<scriptPlayer>();
 		Engine.Step(60 * 2);
-		Assert.Contains(GUI.screen, d => d.text == "Destroy all enemies and then land on the base.");
-		Engine.Tap(player.menuButton);
-		Engine.Tap(GUI.At("Stealth: 5"));
-		Engine.Step(120);
-		for (int i = 0; i < 4; i++) { Engine.Tap(player.fireButton); Engine.Step(60); }
-		Engine.Step(60 * 6);
+		if (!simulator)
+		{
+			Assert.Contains(GUI.screen, d => d.text == "Destroy all enemies and then land on the base.");
+			Engine.Tap(player.menuButton);
+			Engine.Tap(GUI.At("Stealth: 5"));
+			Engine.Step(120);
+			for (int i = 0; i < 4; i++) { Engine.Tap(player.fireButton); Engine.Step(60); }
+			Engine.Step(60 * 6);
+		}
 		Assert.Empty(Radar.enemigos);
 		Engine.Tap(new Vector2(640, 360), 2);
 		Engine.Tap(player.boostButton);
@@ -53,8 +59,8 @@ public class StartTests : Scene
 		GUI.Press("Take off");
 		StepUntil(() => SceneManager.GetActiveScene().name == "level1", 25);
 		Engine.Step();
-		Assert.Equal(50 + 1, mainMenu.coins); // the first departure and the kill
-		Assert.Equal(1, PlayerPrefs.GetInt("insideMercury"));
+		Assert.Equal(simulator ? 0 : 50 + 1, mainMenu.coins); // the first departure and the kill
+		Assert.Equal(simulator ? 0 : 1, PlayerPrefs.GetInt("insideMercury"));
 		Assert.Equal(back, GameObject.FindWithTag("player0").transform.position);
 	}
 }
