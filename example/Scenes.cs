@@ -1,10 +1,10 @@
 // The scenes as the example builds them, the plainest way the scripts allow: mainMenu; level1 with
 // the player's ship, the sun, the planets on their orbits and the Moon, the map with its nebulae,
 // the unlocks, an enemy that hunts, a wormhole, the tutorial and the info panel; and any planet or
-// moon surface (inside...) with the same ship, ground over a solid floor, the sea, the base, the
-// terrain limits, the shelter and its robot, an enemy that hunts, the alien core, the tutorial and
-// the info panel. Every other reference is a blank placeholder. What scripts instantiate (shots,
-// blasts, gems) sits under an inactive holder, as a prefab sits outside the scene.
+// moon surface (inside...) with the same ship, a solid floor with the ground's trigger in it, the
+// sea, the base, the terrain limits, the shelter and its robot, an enemy that hunts, the alien core,
+// the tutorial and the info panel. Every other reference is a blank placeholder. What scripts
+// instantiate (shots, blasts, gems) sits under an inactive holder, as a prefab sits outside the scene.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -83,19 +83,20 @@ public static class Scenes
 		Guides(player);
 	}
 
-	// A planet or moon surface, 1000 from the origin (out of the tutorial's sun warning): the ship
-	// 20 above the ground, the base ahead, the enemy between. The terrain starts first, so that a
-	// cleared scene's enemies are gone before the ship's radar counts them.
+	// A planet or moon surface, 2000 from the origin (its play area out of the tutorial's sun
+	// warning): the ship 20 above the ground, whose trigger is the floor (the ship lands where the
+	// pilot walks), the base ahead, the enemy between. The terrain starts first, so that a cleared
+	// scene's enemies are gone before the ship's radar counts them.
 	static void Surface()
 	{
-		var o = new Vector3(1000, 0, 0);
+		var o = new Vector3(2000, 0, 0);
 		var terrain = Add<scriptPlaneta1Terrain>(Object("terrain"));
 		var player = Ship(o + new Vector3(0, 20, 0));
-		Box("ground", "suelo", o, new Vector3(2000, 2, 2000), true);
+		Box("ground", "suelo", o + new Vector3(0, -2, 0), new Vector3(2000, 2, 2000), true);
 		Box("floor", "Untagged", o + new Vector3(0, -2, 0), new Vector3(2000, 2, 2000), false);
 		Box("base", "base", o + new Vector3(0, 10, 70), new Vector3(40, 40, 40), true);
 		Place("Agua", o + new Vector3(0, -100, 0)).AddComponent<MeshRenderer>(); // the sea the Earth, Uranus and Neptune surfaces recolour
-		(terrain.player, terrain.limX, terrain.limY, terrain.limZ) = (player.transform, new Vector2(0, 2000), new Vector2(-100, 1000), new Vector2(-1000, 1000));
+		(terrain.player, terrain.limX, terrain.limY, terrain.limZ) = (player.transform, new Vector2(1000, 3000), new Vector2(-100, 1000), new Vector2(-1000, 1000));
 		// The shelter, with its robot inside, stays off until the pilot builds it 30 above the
 		// pilot, so its inside is 30 below its pivot, and the robot stands on its floor.
 		var shelter = Object("refugio", "refugio", o + new Vector3(-100, 0, 0)).AddComponent<refugioScript>();
