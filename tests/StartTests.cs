@@ -63,4 +63,23 @@ public class StartTests : Scene
 		Assert.Equal(simulator ? 0 : 1, PlayerPrefs.GetInt("insideMercury"));
 		Assert.Equal(back, GameObject.FindWithTag("player0").transform.position);
 	}
+
+	// Landing by tilt on a surface's ground, the ship stops a little inside the floor; the pilot
+	// who steps out stands on it.
+	[Fact]
+	public void ThePilotWhoStepsOutOnTheGroundStandsOnTheFloor()
+	{
+		(mainMenu.playerType, mainMenu.vida) = (1, 100);
+		PlayerPrefs.SetInt("insideMars", 1);
+		SceneManager.SetActive("insideMars");
+		Scenes.Build("insideMars");
+		Engine.Step(60);
+		Engine.Tap(new Vector2(640, 360), 2);
+		Input.acceleration = new Vector3(0, -0.3f, -0.95f);
+		StepUntil(() => scriptPlayer.salNave, 20);
+		Assert.True(scriptPlayer.salNave);
+		var pilot = GameObject.FindWithTag("player0").transform;
+		Engine.Step(60 * 2);
+		Assert.InRange(pilot.position.y, -0.1f, 0.6f);
+	}
 }

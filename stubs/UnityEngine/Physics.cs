@@ -156,14 +156,14 @@ namespace UnityEngine
 		static bool Moves(Collider c) => c.attachedRigidbody != null || c is CharacterController;
 
 		// A fall of -dy from the foot of these bounds stops on the first solid collider below that
-		// is not the body's own: true when it lands there.
+		// is not the body's own: true when it lands there. The ray starts at the bounds' centre, so
+		// a foot sunk in a floor is set back on top of it.
 		internal static bool Fall(GameObject body, Bounds b, ref float dy)
 		{
-			Vector3 foot = b.center - new Vector3(0, b.extents.y, 0);
-			foreach (var hit in Hits(new Ray(foot + Vector3.up * 0.01f, Vector3.down), -dy + 0.01f))
+			foreach (var hit in Hits(new Ray(b.center, Vector3.down), b.extents.y - dy))
 				if (!hit.collider.isTrigger && !Component.Tree(body).Contains(hit.collider.gameObject))
 				{
-					dy = -(hit.distance - 0.01f);
+					dy = -(hit.distance - b.extents.y);
 					return true;
 				}
 			return false;
