@@ -36,6 +36,7 @@ public class Underwater : MonoBehaviour {
 	public Collider holeCollider;
 
 	private bool parar; //Esta variable se utiliza para saber cuando hay que hacer la oscilacion del suelo
+	private bool dentro; //El jugador entro al agua despues del retardo, su salida deshace la entrada
 
 	public virtual void  Awake (){
 		// The transform is cached for the tilt and for the hole rotation.
@@ -139,6 +140,7 @@ public class Underwater : MonoBehaviour {
 			// The counter drops by one here and again on exit, so a full dive costs 2 unless
 			// salNave is set.
 			if(other.gameObject.tag=="player0"){
+				dentro = true;
 
 				//Esta variable controla si el player sale por el dock, porque salir por el dock no suma ni resta vida
 				if (!scriptPlayer.salNave)
@@ -162,8 +164,8 @@ public class Underwater : MonoBehaviour {
 						((Renderer)cielo.GetComponentsInChildren(typeof(Renderer))[i]).enabled=false;
 					}
 				
-					// The 2-unit drop is undone on exit. The planes return to their start only
-					// when each exit follows an entry that was counted.
+					// The 2-unit drop is undone on exit. An exit undoes only an entry that was
+					// counted, so the planes return to their start.
 					if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "insideEnceladus") {
 						//Cambio la posicion de los 4 planos de agua
 						Vector3 posicion = aguaPlane1.position;
@@ -224,7 +226,7 @@ public class Underwater : MonoBehaviour {
 				scriptVistas.contador = 0;
 			
 			//Como el player es el unico que sale del agua, pregunto la condicion y si sale por el elevador no disminuyo la vida
-			if (!scriptPlayer.salNave)
+			if (dentro && !scriptPlayer.salNave)
 				scriptPlayer.factor -=1;
 			
 			//Efecto de particula y sonido
@@ -238,8 +240,8 @@ public class Underwater : MonoBehaviour {
 			UnderWaterPlane.SetActive(false);
 			UnderWaterPlane2.SetActive(false);
 			
-			if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "insideEnceladus" ||
-				UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "insideEuropa")
+			if (dentro && (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "insideEnceladus" ||
+				UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "insideEuropa"))
 			{
 				//Retomo el suelo y el cielo al su posicion
 				Vector3 rotacion = ground.transform.localEulerAngles;
@@ -270,6 +272,7 @@ public class Underwater : MonoBehaviour {
 					aguaPlane4.position = posicion;
 				}
 			}
+			dentro = false;
 			
 		} else if (other.gameObject.tag=="disparo") {
 			//Se hizo para la activacion de la bala y de la granada, para cuando el efecto de particulas de creacion se

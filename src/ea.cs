@@ -61,17 +61,15 @@ public class ea : MonoBehaviour {
 		    objetivo = GameObject.FindWithTag("playerX"); 
 		    once = true;
 	    }
-	    // If scriptPlayer.salNave is false the drone is sent home, though the rest of this frame
-	    // still runs.
-	    if (!scriptPlayer.salNave) inicio();
+	    // If scriptPlayer.salNave is false the drone is sent home, and stays there this frame.
+	    if (!scriptPlayer.salNave) { inicio(); return; }
 	    if (!GetComponent<AudioSource>().isPlaying) GetComponent<AudioSource>().Play();
 	    cont += Time.deltaTime;
-	    // Phases run on one timer that is never reset between them: 2.2 s forward at 4 units/s,
-	    // then sideways until 8.8 s. Phase 2 tests cont > 5.5, which is already true, so it lasts
-	    // a single frame.
+	    // Phases 0 and 1 run on one timer: 2.2 s forward at 4 units/s, then sideways until 8.8 s.
+	    // The timer restarts for phase 2, 5.5 s forward at 10 units/s.
 	    if (check == 0) { myTransform.Translate(new Vector3(0,0,1) * 4 * Time.deltaTime);
 	     	 if (cont>2.2f) check = 1;
-	    }else if (check == 1) { if (cont>8.8f)check=2;
+	    }else if (check == 1) { if (cont>8.8f) {check=2; cont=0;}
 	    		 else if (cont<8.8f && cont>8.2f) myTransform.Translate(new Vector3(1,-0.4f,0) * 4 * Time.deltaTime);
 				else myTransform.Translate(new Vector3(1,0,0) * 4 * Time.deltaTime);
 	    }else if (check == 2) { myTransform.Translate(new Vector3(0,0,1) * 10 * Time.deltaTime);

@@ -77,7 +77,7 @@ public class powerLaser : MonoBehaviour {
 			{
 				timer = 0;
 				
-				if(!laserSound.isPlaying)
+				if(laserSound.isPlaying)
 					laserSound.Stop();
 				laserSound2.Stop();
 			}

@@ -9,6 +9,7 @@ public class scriptCasas : MonoBehaviour
     public AudioClip explosionAudio;
     private GameObject objetivo;
     public scriptTown town;
+    private bool explota;
     public virtual void Start()
     {
         objetivo = GameObject.FindWithTag("player0");
@@ -19,12 +20,15 @@ public class scriptCasas : MonoBehaviour
         if (other.gameObject.tag == "agua") Destroy(gameObject);
         // A player contact only explodes the house while scriptPlayer.salNave is false; any other
         // non-water collider always triggers the explosion.
-        if (other.gameObject.tag == "player0" || other.gameObject.tag == "player") {if (!scriptPlayer.salNave) StartCoroutine(Explotar());}
+        else if (other.gameObject.tag == "player0" || other.gameObject.tag == "player") {if (!scriptPlayer.salNave) StartCoroutine(Explotar());}
         else
         StartCoroutine(Explotar());
     }
 
     public virtual IEnumerator Explotar () {
+        // A house explodes and is counted once, however many hits reach it meanwhile.
+        if (explota) yield break;
+        explota = true;
         explosion.SetActive(true);
         yield return new WaitForSeconds(0.5f);
         explosion.SetActive(false);

@@ -58,6 +58,7 @@ public class scriptEnemigo : MonoBehaviour
 	private Quaternion rotacionEnemigo;
 	public GameObject mineral;
 	private bool retardo;
+	private bool reviviendo;
 	public float distVista;
 	private bool girando;
 	private Vector3 aleatorio;
@@ -504,7 +505,8 @@ public class scriptEnemigo : MonoBehaviour
 				if (enemigoTipo == 17)
 				{
 					// Type 17's animation starts once within distFrena + 200 units, and its steps
-					// start one second later. Leaving that range rewinds the animation.
+					// start one second later. Leaving that range rewinds the animation and stops the
+					// steps.
 					if (!((double) distancia > ((double) distFrena + 200)))
 					{
 						if (!((bool) unaVez))
@@ -524,9 +526,9 @@ public class scriptEnemigo : MonoBehaviour
 						if ((bool) unaVez)
 						{
 							unaVez = false;
-							if (!((bool) steps.isPlaying))
+							if ((bool) steps.isPlaying)
 							{
-								steps.Play();
+								steps.Stop();
 							}
 						}
 					}
@@ -1075,9 +1077,12 @@ public class scriptEnemigo : MonoBehaviour
 				GetComponent<Rigidbody>().WakeUp();
 				GetComponent<Rigidbody>().isKinematic = false;
 				// Type 12 fish in insideKepler22b respawn rather than die. After 5 seconds they
-				// move back to a spawn point with 1 health.
+				// move back to a spawn point with 1 health; the calls of the frames in between wait
+				// for that one respawn.
 				if (gameObject.tag == "pez" && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "insideKepler22b")
 				{
+					if (reviviendo) yield break;
+					reviviendo = true;
 					GetComponentInChildren<Animation>().Stop("idle");
 					yield return new WaitForSeconds((float)5);
 					if (scriptHealth.aleatorio == 1)
@@ -1093,6 +1098,7 @@ public class scriptEnemigo : MonoBehaviour
 						myTransform.localPosition = posicion[UnityEngine.Random.Range(0, 2)];
 					}
 					restaVida = 1;
+					reviviendo = false;
 					GetComponentInChildren<Animation>().Play("idle");
 					GetComponent<Rigidbody>().isKinematic = true;
 				}

@@ -918,8 +918,9 @@ public class scriptHealth : MonoBehaviour
 			background.texture = foto[1];
 
 			// After the menu closes, the overlay fades at 0.5 alpha per second, about 2 s from
-			// full. The radar stays disabled until the fade ends. Alpha is then set back to 1 for
-			// the next pause.
+			// full, counted on the repaint, which OnGUI gets once a frame among its other events.
+			// The radar stays disabled until the fade ends. Alpha is then set back to 1 for the
+			// next pause.
 			if (background.color.a > 0 && background.enabled)
 			{
 				if (!simulator)
@@ -927,7 +928,7 @@ public class scriptHealth : MonoBehaviour
 					(player.GetComponentInParent(typeof(Radar)) as Radar).enabled = false;
 				}
 
-				float num = background.color.a - 0.5f * Time.deltaTime;
+				float num = background.color.a - (Event.current.type == EventType.Repaint ? 0.5f * Time.deltaTime : 0);
 				Color color = background.color;
 				color.a = num;
 				Color color2 = background.color = color;
@@ -954,8 +955,9 @@ public class scriptHealth : MonoBehaviour
 		{
 			GUI.skin.label.fontSize = 20;
 			// The credits scroll upward at 12.5 canvas units per second. They start at height +
-			// 130 = 850 and wrap back there once y reaches -850, which is about 136 s per pass.
-			y -= 12.5f * Time.deltaTime;
+			// 130 = 850 and wrap back there once y reaches -850, which is about 136 s per pass
+			// (counted on the repaint, once a frame).
+			if (Event.current.type == EventType.Repaint) y -= 12.5f * Time.deltaTime;
 			GUI.BeginGroup(new Rect(width / 2 - 250, height / 2 - 450 + y, 500, 950));
 
 			if (!salir)

@@ -1344,7 +1344,7 @@ public class scriptPlayer : MonoBehaviour {
     }
 
     public IEnumerator hyperspace() {
-        if(planetName != "Map" || planetName != "Mapa") block = false; else block = true;
+        if(planetName == "Map" || planetName == "Mapa") block = false; else block = true;
         if(planetName != string.Empty && planetName != "Map" && planetName != "Mapa") {
             GameObject planeta = GameObject.Find(planetName);
             if(planetName != "Map" && planetName != "Mapa" && hyperOn == true) block = true;
@@ -1382,7 +1382,7 @@ public class scriptPlayer : MonoBehaviour {
                 block = true; //Para que tarde en acelerar
                 if(!HyperSpaceSound1.isPlaying) HyperSpaceSound1.Play();
             } else {
-                if(planetName == "Map" && planetName != "Mapa") {
+                if(planetName == "Map" || planetName == "Mapa") {
                     block = false;
                     findPlanet = false;
                 }
@@ -1463,14 +1463,13 @@ public class scriptPlayer : MonoBehaviour {
             if (SceneManager.GetActiveScene().name == "level1") {
                 if (planetName != "Map" && planetName != "Mapa") {
                     // OnGUI runs several times per frame, once per GUI event. This cont3 decrement
-                    // advances once per call rather than once per frame, and so do the health
-                    // refill and the parpadeo timer below. Outside level1 the same cont3 drives
-                    // the oxygen blink in Update instead, so the two uses never run in the same
-                    // scene.
+                    // advances only on the repaint, once per frame, and so do the health refill
+                    // and the parpadeo timer below. Outside level1 the same cont3 drives the
+                    // oxygen blink in Update instead, so the two uses never run in the same scene.
                     if(cont3 > 0) if(planetName == "Mercury") if(language == 0) planetName2 = planetName; else planetName2 = "Mercurio"; else if(planetName == "Venus" && wormhole.system == 1) planetName2 = "GL 176b"; else if(planetName == "Venus" && wormhole.system == 2) planetName2 = "Kepler22b"; else if(planetName == "Earth") if(language == 0) planetName2 = planetName; else planetName2 = "La Tierra"; else if(planetName == "Mars") if(language == 0) planetName2 = planetName; else planetName2 = "Marte"; else if(planetName == "Saturn") if(language == 0) planetName2 = planetName; else planetName2 = "Saturno"; else if(planetName == "Uranus") if(language == 0) planetName2 = planetName; else planetName2 = "Urano"; else if(planetName == "Neptune") if(language == 0) planetName2 = planetName; else planetName2 = "Neptuno"; else planetName2 = planetName;
                     if(cont3 < 0) planetName2 = string.Empty;
                     if(cont3 < -1) cont3 = 2;
-                    cont3 -= Time.deltaTime;
+                    if(Event.current.type == EventType.Repaint) cont3 -= Time.deltaTime;
                 } else if(language == 0) {
                     planetName = "Map";
                     planetName2 = "Map";
@@ -1541,9 +1540,9 @@ public class scriptPlayer : MonoBehaviour {
                     else GUI.Label(new Rect(width / 2 - 225, height / 2, 450, 100), "No hay Vídeos disponibles");
                 }
                 GUI.contentColor = Color.yellow;
-                // While the bonus shows, health refills by 20 per second of OnGUI calls and is set
+                // While the bonus shows, health refills by 20 per second (on the repaint) and is set
                 // to exactly 100 once it passes 100.
-                if(scriptHealth.curHp <= 100) scriptHealth.curHp += 20 * Time.deltaTime; else scriptHealth.curHp = 100;
+                if(scriptHealth.curHp <= 100) scriptHealth.curHp += Event.current.type == EventType.Repaint ? 20 * Time.deltaTime : 0; else scriptHealth.curHp = 100;
                 if(language == 0) GUI.Label(new Rect(width / 2 - 225, height / 2 - 50, 450, 100), "Bonus " + textoBono + " credists!!");
                 else GUI.Label(new Rect(width / 2 - 225, height / 2 - 50, 450, 100), "¡¡Bono de " + textoBono + " créditos!!");
             }
@@ -1990,9 +1989,9 @@ public class scriptPlayer : MonoBehaviour {
 
     public void parpadeo() {
         // The blink is green while temp is up to 0.2, then yellow up to 0.4, and the first call
-        // past 0.4 restarts the cycle. temp advances per OnGUI call.
+        // past 0.4 restarts the cycle. temp advances on OnGUI's repaint, once per frame.
         if(temp <= 0.2f) GUI.contentColor = Color.green; else if(temp <= 0.4f) GUI.contentColor = Color.yellow; else if(temp <= 0.6f) temp = 0;
-        temp += Time.deltaTime;
+        if(Event.current.type == EventType.Repaint) temp += Time.deltaTime;
     }
 
     public IEnumerator RadarTime() {
@@ -2071,7 +2070,7 @@ public class scriptPlayer : MonoBehaviour {
                     if(language == 0) averiaText.text = "To repair the spaceship: \n 1.- Look for gems to repair the spaceship, you need at least 2 \n 2.- Build a shelter to supply yourself with oxygen \n 3.- Put the gems in the robot which is inside the shelter"; else averiaText.text = "Para reparar la nave:\n 1.- Busca gemas para reparar la nave espacial, necesitas 2 \n 2.- Construye un refugio para abastecerte de oxígeno \n 3.- Pon las gemas en el robot que se encuentra dentro del refugio ";
                 } else if(language == 0) averiaText.text = "To repair the spaceship: \n 1.- Look for gems to repair the spaceship, you need at least 2 \n 2.- Build a shelter \n 3.- Put the gems in the robot which is inside the shelter"; else averiaText.text = "Para reparar la nave:\n 1.- Busca gemas para reparar la nave espacial, necesitas 2 \n 2.- Construye un refugio \n 3.- Pon las gemas en el robot que se encuentra dentro del refugio ";
             } else averiaText.enabled = false;
-            averiaText.enabled = true;
+            averiaText.enabled = scriptNucleo.restaVida > 0;
             yield return new WaitForSeconds(10);
             averiaText.enabled = false;
         } else if(averia1 == 3 && pause == false) {

@@ -219,7 +219,7 @@ public class scriptSimulator : MonoBehaviour {
 
                 Vector2 touchDeltaPosition = Input.GetTouch(0).deltaPosition;
 
-                if (new Rect(Screen.width / 2 - 400, Screen.height / 2 - 250, 800, 500).Contains(myTouches[i].position))
+                if (new Rect(Screen.width / 2 - 400 * Screen.width / width, Screen.height / 2 - 250 * Screen.height / height, 800 * Screen.width / width, 500 * Screen.height / height).Contains(myTouches[i].position))
                 {
                     // Touch y grows upward, so an upward drag (positive delta) makes x more
                     // negative and brings lower text into view. The factor 5 means a 10-pixel drag

@@ -52,8 +52,8 @@ public partial class scriptVistas : MonoBehaviour
 
         target = GameObject.Find("Feisar_Ship");
         target2 = GameObject.Find("prePlayer");
-        // With every listed save complete outside the simulator, fin locks the view at 1 and PC
-        // ignores the view key.
+        // With every listed save complete outside the simulator, fin locks the view at 1, PC
+        // ignores the view key and the view button stays hidden.
         if ((!simulator) && (PlayerPrefs.GetInt("insideNeptune") == 1) && (PlayerPrefs.GetInt("insideEuropa") == 1)
             && (PlayerPrefs.GetInt("insideTitan") == 1) && (PlayerPrefs.GetInt("insideEnceladus") == 1)
             && (PlayerPrefs.GetInt("insideGliese") == 1) && (PlayerPrefs.GetInt("dificultad") > 0) && (PlayerPrefs.GetInt("insideKepler22b") == 1) && (PlayerPrefs.GetInt("towns") == 3))
@@ -107,7 +107,7 @@ public partial class scriptVistas : MonoBehaviour
             vistas.enabled = false;
             vistasText[2].enabled = false;
         }
-        else
+        else if (!fin)
         {
             vistas.enabled = true;
             vistasText[2].enabled = true;
@@ -356,16 +356,16 @@ public partial class scriptVistas : MonoBehaviour
 
     public virtual void refrescar()
     {
-        // Reference comparison: the label that is the same object as vistas is shown and the other
-        // hidden.
+        // Reference comparison: the label that is the same object as vistas is shown (unless fin
+        // hides the button) and the other hidden.
         if ((vistas == vistasText[0]))
         {
-            vistasText[0].enabled = true;
+            vistasText[0].enabled = !fin;
             vistasText[1].enabled = false;
         }
         else
         {
-            vistasText[1].enabled = true;
+            vistasText[1].enabled = !fin;
             vistasText[0].enabled = false;
         }
     }

@@ -13,6 +13,7 @@ using UnityEngine.SceneManagement;
         public float cont;
         public ParticleEmitter erupcion;
         bool unaVez;
+        int contactos;
         
         public new virtual void Start()
         {
@@ -26,8 +27,8 @@ using UnityEngine.SceneManagement;
         }
 
         /// <summary>
-        /// Runs as a new coroutine on each physics step inside the trigger. Each clears the warning
-        /// 5 s after it started, so the warning ends about 5 s after the last contact.
+        /// Runs as a new coroutine on each physics step inside the trigger. The last one clears the
+        /// warning 5 s after it started, so the warning ends about 5 s after the last contact.
         /// </summary>
         public virtual IEnumerator OnTriggerStay(Collider other)
         {
@@ -46,8 +47,10 @@ using UnityEngine.SceneManagement;
 			            scriptHealth.curHp -= 5 * Time.deltaTime;
                     scriptWarning.start = true;
                     scriptHealth.damage = true;
+                    contactos++;
                     yield return new WaitForSeconds(5);
-                    scriptWarning.start = false;
+                    // Only the last contact's run clears the warning.
+                    if (--contactos == 0) scriptWarning.start = false;
                 }
         }
     }

@@ -669,9 +669,9 @@ mensajeEs = "FIN DEL TUTORIAL\n\n El tutorial ha finalizado. Si aun tienes más 
 }
 public void OnGUI() {
 // timer counts only while nothing else is on screen: no pause, no planet display, no mission
-// window, and not during the first second.
+// window, and not during the first second. It counts on the repaint, once a frame.
 if(scriptPlayer.pause || scriptPlaneta1Terrain.mostrar || scriptHealth.misionGui || !cuenta) timer = 0;
-else timer += Time.deltaTime;
+else if(Event.current.type == EventType.Repaint) timer += Time.deltaTime;
 var ratio = new Vector2 (1, 1);
 Vector2 pivot;
 pivot = new Vector2 (0, 0);

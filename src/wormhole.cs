@@ -102,7 +102,7 @@ public class wormhole : MonoBehaviour {
 	//wormHoleNegro
 	public virtual void OnTriggerExit(Collider other) {
 		// Restores the two objects that OnTriggerEnter switched off for a dark wormhole.
-		if (other.gameObject.tag == "player0" && wormBlack == 1) {
+		if (other.gameObject.tag == "player0" && wormBlack != 0) {
 			desactivar[2].SetActive(true);
 			desactivar[1].SetActive(true);
 		}

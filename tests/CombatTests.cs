@@ -239,6 +239,27 @@ public class CombatTests : Scene
 		Assert.Equal(new Vector3(0, 5, 0), GameObject.Find("gema(Clone)").transform.position);
 	}
 
+	// A fish shot down on Kepler 22b comes back once, 5 s later, and a second shot downs it again.
+	[Fact]
+	public void AKeplerFishRespawnsOnceAfterItsDeath()
+	{
+		SceneManager.SetActive("insideKepler22b");
+		scriptHealth.aleatorio = 1;
+		Player(new Vector3(0, 0, 100));
+		var e = Enemy(12, Vector3.zero);
+		e.tag = "pez";
+		e.posicion = new[] { new Vector3(0, 0, 50), new Vector3(0, 0, -50) };
+		e.gameObject.AddComponent<Animation>();
+		Engine.Step();
+		e.restaVida = 0;
+		Engine.Step(60 * 5 + 5);
+		Assert.Equal(1, e.restaVida);
+		Assert.True(e.GetComponent<Rigidbody>().isKinematic);
+		e.restaVida = 0;
+		Engine.Step(60);
+		Assert.Equal(0, e.restaVida);
+	}
+
 	[Fact]
 	public void TurretsDropAMineralOneTimeInTwenty()
 	{

@@ -479,6 +479,19 @@ public class PlayerTests : Scene
 		Assert.Equal(new[] { 2, 3, 4, 1 }, seen);
 	}
 
+	// Once everything is freed the view stays at 1 and its button stays hidden.
+	[Fact]
+	public void WithTheGameFinishedTheViewButtonStaysHidden()
+	{
+		foreach (var key in new[] { "insideNeptune", "insideEuropa", "insideTitan", "insideEnceladus", "insideGliese", "dificultad", "insideKepler22b" })
+			PlayerPrefs.SetInt(key, 1);
+		PlayerPrefs.SetInt("towns", 3);
+		var v = Ship().vistasScript;
+		Engine.Step();
+		Assert.Equal(1, scriptVistas.contador);
+		Assert.False(v.vistas.enabled || v.vistasText[2].enabled);
+	}
+
 	[Fact]
 	public void ResetCancelsHyperspaceAndBacksTheShipOff()
 	{
@@ -505,8 +518,8 @@ public class PlayerTests : Scene
 	}
 
 	// In a breakdown on foot the gem dropped 100 above lands on the ground and is picked up; with two
-	// gems the robot leaves the shelter, homes on the parked copy of the (blank) ship model and
-	// repairs it.
+	// gems the robot, on the shelter's floor, leaves the shelter, homes on the parked copy of the
+	// (blank) ship model and repairs it.
 	[Fact]
 	public void ABreakdownOnFootDropsAGemToPickUpAndTheRobotRepairsTheParkedShip()
 	{
@@ -533,7 +546,7 @@ public class PlayerTests : Scene
 		robot.gameObject.AddComponent<Rigidbody>().isKinematic = true;
 		robot.gameObject.AddComponent<AudioSource>();
 		robot.gameObject.AddComponent<BoxCollider>().isTrigger = true;
-		robot.referencia.position = new Vector3(-30, 0, 0);
+		robot.referencia.position = new Vector3(-30, 1, 0);
 		robot.transform.parent = robot.refugio = new GameObject("refugio").transform;
 		p.transform.position = new Vector3(-30, 0, 0);
 		Engine.Step();

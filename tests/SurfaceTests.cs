@@ -214,7 +214,7 @@ public class SurfaceTests : Scene
 		Assert.True(town.town[0].activeSelf);
 	}
 
-	// The beam keeps hitting the house until it is gone; the run that outlives it ends there.
+	// The beam keeps hitting the house until it is gone; it explodes and counts once.
 	[Fact]
 	public void ABeamedHouseCountsOnce()
 	{
@@ -224,7 +224,6 @@ public class SurfaceTests : Scene
 		CombatTests.Laser();
 		Engine.Step(120);
 		Assert.True(houses[0] == null);
-		Logged<MissingReferenceException>();
 		Body("disparo", new Vector3(35, 0, 0), 100);
 		Engine.Step(40);
 		Assert.Equal(2, PlayerPrefs.GetInt("towns"));

@@ -23,6 +23,15 @@ namespace UnityEngine
 		public GUIStyle GetStyle(string name) => name.ToLowerInvariant() == "button" ? button : name.ToLowerInvariant() == "box" ? box : label;
 	}
 
+	// The GUI event that OnGUI handles: here OnGUI runs once a frame, as the frame's repaint.
+	public enum EventType { Repaint }
+
+	public class Event
+	{
+		public static readonly Event current = new Event();
+		public EventType type => EventType.Repaint;
+	}
+
 	public static class GUIUtility
 	{
 		public static void ScaleAroundPivot(Vector2 scale, Vector2 pivot) { }
