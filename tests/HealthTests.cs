@@ -302,8 +302,7 @@ public class HealthTests : Scene
 	[Fact]
 	public void EverythingFreedRollsTheCreditsThenLoadsTheMenu()
 	{
-		SetAll("insideNeptune,insideTitan,insideEnceladus,insideEuropa,insideGliese,insideKepler22b,dificultad");
-		PlayerPrefs.SetInt("towns", 3);
+		Freed();
 		PlayerPrefs.SetInt("music", 1);
 		var h = Health("level1");
 		h.musica2.clip = new AudioClip { length = 111 };

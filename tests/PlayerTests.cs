@@ -483,9 +483,7 @@ public class PlayerTests : Scene
 	[Fact]
 	public void WithTheGameFinishedTheViewButtonStaysHidden()
 	{
-		foreach (var key in new[] { "insideNeptune", "insideEuropa", "insideTitan", "insideEnceladus", "insideGliese", "dificultad", "insideKepler22b" })
-			PlayerPrefs.SetInt(key, 1);
-		PlayerPrefs.SetInt("towns", 3);
+		Freed();
 		var v = Ship().vistasScript;
 		Engine.Step();
 		Assert.Equal(1, scriptVistas.contador);

@@ -35,6 +35,14 @@ public abstract class Scene : IDisposable
 		Engine.logged.Clear();
 	}
 
+	// The saves of the game's completion test (everything freed) set to freed, towns 3 times that.
+	protected static void Freed(int freed = 1)
+	{
+		foreach (string key in new[] { "insideNeptune", "insideEuropa", "insideTitan", "insideEnceladus", "insideGliese", "dificultad", "insideKepler22b" })
+			PlayerPrefs.SetInt(key, freed);
+		PlayerPrefs.SetInt("towns", 3 * freed);
+	}
+
 	protected static mainMenu Menu()
 	{
 		SceneManager.SetActive("mainMenu");

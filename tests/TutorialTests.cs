@@ -237,9 +237,7 @@ public class TutorialTests : Scene
 	[InlineData(true, 1)]
 	public void NothingShowsUnlessAskedOrOnceEverythingIsFreed(bool asked, int freed)
 	{
-		foreach (string key in new[] { "insideNeptune", "insideEuropa", "insideTitan", "insideEnceladus", "insideGliese", "dificultad", "insideKepler22b" })
-			PlayerPrefs.SetInt(key, freed);
-		PlayerPrefs.SetInt("towns", 3 * freed);
+		Freed(freed);
 		var t = Tutorial("level1", asked);
 		Assert.Null(Message());
 		Assert.Equal(asked, t.gameObject.activeSelf);
