@@ -1289,15 +1289,13 @@ public class scriptPlayer : MonoBehaviour {
             // On foot the handheld weapon kicks back 0.38 for half the fire interval.
             if (fireButton.texture != missileText && salNave) {
                 chispa.SetActive(true);
-                var weapon1PosX = weapon1.localPosition.z - 0.38f;
                 var localPos = weapon1.localPosition;
-                localPos.z = weapon1PosX;
+                localPos.z = weapon1.localPosition.z - 0.38f;
                 weapon1.localPosition = localPos;
                 yield return new WaitForSeconds(fireRate / 2);
                 chispa.SetActive(false);
-                weapon1PosX = weapon1.localPosition.z+0.38f;
                 localPos = weapon1.localPosition;
-                localPos.z = weapon1PosX;
+                localPos.z = weapon1.localPosition.z+0.38f;
                 weapon1.localPosition = localPos;
             }
         }
@@ -1703,9 +1701,8 @@ public class scriptPlayer : MonoBehaviour {
             // Touching ground while in water, faster than 0.3, or moving backward is a crash. The
             // ship is lifted 2 units, bounces back at -0.5 and takes damage.
             if(despega2 == 2 || factor > 0.3f || factor < 0) {
-                float upDown = myTransform.position.y + 2;
                 var posU = myTransform.position;
-                posU.y = upDown;
+                posU.y = myTransform.position.y + 2;
                 myTransform.position = posU;
                 factor = -0.5f;
                 StartCoroutine(Explotar());
@@ -1716,9 +1713,8 @@ public class scriptPlayer : MonoBehaviour {
                 // scaled copy tagged playerX, and the character controller takes over.
                 if(!simulator && !roloevivo) StartCoroutine(peopleOut());
                 if (SceneManager.GetActiveScene().name == "insideGliese" || SceneManager.GetActiveScene().name == "insideEarth") if (!simulator) scriptPeople.corre = true;
-                float target1 = 138;
                 var posTarget = target.transform.localPosition;
-                posTarget.y = target1;
+                posTarget.y = 138;
                 target.transform.localPosition = posTarget;
                 if (fireButton.texture != missileText) weapon1.gameObject.SetActive(true);
                 else {
@@ -1777,9 +1773,8 @@ public class scriptPlayer : MonoBehaviour {
                 engine1.enableEmission = false;
                 engine2.enableEmission = false;
 
-                float upDown = myTransform.position.y + 0.5f;
                 var posU = myTransform.position;
-                posU.y = upDown;
+                posU.y = myTransform.position.y + 0.5f;
                 myTransform.position = posU;
                 posicion1 = myTransform.position;
                 Ccontroller.enabled = true;
@@ -1946,14 +1941,12 @@ public class scriptPlayer : MonoBehaviour {
         averiaText.enabled = false;
         O2Text.enabled = false;
         menuButton.enabled = true;
-        float targetY = 8.163452f;
         var posTarget = target.transform.localPosition;
-        posTarget.y = targetY;
+        posTarget.y = 8.163452f;
         target.transform.localPosition = posTarget;
         if(fireButton.texture != missileText) weapon1.gameObject.SetActive(false); else weapon2.gameObject.SetActive(false);
-        float arma1PosX = -0.5457652f;
         var localPos = arma1.localPosition;
-        localPos.x = arma1PosX;
+        localPos.x = -0.5457652f;
         arma1.localPosition = localPos;
         mira.transform.localPosition = new Vector3(0, 5.368204f, 67.6328f);
         if(fireRate == 1) powerLaser[0].gameObject.SetActive(true);
@@ -2048,9 +2041,8 @@ public class scriptPlayer : MonoBehaviour {
                     // position are world values and the smoke stays at the landing site.
                     averiaHumo.transform.parent = null;
                     averiaHumo.transform.localScale = new Vector3(3, 3, 3);
-                    float humoY = averiaHumo.transform.position.y + 2.5f;
                     Vector3 posHumo = averiaHumo.transform.position;
-                    posHumo.y = humoY;
+                    posHumo.y = averiaHumo.transform.position.y + 2.5f;
                     averiaHumo.transform.position = posHumo;
                     scriptWarning.start2 = false;
                     averia1 = 2;
