@@ -264,7 +264,7 @@ public class scriptPlayer : MonoBehaviour {
     [NonSerialized]
     public static int tilt;
 
-    private float temp;
+    private float blinkTimer;
 
     private FauxGravityBody gravedad;
 
@@ -351,10 +351,10 @@ public class scriptPlayer : MonoBehaviour {
         salNave = false;
         menu = false;
         invisibilidad = false;
-        GameObject preObj = GameObject.Find("preEnemyCredits");
+        GameObject preEnemyCredits = GameObject.Find("preEnemyCredits");
         simulator = mainMenu.simulator;
         if (simulator == true) {
-            preObj.SetActive(false);
+            preEnemyCredits.SetActive(false);
             fireButton.enabled = false;
             menuButton.enabled = false;
             mira.SetActive(false);
@@ -1346,12 +1346,12 @@ public class scriptPlayer : MonoBehaviour {
         if(planetName != string.Empty && planetName != "Map" && planetName != "Mapa") {
             GameObject planeta = GameObject.Find(planetName);
             if(planetName != "Map" && planetName != "Mapa" && hyperOn == true) block = true;
-            var d = 0f;
-            if (sMode != 0) d = 1000; else d = 800;
+            var arrivalDist = 0f;
+            if (sMode != 0) arrivalDist = 1000; else arrivalDist = 800;
             // Arrival needs factor above 2.5, which only hyperspace reaches because normal flight
             // caps at 2. It also needs a distance under 1000 when sMode is not 0, or under 800
             // otherwise. Arrival drops out of hyperspace and clears the destination.
-            if(Vector3.Distance(myTransform.position, planeta.transform.position) <= d && factor > 2.5f) {
+            if(Vector3.Distance(myTransform.position, planeta.transform.position) <= arrivalDist && factor > 2.5f) {
                 findPlanet = false;
                 hyperOn = false;
                 if (language == 0) {
@@ -1981,10 +1981,10 @@ public class scriptPlayer : MonoBehaviour {
     }
 
     public void parpadeo() {
-        // The blink is green while temp is up to 0.2, then yellow up to 0.4, and the first call
-        // past 0.4 restarts the cycle. temp advances on OnGUI's repaint, once per frame.
-        if(temp <= 0.2f) GUI.contentColor = Color.green; else if(temp <= 0.4f) GUI.contentColor = Color.yellow; else if(temp <= 0.6f) temp = 0;
-        if(Event.current.type == EventType.Repaint) temp += Time.deltaTime;
+        // The blink is green while blinkTimer is up to 0.2, then yellow up to 0.4, and the first call
+        // past 0.4 restarts the cycle. blinkTimer advances on OnGUI's repaint, once per frame.
+        if(blinkTimer <= 0.2f) GUI.contentColor = Color.green; else if(blinkTimer <= 0.4f) GUI.contentColor = Color.yellow; else if(blinkTimer <= 0.6f) blinkTimer = 0;
+        if(Event.current.type == EventType.Repaint) blinkTimer += Time.deltaTime;
     }
 
     public IEnumerator RadarTime() {
