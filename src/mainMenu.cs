@@ -186,24 +186,24 @@ public class mainMenu : MonoBehaviour
 		// start hidden. The message's answer buttons re-enable them.
 		if (mensaje == 1 || mensaje == 2)
 		{
-			((Behaviour)play).enabled = ((Behaviour)shopMenu).enabled = ((Behaviour)simulation).enabled = ((Behaviour)settings).enabled = ((Behaviour)help).enabled = ((Behaviour)quit).enabled = ((Behaviour)flag).enabled = ((Behaviour)info).enabled = ((Behaviour)idioma).enabled = ((Behaviour)shopMenu).enabled = false;
+			play.enabled = shopMenu.enabled = simulation.enabled = settings.enabled = help.enabled = quit.enabled = flag.enabled = info.enabled = idioma.enabled = shopMenu.enabled = false;
 		}
-		((Behaviour)lunas).enabled = false;
-		((Behaviour)(GUIText)lunas.GetComponent(typeof(GUIText))).enabled = false;
-		((Behaviour)control).enabled = false;
-		((Behaviour)music).enabled = false;
-		((Behaviour)quality).enabled = false;
-		((Behaviour)mode).enabled = false;
-		((Behaviour)returnMenu).enabled = false;
-		((Behaviour)player).enabled = false;
-		((Behaviour)life).enabled = false;
-		((Behaviour)(GUIText)life.GetComponent(typeof(GUIText))).enabled = false;
-		((Behaviour)missile).enabled = false;
-		((Behaviour)(GUIText)missile.GetComponent(typeof(GUIText))).enabled = false;
-		((Behaviour)laser).enabled = false;
-		((Behaviour)invisible).enabled = false;
-		((Behaviour)(GUIText)invisible.GetComponent(typeof(GUIText))).enabled = false;
-		((Behaviour)credits).enabled = false;
+		lunas.enabled = false;
+		((GUIText)lunas.GetComponent(typeof(GUIText))).enabled = false;
+		control.enabled = false;
+		music.enabled = false;
+		quality.enabled = false;
+		mode.enabled = false;
+		returnMenu.enabled = false;
+		player.enabled = false;
+		life.enabled = false;
+		((GUIText)life.GetComponent(typeof(GUIText))).enabled = false;
+		missile.enabled = false;
+		((GUIText)missile.GetComponent(typeof(GUIText))).enabled = false;
+		laser.enabled = false;
+		invisible.enabled = false;
+		((GUIText)invisible.GetComponent(typeof(GUIText))).enabled = false;
+		credits.enabled = false;
 		credits.pixelOffset = new Vector2(0.785f * Screen.width, 0.63f * Screen.height);
 		credits.fontSize = (int)((30 * Screen.width) / width);
 		// A missing save reads as 0, so ship 1 is the default.
@@ -312,14 +312,14 @@ public class mainMenu : MonoBehaviour
 	/// </summary>
 	public virtual void muestraPlayer()
 	{
-		((Behaviour)player).enabled = true;
-		((Behaviour)life).enabled = true;
-		((Behaviour)(GUIText)life.GetComponent(typeof(GUIText))).enabled = true;
-		((Behaviour)missile).enabled = true;
-		((Behaviour)(GUIText)missile.GetComponent(typeof(GUIText))).enabled = true;
-		((Behaviour)invisible).enabled = true;
-		((Behaviour)(GUIText)invisible.GetComponent(typeof(GUIText))).enabled = true;
-		((Behaviour)laser).enabled = true;
+		player.enabled = true;
+		life.enabled = true;
+		((GUIText)life.GetComponent(typeof(GUIText))).enabled = true;
+		missile.enabled = true;
+		((GUIText)missile.GetComponent(typeof(GUIText))).enabled = true;
+		invisible.enabled = true;
+		((GUIText)invisible.GetComponent(typeof(GUIText))).enabled = true;
+		laser.enabled = true;
 		showCredits = true;
 		Player[0].gameObject.SetActive(true);
 		for (int i = 1; i <= 6; i++)
@@ -345,8 +345,8 @@ public class mainMenu : MonoBehaviour
 		{
 			lunas.texture = textures[50];
 			PlayerPrefs.SetInt("insideEnceladus", 1);
-			((Behaviour)lunas).enabled = true;
-			((Behaviour)(GUIText)lunas.GetComponent(typeof(GUIText))).enabled = true;
+			lunas.enabled = true;
+			((GUIText)lunas.GetComponent(typeof(GUIText))).enabled = true;
 			if (language == 0)
 				aEnglish();
 			else
@@ -356,8 +356,8 @@ public class mainMenu : MonoBehaviour
 		{
 			lunas.texture = textures[48];
 			PlayerPrefs.SetInt("insideTitan", 1);
-			((Behaviour)lunas).enabled = true;
-			((Behaviour)(GUIText)lunas.GetComponent(typeof(GUIText))).enabled = true;
+			lunas.enabled = true;
+			((GUIText)lunas.GetComponent(typeof(GUIText))).enabled = true;
 			if (language == 0)
 				aEnglish();
 			else
@@ -367,8 +367,8 @@ public class mainMenu : MonoBehaviour
 		{
 			lunas.texture = textures[49];
 			PlayerPrefs.SetInt("insideEuropa", 1);
-			((Behaviour)lunas).enabled = true;
-			((Behaviour)(GUIText)lunas.GetComponent(typeof(GUIText))).enabled = true;
+			lunas.enabled = true;
+			((GUIText)lunas.GetComponent(typeof(GUIText))).enabled = true;
 			if (language == 0)
 				aEnglish();
 			else
@@ -379,8 +379,8 @@ public class mainMenu : MonoBehaviour
 			lunas.texture = textures[59];
 			PlayerPrefs.SetInt("insideKepler22b", 1);
 			PlayerPrefs.SetInt("towns", 3);
-			((Behaviour)lunas).enabled = true;
-			((Behaviour)(GUIText)lunas.GetComponent(typeof(GUIText))).enabled = true;
+			lunas.enabled = true;
+			((GUIText)lunas.GetComponent(typeof(GUIText))).enabled = true;
 			if (language == 0)
 				aEnglish();
 			else
@@ -393,22 +393,22 @@ public class mainMenu : MonoBehaviour
 	/// </summary>
 	public virtual void ocultaPlayer()
 	{
-		((Behaviour)player).enabled = false;
-		((Behaviour)life).enabled = false;
-		((Behaviour)(GUIText)life.GetComponent(typeof(GUIText))).enabled = false;
-		((Behaviour)missile).enabled = false;
-		((Behaviour)(GUIText)missile.GetComponent(typeof(GUIText))).enabled = false;
-		((Behaviour)invisible).enabled = false;
-		((Behaviour)(GUIText)invisible.GetComponent(typeof(GUIText))).enabled = false;
-		((Behaviour)laser).enabled = false;
+		player.enabled = false;
+		life.enabled = false;
+		((GUIText)life.GetComponent(typeof(GUIText))).enabled = false;
+		missile.enabled = false;
+		((GUIText)missile.GetComponent(typeof(GUIText))).enabled = false;
+		invisible.enabled = false;
+		((GUIText)invisible.GetComponent(typeof(GUIText))).enabled = false;
+		laser.enabled = false;
 		showCredits = false;
 		Player[0].gameObject.SetActive(false);
 		for (int i = 1; i <= 6; i++)
 			((Renderer)Player[i].GetComponent(typeof(Renderer))).enabled = false;
 		for (int i = 0; i <= 6; i++)
 			confirmation[i] = false;
-		((Behaviour)lunas).enabled = false;
-		((Behaviour)(GUIText)lunas.GetComponent(typeof(GUIText))).enabled = false;
+		lunas.enabled = false;
+		((GUIText)lunas.GetComponent(typeof(GUIText))).enabled = false;
 	}
 	
 	public virtual void botones()
@@ -435,32 +435,32 @@ public class mainMenu : MonoBehaviour
 			{
 				// The main buttons react only while play is enabled, which is how "main menu
 				// visible" is detected. Settings buttons instead need play to be disabled.
-				if (!settings2 && !muestraHelp && ((Behaviour)play).enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)play).HitTest(touch.position))
+				if (!settings2 && !muestraHelp && play.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)play).HitTest(touch.position))
 				{
 					play.color = Color.yellow;
 				}
-				else if (!muestraHelp && ((Behaviour)play).enabled && touch.phase == TouchPhase.Ended && ((GUIElement)play).HitTest(touch.position))
+				else if (!muestraHelp && play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)play).HitTest(touch.position))
 				{
 					checkButton.Play();
 					play.color = Color.white;
 					muestraHelp = false;
 					retirada = true;
 				}
-				else if (!settings2 && !muestraHelp && ((Behaviour)play).enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)simulation).HitTest(touch.position))
+				else if (!settings2 && !muestraHelp && play.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)simulation).HitTest(touch.position))
 				{
 					simulation.color = Color.yellow;
 				}
-				else if (!muestraHelp && ((Behaviour)play).enabled && touch.phase == TouchPhase.Ended && ((GUIElement)simulation).HitTest(touch.position))
+				else if (!muestraHelp && play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)simulation).HitTest(touch.position))
 				{
 					// Simulation sets only the dialog flag. OnGUI takes over from there, hiding
 					// the menu and running calibration.
 					confirmation[7] = true;
 				}
-				else if (!settings2 && !muestraHelp && ((Behaviour)play).enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)settings).HitTest(touch.position))
+				else if (!settings2 && !muestraHelp && play.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)settings).HitTest(touch.position))
 				{
 					settings.color = Color.yellow;
 				}
-				else if (!muestraHelp && ((Behaviour)play).enabled && touch.phase == TouchPhase.Ended && ((GUIElement)settings).HitTest(touch.position))
+				else if (!muestraHelp && play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)settings).HitTest(touch.position))
 				{
 					checkButton.Play();
 					settings.color = Color.white;
@@ -468,11 +468,11 @@ public class mainMenu : MonoBehaviour
 					retirada = true;
 					settings2 = true;
 				}
-				else if (!settings2 && ((Behaviour)play).enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)help).HitTest(touch.position))
+				else if (!settings2 && play.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)help).HitTest(touch.position))
 				{
 					help.color = Color.yellow;
 				}
-				else if (((Behaviour)play).enabled && touch.phase == TouchPhase.Ended && ((GUIElement)help).HitTest(touch.position))
+				else if (play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)help).HitTest(touch.position))
 				{
 					checkButton.Play();
 					help.color = Color.white;
@@ -480,11 +480,11 @@ public class mainMenu : MonoBehaviour
 						confirmation[i] = false;
 					muestraHelp = true;
 				}
-				else if (!settings2 && !muestraHelp && ((Behaviour)play).enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)quit).HitTest(touch.position))
+				else if (!settings2 && !muestraHelp && play.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)quit).HitTest(touch.position))
 				{
 					quit.color = Color.yellow;
 				}
-				else if (!muestraHelp && ((Behaviour)play).enabled && touch.phase == TouchPhase.Ended && ((GUIElement)quit).HitTest(touch.position))
+				else if (!muestraHelp && play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)quit).HitTest(touch.position))
 				{
 					checkButton.Play();
 					quit.color = Color.white;
@@ -494,7 +494,7 @@ public class mainMenu : MonoBehaviour
 				}
 				else
 				{
-					if (!settings2 && ((Behaviour)play).enabled && touch.phase == TouchPhase.Stationary)
+					if (!settings2 && play.enabled && touch.phase == TouchPhase.Stationary)
 					{
 						if (((GUIElement)idioma).HitTest(touch.position) || ((GUIElement)flag).HitTest(touch.position))
 						{
@@ -505,7 +505,7 @@ public class mainMenu : MonoBehaviour
 						}
 					}
 					
-					if (((Behaviour)play).enabled && touch.phase == TouchPhase.Ended)
+					if (play.enabled && touch.phase == TouchPhase.Ended)
 					{
 						if (((GUIElement)idioma).HitTest(touch.position) || ((GUIElement)flag).HitTest(touch.position))
 						{
@@ -528,11 +528,11 @@ public class mainMenu : MonoBehaviour
 						}
 					}
 					
-					if (!settings2 && ((Behaviour)play).enabled && ((Behaviour)info).enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)info).HitTest(touch.position))
+					if (!settings2 && play.enabled && info.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)info).HitTest(touch.position))
 					{
 						continue;
 					}
-					else if (((Behaviour)play).enabled && ((Behaviour)info).enabled && touch.phase == TouchPhase.Ended && ((GUIElement)info).HitTest(touch.position))
+					else if (play.enabled && info.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)info).HitTest(touch.position))
 					{
 						checkButton.Play();
 						mensaje = 2;
@@ -551,11 +551,11 @@ public class mainMenu : MonoBehaviour
 						// the shop sets UIButtonScene.shop so the return lands in settings.
 						SceneManager.LoadScene("Vertical");
 					}
-					else if (settings2 && !((Behaviour)play).enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)control).HitTest(touch.position))
+					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)control).HitTest(touch.position))
 					{
 						control.color = Color.yellow;
 					}
-					else if (!((Behaviour)play).enabled && touch.phase == TouchPhase.Ended && ((GUIElement)control).HitTest(touch.position))
+					else if (!play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)control).HitTest(touch.position))
 					{
 						checkButton.Play();
 						control.color = Color.white;
@@ -571,11 +571,11 @@ public class mainMenu : MonoBehaviour
 							aSpanish();
 						refrescar();
 					}
-					else if (settings2 && !((Behaviour)play).enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)music).HitTest(touch.position))
+					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)music).HitTest(touch.position))
 					{
 						music.color = Color.yellow;
 					}
-					else if (!((Behaviour)play).enabled && touch.phase == TouchPhase.Ended && ((GUIElement)music).HitTest(touch.position))
+					else if (!play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)music).HitTest(touch.position))
 					{
 						checkButton.Play();
 						music.color = Color.white;
@@ -589,29 +589,29 @@ public class mainMenu : MonoBehaviour
 							PlayerPrefs.SetInt("music", 0);
 						setMusic();
 					}
-					else if (settings2 && !((Behaviour)play).enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)quality).HitTest(touch.position))
+					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)quality).HitTest(touch.position))
 					{
 						quality.color = Color.yellow;
 					}
-					else if (!((Behaviour)play).enabled && touch.phase == TouchPhase.Ended && ((GUIElement)quality).HitTest(touch.position))
+					else if (!play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)quality).HitTest(touch.position))
 					{
 						setQuality();
 						quality.color = Color.white;
 					}
-					else if (settings2 && !((Behaviour)play).enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)mode).HitTest(touch.position))
+					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)mode).HitTest(touch.position))
 					{
 						mode.color = Color.yellow;
 					}
-					else if (!((Behaviour)play).enabled && touch.phase == TouchPhase.Ended && ((GUIElement)mode).HitTest(touch.position))
+					else if (!play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)mode).HitTest(touch.position))
 					{
 						modeSet();
 						mode.color = Color.white;
 					}
-					else if (settings2 && !((Behaviour)play).enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)returnMenu).HitTest(touch.position))
+					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)returnMenu).HitTest(touch.position))
 					{
 						returnMenu.color = Color.yellow;
 					}
-					else if (!((Behaviour)play).enabled && touch.phase == TouchPhase.Ended && ((GUIElement)returnMenu).HitTest(touch.position))
+					else if (!play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)returnMenu).HitTest(touch.position))
 					{
 						checkButton.Play();
 						returnMenu.color = Color.white;
@@ -619,21 +619,21 @@ public class mainMenu : MonoBehaviour
 						return2 = true;
 						ocultaPlayer();
 					}
-					else if (settings2 && !((Behaviour)play).enabled && touch.phase == TouchPhase.Ended && ((GUIElement)life).HitTest(touch.position))
+					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)life).HitTest(touch.position))
 					{
 						checkButton.Play();
 						for (int i = 0; i <= 6; i++)
 							confirmation[i] = false;
 						confirmation[1] = true;
 					}
-					else if (settings2 && !((Behaviour)play).enabled && touch.phase == TouchPhase.Ended && ((GUIElement)missile).HitTest(touch.position))
+					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)missile).HitTest(touch.position))
 					{
 						checkButton.Play();
 						for (int i = 0; i <= 6; i++)
 							confirmation[i] = false;
 						confirmation[2] = true;
 					}
-					else if (settings2 && !((Behaviour)play).enabled && touch.phase == TouchPhase.Ended && ((GUIElement)laser).HitTest(touch.position))
+					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)laser).HitTest(touch.position))
 					{
 						checkButton.Play();
 						for (int i = 0; i <= 5; i++)
@@ -642,14 +642,14 @@ public class mainMenu : MonoBehaviour
 						// can read its own previous state.
 						confirmation[6] = !confirmation[6];
 					}
-					else if (settings2 && !((Behaviour)play).enabled && touch.phase == TouchPhase.Ended && ((GUIElement)invisible).HitTest(touch.position))
+					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)invisible).HitTest(touch.position))
 					{
 						checkButton.Play();
 						for (int i = 0; i <= 6; i++)
 							confirmation[i] = false;
 						confirmation[5] = true;
 					}
-					else if (settings2 && !((Behaviour)play).enabled && ((Behaviour)lunas).enabled && touch.phase == TouchPhase.Ended && ((GUIElement)lunas).HitTest(touch.position))
+					else if (settings2 && !play.enabled && lunas.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)lunas).HitTest(touch.position))
 					{
 						checkButton.Play();
 						// The moon dialog toggles, and index 4 is left out of the clear for the
@@ -661,7 +661,7 @@ public class mainMenu : MonoBehaviour
 					}
 					else
 					{
-						if (settings2 && !confirmation[4] && !((Behaviour)play).enabled)
+						if (settings2 && !confirmation[4] && !play.enabled)
 						{
 							// The ship can also be tapped on a 200x200 reference area near the
 							// lower right, measured in the same 1280-wide units as the buttons.
@@ -672,7 +672,7 @@ public class mainMenu : MonoBehaviour
 							}
 						}
 						
-						if (!confirmation[4] && !((Behaviour)play).enabled)
+						if (!confirmation[4] && !play.enabled)
 						{
 							if (touch.phase == TouchPhase.Ended && ((GUIElement)player).HitTest(touch.position) || touch.phase == TouchPhase.Ended && new Rect(Screen.width - (400 * Screen.width) / width, (50 * Screen.height) / height, (200 * Screen.width) / width, (200 * Screen.width) / width).Contains(touch.position))
 							{
@@ -817,7 +817,7 @@ public class mainMenu : MonoBehaviour
 			return2 = true;
 			ocultaPlayer();
 		}
-		if (settings2 && Input.GetKeyDown("k") && ((Behaviour)lunas).enabled)
+		if (settings2 && Input.GetKeyDown("k") && lunas.enabled)
 		{
 			checkButton.Play();
 			for (int i = 0; i <= 3; i++)
@@ -863,7 +863,7 @@ public class mainMenu : MonoBehaviour
 				confirmation[i] = false;
 			confirmation[6] = !confirmation[6];
 		}
-		if (!settings2 && ((Behaviour)play).enabled && Input.GetKeyDown("z"))
+		if (!settings2 && play.enabled && Input.GetKeyDown("z"))
 		{
 			checkButton.Play();
 			if (language == 0)
@@ -889,15 +889,15 @@ public class mainMenu : MonoBehaviour
 	{
 		if (retirada)
 		{
-			((Behaviour)play).enabled = false;
-			((Behaviour)simulation).enabled = false;
-			((Behaviour)help).enabled = false;
-			((Behaviour)settings).enabled = false;
-			((Behaviour)quit).enabled = false;
-			((Behaviour)flag).enabled = false;
-			((Behaviour)info).enabled = false;
-			((Behaviour)idioma).enabled = false;
-			((Behaviour)shopMenu).enabled = false;
+			play.enabled = false;
+			simulation.enabled = false;
+			help.enabled = false;
+			settings.enabled = false;
+			quit.enabled = false;
+			flag.enabled = false;
+			info.enabled = false;
+			idioma.enabled = false;
+			shopMenu.enabled = false;
 			// In settings the shop button takes over the play button's slot at y 465. The return
 			// transition moves it back to 390.
 			shopMenu.pixelInset = new Rect((80 * Screen.width) / width, (465 * Screen.height) / height, (354.1f * Screen.width) / width, (60.9f * Screen.width) / width);
@@ -916,22 +916,22 @@ public class mainMenu : MonoBehaviour
 		}
 		if (settings2 && !retirada)
 		{
-			((Behaviour)control).enabled = true;
-			((Behaviour)music).enabled = true;
-			((Behaviour)quality).enabled = true;
-			((Behaviour)shopMenu).enabled = true;
-			((Behaviour)returnMenu).enabled = true;
-			((Behaviour)mode).enabled = true;
-			((Behaviour)player).enabled = true;
-			((Behaviour)life).enabled = true;
-			((Behaviour)(GUIText)life.GetComponent(typeof(GUIText))).enabled = true;
-			((Behaviour)missile).enabled = true;
-			((Behaviour)(GUIText)missile.GetComponent(typeof(GUIText))).enabled = true;
-			((Behaviour)invisible).enabled = true;
-			((Behaviour)(GUIText)invisible.GetComponent(typeof(GUIText))).enabled = true;
-			((Behaviour)laser).enabled = true;
+			control.enabled = true;
+			music.enabled = true;
+			quality.enabled = true;
+			shopMenu.enabled = true;
+			returnMenu.enabled = true;
+			mode.enabled = true;
+			player.enabled = true;
+			life.enabled = true;
+			((GUIText)life.GetComponent(typeof(GUIText))).enabled = true;
+			missile.enabled = true;
+			((GUIText)missile.GetComponent(typeof(GUIText))).enabled = true;
+			invisible.enabled = true;
+			((GUIText)invisible.GetComponent(typeof(GUIText))).enabled = true;
+			laser.enabled = true;
 			showCredits = true;
-			((Behaviour)credits).enabled = true;
+			credits.enabled = true;
 			credits.text = creditsText + coins;
 			((GUIText)life.GetComponent(typeof(GUIText))).fontSize = (int)((30 * Screen.width) / width);
 			((GUIText)life.GetComponent(typeof(GUIText))).text = vidas.ToString();
@@ -947,34 +947,34 @@ public class mainMenu : MonoBehaviour
 		}
 		if (return2)
 		{
-			((Behaviour)player).enabled = false;
-			((Behaviour)life).enabled = false;
-			((Behaviour)(GUIText)life.GetComponent(typeof(GUIText))).enabled = false;
-			((Behaviour)missile).enabled = false;
-			((Behaviour)(GUIText)missile.GetComponent(typeof(GUIText))).enabled = false;
-			((Behaviour)invisible).enabled = false;
-			((Behaviour)laser).enabled = false;
-			((Behaviour)credits).enabled = false;
-			((Behaviour)control).enabled = false;
-			((Behaviour)music).enabled = false;
-			((Behaviour)quality).enabled = false;
+			player.enabled = false;
+			life.enabled = false;
+			((GUIText)life.GetComponent(typeof(GUIText))).enabled = false;
+			missile.enabled = false;
+			((GUIText)missile.GetComponent(typeof(GUIText))).enabled = false;
+			invisible.enabled = false;
+			laser.enabled = false;
+			credits.enabled = false;
+			control.enabled = false;
+			music.enabled = false;
+			quality.enabled = false;
 			shopMenu.pixelInset = new Rect((80 * Screen.width) / width, (390 * Screen.height) / height, (354.1f * Screen.width) / width, (60.9f * Screen.width) / width);
-			((Behaviour)returnMenu).enabled = false;
-			((Behaviour)mode).enabled = false;
+			returnMenu.enabled = false;
+			mode.enabled = false;
 			return2 = false;
 			menuPpal = true;
 		}
 		if (menuPpal)
 		{
-			((Behaviour)play).enabled = true;
-			((Behaviour)simulation).enabled = true;
-			((Behaviour)help).enabled = true;
-			((Behaviour)settings).enabled = true;
-			((Behaviour)quit).enabled = true;
-			((Behaviour)flag).enabled = true;
-			((Behaviour)idioma).enabled = true;
+			play.enabled = true;
+			simulation.enabled = true;
+			help.enabled = true;
+			settings.enabled = true;
+			quit.enabled = true;
+			flag.enabled = true;
+			idioma.enabled = true;
 			menuPpal = false;
-			((Behaviour)shopMenu).enabled = true;
+			shopMenu.enabled = true;
 		}
 	}
 	
@@ -982,18 +982,18 @@ public class mainMenu : MonoBehaviour
 	{
 		// The update prompt (mensaje 2) can be opened only from the main menu, and only when the
 		// info icon is visible.
-		if (!settings2 && ((Behaviour)play).enabled && ((Behaviour)info).enabled && Input.GetKeyDown("p"))
+		if (!settings2 && play.enabled && info.enabled && Input.GetKeyDown("p"))
 		{
 			mensaje = 2;
 			refrescar();
 		}
 		// The info icon shows only when the remote bundle code is higher than this build's
 		// bundleVersionCode. This check runs in every OnGUI pass while the main menu is idle.
-		if (!settings2 && ((Behaviour)play).enabled && !salir2 && mensaje == 0)
+		if (!settings2 && play.enabled && !salir2 && mensaje == 0)
 			if (bundleVersionCode < actualizacion.bundleVersionCode)
-				((Behaviour)info).enabled = true;
+				info.enabled = true;
 			else
-				((Behaviour)info).enabled = false;
+				info.enabled = false;
 		Vector2 scale = new Vector2(1, 1);
 		float baseWidth = 1280f;
 		float baseHeight = 720f;
@@ -1010,7 +1010,7 @@ public class mainMenu : MonoBehaviour
 			// buttons that Start disabled. "Yes" also opens the store scene.
 			if (mensaje == 1)
 			{
-				((Behaviour)background).enabled = true;
+				background.enabled = true;
 				GUI.BeginGroup(new Rect(Screen.width / 2 - 400, Screen.height / 2 - 200, 800, 400));
 				GUI.contentColor = Color.white;
 				if (language == 0)
@@ -1021,14 +1021,14 @@ public class mainMenu : MonoBehaviour
 				{
 					mensaje = 0;
 					refrescar();
-					((Behaviour)play).enabled = ((Behaviour)shopMenu).enabled = ((Behaviour)simulation).enabled = ((Behaviour)settings).enabled = ((Behaviour)help).enabled = ((Behaviour)quit).enabled = ((Behaviour)flag).enabled = ((Behaviour)info).enabled = ((Behaviour)idioma).enabled = true;
+					play.enabled = shopMenu.enabled = simulation.enabled = settings.enabled = help.enabled = quit.enabled = flag.enabled = info.enabled = idioma.enabled = true;
 					SceneManager.LoadScene("Vertical");
 				}
 				else if (GUI.Button(new Rect(180, 300, 80, 65), "No"))
 				{
 					mensaje = 0;
 					refrescar();
-					((Behaviour)play).enabled = ((Behaviour)shopMenu).enabled = ((Behaviour)simulation).enabled = ((Behaviour)settings).enabled = ((Behaviour)help).enabled = ((Behaviour)quit).enabled = ((Behaviour)flag).enabled = ((Behaviour)info).enabled = ((Behaviour)idioma).enabled = true;
+					play.enabled = shopMenu.enabled = simulation.enabled = settings.enabled = help.enabled = quit.enabled = flag.enabled = info.enabled = idioma.enabled = true;
 				}
 				GUI.EndGroup();
 			}
@@ -1046,7 +1046,7 @@ public class mainMenu : MonoBehaviour
 					checkButton.Play();
 					mensaje = 0;
 					refrescar();
-					((Behaviour)play).enabled = ((Behaviour)shopMenu).enabled = ((Behaviour)simulation).enabled = ((Behaviour)settings).enabled = ((Behaviour)help).enabled = ((Behaviour)quit).enabled = ((Behaviour)flag).enabled = ((Behaviour)info).enabled = ((Behaviour)idioma).enabled = true;
+					play.enabled = shopMenu.enabled = simulation.enabled = settings.enabled = help.enabled = quit.enabled = flag.enabled = info.enabled = idioma.enabled = true;
 					Application.OpenURL("https://play.google.com/store/apps/details?id=YOUR_APP_ID");
 				}
 				else if (GUI.Button(new Rect(Screen.width / 2 - 200, Screen.height / 2 - 50, 80, 65), "No"))
@@ -1054,7 +1054,7 @@ public class mainMenu : MonoBehaviour
 					checkButton.Play();
 					mensaje = 0;
 					refrescar();
-					((Behaviour)play).enabled = ((Behaviour)shopMenu).enabled = ((Behaviour)simulation).enabled = ((Behaviour)settings).enabled = ((Behaviour)help).enabled = ((Behaviour)quit).enabled = ((Behaviour)flag).enabled = ((Behaviour)info).enabled = ((Behaviour)idioma).enabled = true;
+					play.enabled = shopMenu.enabled = simulation.enabled = settings.enabled = help.enabled = quit.enabled = flag.enabled = info.enabled = idioma.enabled = true;
 				}
 			}
 			// Dialog slots in confirmation[]: 0 is the play flow, 1 health, 2 missile, 3 ship
@@ -1228,15 +1228,15 @@ public class mainMenu : MonoBehaviour
 			}
 			if (confirmation[7] && !salir2)
 			{
-				((Behaviour)play).enabled = false;
-				((Behaviour)shopMenu).enabled = false;
-				((Behaviour)simulation).enabled = false;
-				((Behaviour)help).enabled = false;
-				((Behaviour)settings).enabled = false;
-				((Behaviour)quit).enabled = false;
-				((Behaviour)flag).enabled = false;
-				((Behaviour)info).enabled = false;
-				((Behaviour)idioma).enabled = false;
+				play.enabled = false;
+				shopMenu.enabled = false;
+				simulation.enabled = false;
+				help.enabled = false;
+				settings.enabled = false;
+				quit.enabled = false;
+				flag.enabled = false;
+				info.enabled = false;
+				idioma.enabled = false;
 				// On the first run simulation also goes through the tutorial prompt. modo 1 routes
 				// its "Yes" back into simulation.
 				if (PlayerPrefs.GetInt("primeraVez") == 0)
@@ -1760,7 +1760,7 @@ public class mainMenu : MonoBehaviour
 				}
 			}
 			else if (mensaje == 0)
-				((Behaviour)background).enabled = false;
+				background.enabled = false;
 		}
 		// Drawn after all other dialogs, so the tutorial prompt sits on top.
 		if (muestraHelp)
@@ -1802,14 +1802,14 @@ public class mainMenu : MonoBehaviour
 		if (PlayerPrefs.GetInt("music") == 0)
 		{
 			AudioListener.pause = false;
-			((Behaviour)musica2).enabled = true;
+			musica2.enabled = true;
 			musica2.Play();
 		}
 		else if (PlayerPrefs.GetInt("music") == 1)
 		{
 			musica2.Stop();
 			AudioListener.pause = false;
-			((Behaviour)musica2).enabled = false;
+			musica2.enabled = false;
 		}
 		else
 			AudioListener.pause = true;
@@ -1997,15 +1997,15 @@ public class mainMenu : MonoBehaviour
 	public virtual void intro()
 	{
 		nebulosas.SetActive(false);
-		((Behaviour)title).enabled = false;
-		((Behaviour)play).enabled = false;
-		((Behaviour)shopMenu).enabled = false;
-		((Behaviour)simulation).enabled = false;
-		((Behaviour)help).enabled = false;
-		((Behaviour)settings).enabled = false;
-		((Behaviour)quit).enabled = false;
-		((Behaviour)flag).enabled = false;
-		((Behaviour)idioma).enabled = false;
+		title.enabled = false;
+		play.enabled = false;
+		shopMenu.enabled = false;
+		simulation.enabled = false;
+		help.enabled = false;
+		settings.enabled = false;
+		quit.enabled = false;
+		flag.enabled = false;
+		idioma.enabled = false;
 		// This check runs at the start of the frame. After LoadScene is requested, the rest of
 		// this frame's animation still runs.
 		if (!(introduccion.localPosition.z < 28))
