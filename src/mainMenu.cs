@@ -435,32 +435,32 @@ public class mainMenu : MonoBehaviour
 			{
 				// The main buttons react only while play is enabled, which is how "main menu
 				// visible" is detected. Settings buttons instead need play to be disabled.
-				if (!settings2 && !muestraHelp && play.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)play).HitTest(touch.position))
+				if (!settings2 && !muestraHelp && play.enabled && touch.phase == TouchPhase.Stationary && play.HitTest(touch.position))
 				{
 					play.color = Color.yellow;
 				}
-				else if (!muestraHelp && play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)play).HitTest(touch.position))
+				else if (!muestraHelp && play.enabled && touch.phase == TouchPhase.Ended && play.HitTest(touch.position))
 				{
 					checkButton.Play();
 					play.color = Color.white;
 					muestraHelp = false;
 					retirada = true;
 				}
-				else if (!settings2 && !muestraHelp && play.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)simulation).HitTest(touch.position))
+				else if (!settings2 && !muestraHelp && play.enabled && touch.phase == TouchPhase.Stationary && simulation.HitTest(touch.position))
 				{
 					simulation.color = Color.yellow;
 				}
-				else if (!muestraHelp && play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)simulation).HitTest(touch.position))
+				else if (!muestraHelp && play.enabled && touch.phase == TouchPhase.Ended && simulation.HitTest(touch.position))
 				{
 					// Simulation sets only the dialog flag. OnGUI takes over from there, hiding
 					// the menu and running calibration.
 					confirmation[7] = true;
 				}
-				else if (!settings2 && !muestraHelp && play.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)settings).HitTest(touch.position))
+				else if (!settings2 && !muestraHelp && play.enabled && touch.phase == TouchPhase.Stationary && settings.HitTest(touch.position))
 				{
 					settings.color = Color.yellow;
 				}
-				else if (!muestraHelp && play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)settings).HitTest(touch.position))
+				else if (!muestraHelp && play.enabled && touch.phase == TouchPhase.Ended && settings.HitTest(touch.position))
 				{
 					checkButton.Play();
 					settings.color = Color.white;
@@ -468,11 +468,11 @@ public class mainMenu : MonoBehaviour
 					retirada = true;
 					settings2 = true;
 				}
-				else if (!settings2 && play.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)help).HitTest(touch.position))
+				else if (!settings2 && play.enabled && touch.phase == TouchPhase.Stationary && help.HitTest(touch.position))
 				{
 					help.color = Color.yellow;
 				}
-				else if (play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)help).HitTest(touch.position))
+				else if (play.enabled && touch.phase == TouchPhase.Ended && help.HitTest(touch.position))
 				{
 					checkButton.Play();
 					help.color = Color.white;
@@ -480,11 +480,11 @@ public class mainMenu : MonoBehaviour
 						confirmation[i] = false;
 					muestraHelp = true;
 				}
-				else if (!settings2 && !muestraHelp && play.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)quit).HitTest(touch.position))
+				else if (!settings2 && !muestraHelp && play.enabled && touch.phase == TouchPhase.Stationary && quit.HitTest(touch.position))
 				{
 					quit.color = Color.yellow;
 				}
-				else if (!muestraHelp && play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)quit).HitTest(touch.position))
+				else if (!muestraHelp && play.enabled && touch.phase == TouchPhase.Ended && quit.HitTest(touch.position))
 				{
 					checkButton.Play();
 					quit.color = Color.white;
@@ -496,7 +496,7 @@ public class mainMenu : MonoBehaviour
 				{
 					if (!settings2 && play.enabled && touch.phase == TouchPhase.Stationary)
 					{
-						if (((GUIElement)idioma).HitTest(touch.position) || ((GUIElement)flag).HitTest(touch.position))
+						if (idioma.HitTest(touch.position) || flag.HitTest(touch.position))
 						{
 							idioma.color = Color.yellow;
 							// continue stops the yellow highlight from being reset by the
@@ -507,7 +507,7 @@ public class mainMenu : MonoBehaviour
 					
 					if (play.enabled && touch.phase == TouchPhase.Ended)
 					{
-						if (((GUIElement)idioma).HitTest(touch.position) || ((GUIElement)flag).HitTest(touch.position))
+						if (idioma.HitTest(touch.position) || flag.HitTest(touch.position))
 						{
 							checkButton.Play();
 							idioma.color = Color.white;
@@ -528,21 +528,21 @@ public class mainMenu : MonoBehaviour
 						}
 					}
 					
-					if (!settings2 && play.enabled && info.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)info).HitTest(touch.position))
+					if (!settings2 && play.enabled && info.enabled && touch.phase == TouchPhase.Stationary && info.HitTest(touch.position))
 					{
 						continue;
 					}
-					else if (play.enabled && info.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)info).HitTest(touch.position))
+					else if (play.enabled && info.enabled && touch.phase == TouchPhase.Ended && info.HitTest(touch.position))
 					{
 						checkButton.Play();
 						mensaje = 2;
 						refrescar();
 					}
-					else if (touch.phase == TouchPhase.Stationary && ((GUIElement)shopMenu).HitTest(touch.position))
+					else if (touch.phase == TouchPhase.Stationary && shopMenu.HitTest(touch.position))
 					{
 						shopMenu.color = Color.yellow;
 					}
-					else if (touch.phase == TouchPhase.Ended && ((GUIElement)shopMenu).HitTest(touch.position))
+					else if (touch.phase == TouchPhase.Ended && shopMenu.HitTest(touch.position))
 					{
 						checkButton.Play();
 						shopMenu.color = Color.white;
@@ -551,11 +551,11 @@ public class mainMenu : MonoBehaviour
 						// the shop sets UIButtonScene.shop so the return lands in settings.
 						SceneManager.LoadScene("Vertical");
 					}
-					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)control).HitTest(touch.position))
+					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Stationary && control.HitTest(touch.position))
 					{
 						control.color = Color.yellow;
 					}
-					else if (!play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)control).HitTest(touch.position))
+					else if (!play.enabled && touch.phase == TouchPhase.Ended && control.HitTest(touch.position))
 					{
 						checkButton.Play();
 						control.color = Color.white;
@@ -571,11 +571,11 @@ public class mainMenu : MonoBehaviour
 							aSpanish();
 						refrescar();
 					}
-					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)music).HitTest(touch.position))
+					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Stationary && music.HitTest(touch.position))
 					{
 						music.color = Color.yellow;
 					}
-					else if (!play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)music).HitTest(touch.position))
+					else if (!play.enabled && touch.phase == TouchPhase.Ended && music.HitTest(touch.position))
 					{
 						checkButton.Play();
 						music.color = Color.white;
@@ -589,29 +589,29 @@ public class mainMenu : MonoBehaviour
 							PlayerPrefs.SetInt("music", 0);
 						setMusic();
 					}
-					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)quality).HitTest(touch.position))
+					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Stationary && quality.HitTest(touch.position))
 					{
 						quality.color = Color.yellow;
 					}
-					else if (!play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)quality).HitTest(touch.position))
+					else if (!play.enabled && touch.phase == TouchPhase.Ended && quality.HitTest(touch.position))
 					{
 						setQuality();
 						quality.color = Color.white;
 					}
-					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)mode).HitTest(touch.position))
+					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Stationary && mode.HitTest(touch.position))
 					{
 						mode.color = Color.yellow;
 					}
-					else if (!play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)mode).HitTest(touch.position))
+					else if (!play.enabled && touch.phase == TouchPhase.Ended && mode.HitTest(touch.position))
 					{
 						modeSet();
 						mode.color = Color.white;
 					}
-					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Stationary && ((GUIElement)returnMenu).HitTest(touch.position))
+					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Stationary && returnMenu.HitTest(touch.position))
 					{
 						returnMenu.color = Color.yellow;
 					}
-					else if (!play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)returnMenu).HitTest(touch.position))
+					else if (!play.enabled && touch.phase == TouchPhase.Ended && returnMenu.HitTest(touch.position))
 					{
 						checkButton.Play();
 						returnMenu.color = Color.white;
@@ -619,21 +619,21 @@ public class mainMenu : MonoBehaviour
 						return2 = true;
 						ocultaPlayer();
 					}
-					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)life).HitTest(touch.position))
+					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Ended && life.HitTest(touch.position))
 					{
 						checkButton.Play();
 						for (int i = 0; i <= 6; i++)
 							confirmation[i] = false;
 						confirmation[1] = true;
 					}
-					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)missile).HitTest(touch.position))
+					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Ended && missile.HitTest(touch.position))
 					{
 						checkButton.Play();
 						for (int i = 0; i <= 6; i++)
 							confirmation[i] = false;
 						confirmation[2] = true;
 					}
-					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)laser).HitTest(touch.position))
+					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Ended && laser.HitTest(touch.position))
 					{
 						checkButton.Play();
 						for (int i = 0; i <= 5; i++)
@@ -642,14 +642,14 @@ public class mainMenu : MonoBehaviour
 						// can read its own previous state.
 						confirmation[6] = !confirmation[6];
 					}
-					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)invisible).HitTest(touch.position))
+					else if (settings2 && !play.enabled && touch.phase == TouchPhase.Ended && invisible.HitTest(touch.position))
 					{
 						checkButton.Play();
 						for (int i = 0; i <= 6; i++)
 							confirmation[i] = false;
 						confirmation[5] = true;
 					}
-					else if (settings2 && !play.enabled && lunas.enabled && touch.phase == TouchPhase.Ended && ((GUIElement)lunas).HitTest(touch.position))
+					else if (settings2 && !play.enabled && lunas.enabled && touch.phase == TouchPhase.Ended && lunas.HitTest(touch.position))
 					{
 						checkButton.Play();
 						// The moon dialog toggles, and index 4 is left out of the clear for the
@@ -665,7 +665,7 @@ public class mainMenu : MonoBehaviour
 						{
 							// The ship can also be tapped on a 200x200 reference area near the
 							// lower right, measured in the same 1280-wide units as the buttons.
-							if (touch.phase == TouchPhase.Stationary && ((GUIElement)player).HitTest(touch.position) || touch.phase == TouchPhase.Stationary && new Rect(Screen.width - (400 * Screen.width) / width, (50 * Screen.height) / height, (200 * Screen.width) / width, (200 * Screen.width) / width).Contains(touch.position))
+							if (touch.phase == TouchPhase.Stationary && player.HitTest(touch.position) || touch.phase == TouchPhase.Stationary && new Rect(Screen.width - (400 * Screen.width) / width, (50 * Screen.height) / height, (200 * Screen.width) / width, (200 * Screen.width) / width).Contains(touch.position))
 							{
 								player.color = Color.yellow;
 								continue;
@@ -674,7 +674,7 @@ public class mainMenu : MonoBehaviour
 						
 						if (!confirmation[4] && !play.enabled)
 						{
-							if (touch.phase == TouchPhase.Ended && ((GUIElement)player).HitTest(touch.position) || touch.phase == TouchPhase.Ended && new Rect(Screen.width - (400 * Screen.width) / width, (50 * Screen.height) / height, (200 * Screen.width) / width, (200 * Screen.width) / width).Contains(touch.position))
+							if (touch.phase == TouchPhase.Ended && player.HitTest(touch.position) || touch.phase == TouchPhase.Ended && new Rect(Screen.width - (400 * Screen.width) / width, (50 * Screen.height) / height, (200 * Screen.width) / width, (200 * Screen.width) / width).Contains(touch.position))
 							{
 								checkButton.Play();
 								player.color = Color.white;
