@@ -83,7 +83,7 @@ public class scriptNucleo : MonoBehaviour
 		explosion2.SetActive(false);
 		scriptWarning.start = false;
 		GetComponent<Renderer>().enabled = true;
-		if (PlayerPrefs.GetInt((string)SceneManager.GetActiveScene().name) == 1)
+		if (PlayerPrefs.GetInt(SceneManager.GetActiveScene().name) == 1)
 		{
 			ovni.SetActive(false);
 		}
