@@ -173,22 +173,22 @@ public class scriptNucleo : MonoBehaviour
 			Instantiate(explosion, player.position, player.rotation);
 			Instantiate(explosion3, explosion2.transform.position, explosion2.transform.rotation);
 			AudioSource.PlayClipAtPoint(explosionAudio, player.position);
-			int num = 0;
-			Component[] componentsInChildren = ovni.GetComponentsInChildren(typeof(Renderer));
-			for (int length = componentsInChildren.Length; num < length; num++)
+			int i = 0;
+			Component[] toHide = ovni.GetComponentsInChildren(typeof(Renderer));
+			for (int length = toHide.Length; i < length; i++)
 			{
-				((Renderer)componentsInChildren[num]).enabled = false;
+				((Renderer)toHide[i]).enabled = false;
 			}
 			unaVez = true;
 			yield return new WaitForSeconds(0.5f);
 			background.enabled = true;
 			scriptHealth.curHp = 0;
 			otraVez = true;
-			int num2 = 0;
-			Component[] componentsInChildren2 = ovni.GetComponentsInChildren(typeof(Renderer));
-			for (int length2 = componentsInChildren2.Length; num2 < length2; num2++)
+			int j = 0;
+			Component[] toShow = ovni.GetComponentsInChildren(typeof(Renderer));
+			for (int showLength = toShow.Length; j < showLength; j++)
 			{
-				((Renderer)componentsInChildren2[num2]).enabled = true;
+				((Renderer)toShow[j]).enabled = true;
 			}
 		}
 		else if (!(timer > 0) && !(Vector3.Distance(myTransform.position, player.position) < distancia))
@@ -203,11 +203,11 @@ public class scriptNucleo : MonoBehaviour
 				scriptPlayer.averia1 = 0;
 				Instantiate(explosion3, explosion2.transform.position, explosion2.transform.rotation);
 				AudioSource.PlayClipAtPoint(explosionAudio, player.position);
-				int num3 = 0;
-				Component[] componentsInChildren3 = ovni.GetComponentsInChildren(typeof(Renderer));
-				for (int length3 = componentsInChildren3.Length; num3 < length3; num3++)
+				int i = 0;
+				Component[] toHide = ovni.GetComponentsInChildren(typeof(Renderer));
+				for (int length = toHide.Length; i < length; i++)
 				{
-					((Renderer)componentsInChildren3[num3]).enabled = false;
+					((Renderer)toHide[i]).enabled = false;
 				}
 			}
 			PlayerPrefs.SetInt((string)SceneManager.GetActiveScene().name, 1);
