@@ -928,10 +928,10 @@ public class scriptHealth : MonoBehaviour
 					(player.GetComponentInParent(typeof(Radar)) as Radar).enabled = false;
 				}
 
-				float num = background.color.a - (Event.current.type == EventType.Repaint ? 0.5f * Time.deltaTime : 0);
-				Color color = background.color;
-				color.a = num;
-				Color color2 = background.color = color;
+				float alpha = background.color.a - (Event.current.type == EventType.Repaint ? 0.5f * Time.deltaTime : 0);
+				Color overlayColor = background.color;
+				overlayColor.a = alpha;
+				background.color = overlayColor;
 			}
 			else if (background.enabled)
 			{
@@ -942,10 +942,9 @@ public class scriptHealth : MonoBehaviour
 					(player.GetComponentInParent(typeof(Radar)) as Radar).enabled = true;
 				}
 
-				int num2 = 1;
-				Color color3 = background.color;
-				color3.a = num2;
-				Color color4 = background.color = color3;
+				Color overlayColor = background.color;
+				overlayColor.a = 1;
+				background.color = overlayColor;
 			}
 
 			cam.SetActive(false);
