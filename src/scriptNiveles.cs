@@ -146,14 +146,14 @@ public class scriptNiveles : MonoBehaviour {
     /// stop responding as well.
     /// </summary>
     public virtual void colliderOff(GameObject planet) {
-        foreach (Collider ua in planet.GetComponentsInChildren(typeof(Collider))) {
-            ua.enabled = false;
+        foreach (Collider col in planet.GetComponentsInChildren(typeof(Collider))) {
+            col.enabled = false;
         }
     }
 
     public virtual void colliderOn(GameObject planet2) {
-        foreach (Collider ua in planet2.GetComponentsInChildren(typeof(Collider))) {
-            ua.enabled = true;
+        foreach (Collider col in planet2.GetComponentsInChildren(typeof(Collider))) {
+            col.enabled = true;
         }
     }
 }
