@@ -141,8 +141,8 @@ public class scriptSimulator : MonoBehaviour {
 
 		// battleship2 objects are switched off only in these three scenes.
 		if(SceneManager.GetActiveScene().name == "insideEarth" || SceneManager.GetActiveScene().name == "insideNeptune" || SceneManager.GetActiveScene().name == "insideUranus")
-			foreach (GameObject ua in barcos)
-				ua.SetActive(false);
+			foreach (GameObject barco in barcos)
+				barco.SetActive(false);
 
     }
 
