@@ -30,7 +30,7 @@ public class scriptBase : MonoBehaviour
 	/// </summary>
 	public virtual void blink()
 	{
-		if ((double)this.cont <= 1.0)
+		if (this.cont <= 1.0)
 		{
 			this.luz1.GetComponent<Renderer>().material.color = Color.blue;
 			this.luz2.GetComponent<Renderer>().material.color = Color.blue;
@@ -46,7 +46,7 @@ public class scriptBase : MonoBehaviour
 		}
 		// The reset runs after the colour is chosen, so the first frame past 2.0 still shows red.
 		this.cont += Time.deltaTime;
-		if ((double)this.cont > 2.0)
+		if (this.cont > 2.0)
 		{
 			this.cont = 0;
 		}
