@@ -9,18 +9,18 @@ public class scriptDestoryHole : MonoBehaviour
 	public virtual void Start()
 	{
 		// The hole keeps its size for five seconds before it starts shrinking.
-		this.timer = (float)5;
+		this.timer = 5;
 	}
 
 	public virtual void Update()
 	{
 		this.timer -= Time.deltaTime;
-		if ((double)this.timer < 0)
+		if (this.timer < 0)
 		{
 			// X and Z shrink by 5 units per second and Y is left alone. For example, a scale of 10
 			// takes two seconds to reach zero.
-			this.transform.localScale = this.transform.localScale - (new Vector3((float)5, 0, (float)5) * Time.deltaTime);
-			if ((double)this.transform.localScale.x <= 0)
+			this.transform.localScale = this.transform.localScale - (new Vector3(5, 0, 5) * Time.deltaTime);
+			if (this.transform.localScale.x <= 0)
 			{
 				UnityEngine.Object.Destroy(this.gameObject);
 			}
