@@ -140,7 +140,7 @@ public class scriptDisparo : MonoBehaviour
 			var hit = new RaycastHit();
 			// torpedo1 explodes only through this 15-unit forward ray, because OnTriggerEnter
 			// skips it. Tags in the list below are flown through.
-			if (Physics.Raycast(this.myTransform.position, this.myTransform.TransformDirection(new Vector3((float)0, (float)0, (float)1)), out hit, 15))
+			if (Physics.Raycast(this.myTransform.position, this.myTransform.TransformDirection(new Vector3(0, 0, 1)), out hit, 15))
 			{
 				if (hit.transform.gameObject.tag != "disparo" && hit.transform.gameObject.tag != "expNuclear" && hit.transform.gameObject.tag != "player0" && hit.transform.gameObject.tag != "agua" && hit.transform.gameObject.tag != "sun" && hit.transform.gameObject.tag != "insideMercury" && hit.transform.gameObject.tag != "insideVenus" && hit.transform.gameObject.tag != "insideEarth" && hit.transform.gameObject.tag != "insideMoon" && hit.transform.gameObject.tag != "insideMars" && hit.transform.gameObject.tag != "insideJupiter" && hit.transform.gameObject.tag != "insideSaturn" && hit.transform.gameObject.tag != "insideTitan" && hit.transform.gameObject.tag != "insideEnceladus" && hit.transform.gameObject.tag != "insideUranus" && hit.transform.gameObject.tag != "insideNeptune" && hit.transform.gameObject.tag != "insideEuropa" && hit.transform.gameObject.tag != "aguijon" && hit.transform.gameObject.tag != "wormhole" && hit.transform.gameObject.tag != "blackhole")
 				{
@@ -166,14 +166,14 @@ public class scriptDisparo : MonoBehaviour
 			{
 				((scriptEnemigo)other.GetComponent(typeof(scriptEnemigo))).restaVida = ((scriptEnemigo)other.GetComponent(typeof(scriptEnemigo))).restaVida - 1;
 				((scriptEnemigo)other.GetComponent(typeof(scriptEnemigo))).tocado = true;
-				if (((scriptEnemigo)other.GetComponent(typeof(scriptEnemigo))).enemigoTipo == 11 && ((Animation)other.GetComponent<Animation>()).IsPlaying("hit") != true)
+				if (((scriptEnemigo)other.GetComponent(typeof(scriptEnemigo))).enemigoTipo == 11 && other.GetComponent<Animation>().IsPlaying("hit") != true)
 				{
 					other.GetComponent<Animation>().CrossFade("hit");
 				}
 				// Type 16 plays "damage" on its child's Animation.
 				if (((scriptEnemigo)other.GetComponent(typeof(scriptEnemigo))).enemigoTipo == 16)
 				{
-					((Animation)((Animation)other.GetComponentInChildren(typeof(Animation)))).Play("damage");
+					((Animation)other.GetComponentInChildren(typeof(Animation))).Play("damage");
 				}
 			}
 			else
@@ -247,7 +247,7 @@ public class scriptDisparo : MonoBehaviour
 		{
 			// New trail particles die at once, and the trail is detached so the existing particles
 			// outlive the torpedo, then removed after 3 s.
-			this.estela.startLifetime = (float)0;
+			this.estela.startLifetime = 0;
 			this.estela.gameObject.transform.parent = null;
 			UnityEngine.Object.Destroy(this.estela.gameObject, 3);
 			UnityEngine.Object.Instantiate(this.explosion, this.myTransform.position, this.myTransform.rotation);
@@ -275,7 +275,7 @@ public class scriptDisparo : MonoBehaviour
 		var rotacion = Quaternion.LookRotation(obj3 - (obj2), Vector3.right);
 		// A factor of deltaTime * 0.01 is about 0.00017 at 60 fps, so the heading changes very
 		// slowly.
-		this.myTransform.rotation = Quaternion.Slerp(this.myTransform.rotation, rotacion, Time.deltaTime * (float)0.01);
+		this.myTransform.rotation = Quaternion.Slerp(this.myTransform.rotation, rotacion, Time.deltaTime * 0.01f);
 	}
 
 	public virtual void Main()
