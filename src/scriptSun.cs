@@ -58,14 +58,14 @@ public partial class scriptSun : MonoBehaviour
 
         // Within 350 units of the origin with factor above 0, the ship explodes and health drops
         // to zero. Between 350 and 400, or with factor at 0 or below, only the planet name is set.
-        if (((bool)(target != null) && !(scriptPlayer.factor <= 0) && !(Vector3.Distance(Vector3.zero, target.position) >= 350)))
+        if ((target != null && !(scriptPlayer.factor <= 0) && !(Vector3.Distance(Vector3.zero, target.position) >= 350)))
         {
             Instantiate(explosion2, target.position, target.rotation);
             AudioSource.PlayClipAtPoint(explosionAudio, target.position);
             referencia.SetActive(false);
             scriptHealth.curHp = 0;
         }
-        else if (((bool)(target != null) && !(distancia >= 400)))
+        else if ((target != null && !(distancia >= 400)))
         {
             scriptSimulator.planet = "sun";
         }
@@ -73,16 +73,16 @@ public partial class scriptSun : MonoBehaviour
         // Distance bands: under 400 the warning is on; 420 to 5500 it is off; 5500 to 5950 is the
         // outer edge; beyond 5950 there is a one-time reset. From 400 to 420 no branch matches, so
         // the last state is kept.
-        if (((bool)(target != null) && !(distancia >= 400)))
+        if ((target != null && !(distancia >= 400)))
         {
             scriptWarning.start = true;
         }
-        else if (((bool)(target != null) && !(distancia <= 420) && !(distancia >= 5500)))
+        else if ((target != null && !(distancia <= 420) && !(distancia >= 5500)))
         {
             scriptWarning.start = false;
             referencia.SetActive(false);
         }
-        else if (((bool)(target != null) && !(distancia >= 5950) && !(distancia <= 5500)))
+        else if ((target != null && !(distancia >= 5950) && !(distancia <= 5500)))
         {
             if (meteoritos)
             {
