@@ -38,8 +38,8 @@ public partial class scriptVistas : MonoBehaviour
         if ((contador == 3) || (contador == 4))
             contador = 1;
 
-        ((Camera)maincamera.GetComponent<Camera>()).enabled = true;
-        ((Camera)camera4.GetComponent<Camera>()).enabled = false;
+        maincamera.GetComponent<Camera>().enabled = true;
+        camera4.GetComponent<Camera>().enabled = false;
 
         // Layout is scaled from 1280x720. Heights use Screen.width to keep the icon's shape. At
         // 1920 wide the icon sits 125.7 px from the right edge and is 80.5 px wide.
@@ -116,7 +116,7 @@ public partial class scriptVistas : MonoBehaviour
 
         // camera4 sits in the ship's local space: (0, 40, 400) in flight, (0, 70, 70) when salNave
         // is set.
-        if (((bool)(target != null) && (((Camera)camera4.GetComponent<Camera>()).enabled)))
+        if ((target != null && (camera4.GetComponent<Camera>().enabled)))
         {
             if (!(scriptPlayer.salNave))
             {
@@ -247,7 +247,7 @@ public partial class scriptVistas : MonoBehaviour
             }
         }
 
-        if ((bool)(target != null))
+        if (target != null)
         {
             contador += 1;
             cuenta();
@@ -267,14 +267,14 @@ public partial class scriptVistas : MonoBehaviour
         else if ((contador == 3))
         {
             cockpit.SetActive(false);
-            ((Camera)maincamera.GetComponent<Camera>()).enabled = false;
-            ((Camera)camera4.GetComponent<Camera>()).enabled = true;
+            maincamera.GetComponent<Camera>().enabled = false;
+            camera4.GetComponent<Camera>().enabled = true;
         }
         else if ((((contador == 4) && !(scriptPlayer.salNave)) && !(scriptPlayer.canLand)) && !(scriptPlayer.despegar) && !(wormhole.stay))
         {
             cockpit.SetActive(false);
-            ((Camera)maincamera.GetComponent<Camera>()).enabled = true;
-            ((Camera)camera4.GetComponent<Camera>()).enabled = false;
+            maincamera.GetComponent<Camera>().enabled = true;
+            camera4.GetComponent<Camera>().enabled = false;
             target2.transform.rotation = Quaternion.LookRotation(target2.transform.position - maincamera.transform.position + new Vector3(0, 0.95F, 0));
             // Detached so it stays in place while the ship moves away. Update returns to view 1
             // beyond 100 units.
@@ -284,8 +284,8 @@ public partial class scriptVistas : MonoBehaviour
         else if ((contador == 1))
         {
             cockpit.SetActive(false);
-            ((Camera)maincamera.GetComponent<Camera>()).enabled = true;
-            ((Camera)camera4.GetComponent<Camera>()).enabled = false;
+            maincamera.GetComponent<Camera>().enabled = true;
+            camera4.GetComponent<Camera>().enabled = false;
             // Views 1 and 2 ride under prePlayer.
             maincamera.transform.parent = target2.transform;
             if (!simulator)
