@@ -148,13 +148,13 @@ public class scriptEnemigo : MonoBehaviour
 		cont = 0;
 		cont2 = 0;
 		cont3 = 0;
-		int num = 0;
+		int i = 0;
 		// Renderers start hidden. vista shows them once the player comes within distVista.
-		UnityEngine.Component[] componentsInChildren = GetComponentsInChildren(typeof(UnityEngine.Renderer));
-		int length = componentsInChildren.Length;
-		for (; num < length; num++)
+		UnityEngine.Component[] renderers = GetComponentsInChildren(typeof(UnityEngine.Renderer));
+		int length = renderers.Length;
+		for (; i < length; i++)
 		{
-			((Renderer) componentsInChildren[num]).enabled = false;
+			((Renderer) renderers[i]).enabled = false;
 		}
 		if (enemigoTipo == 3)
 		{
@@ -222,23 +222,23 @@ public class scriptEnemigo : MonoBehaviour
 		// crosses distVista. Type 14 stays visible once it has been shown.
 		if (!((double) distancia >= ((double) ((float) distVista))) && ((bool) !unaVez2))
 		{
-			int num = 0;
-			UnityEngine.Component[] componentsInChildren = GetComponentsInChildren(typeof(UnityEngine.Renderer));
-			int length = componentsInChildren.Length;
-			for (; num < length; num++)
+			int i = 0;
+			UnityEngine.Component[] renderers = GetComponentsInChildren(typeof(UnityEngine.Renderer));
+			int length = renderers.Length;
+			for (; i < length; i++)
 			{
-				((Renderer) componentsInChildren[num]).enabled = true;
+				((Renderer) renderers[i]).enabled = true;
 			}
 			unaVez2 = true;
 		}
 		if (!((double) distancia < (double) distVista) && unaVez2 && enemigoTipo != 14)
 		{
-			int num2 = 0;
-			UnityEngine.Component[] componentsInChildren2 = GetComponentsInChildren(typeof(UnityEngine.Renderer));
-			int length2 = componentsInChildren2.Length;
-			for (; num2 < length2; num2++)
+			int i = 0;
+			UnityEngine.Component[] renderers = GetComponentsInChildren(typeof(UnityEngine.Renderer));
+			int length = renderers.Length;
+			for (; i < length; i++)
 			{
-				((Renderer) componentsInChildren2[num2]).enabled = false;
+				((Renderer) renderers[i]).enabled = false;
 			}
 			unaVez2 = false;
 		}
