@@ -199,7 +199,7 @@ public class scriptEnemigo : MonoBehaviour
 			// Shrinks by 0.2 per second on every axis, so a scale of 1 takes 5 seconds to reach
 			// zero. The early return stops the lift-and-restore below from running until the scale
 			// has dropped to zero or below.
-			if ((double) myTransform.localScale.x > 0.0)
+			if (myTransform.localScale.x > 0.0)
 			{
 				myTransform.localScale = myTransform.localScale - Vector3.one * 0.2f * Time.deltaTime;
 				return;
@@ -220,7 +220,7 @@ public class scriptEnemigo : MonoBehaviour
 		distancia = Vector3.Distance(myTransform.position, objetivo.transform.position);
 		// unaVez2 records whether the renderers are shown, so they are toggled only when the enemy
 		// crosses distVista. Type 14 stays visible once it has been shown.
-		if (!((double) distancia >= ((double) ((float) distVista))) && ((bool) !unaVez2))
+		if (!(distancia >= distVista) && ((bool) !unaVez2))
 		{
 			int i = 0;
 			UnityEngine.Component[] renderers = GetComponentsInChildren(typeof(UnityEngine.Renderer));
@@ -231,7 +231,7 @@ public class scriptEnemigo : MonoBehaviour
 			}
 			unaVez2 = true;
 		}
-		if (!((double) distancia < (double) distVista) && unaVez2 && enemigoTipo != 14)
+		if (!(distancia < distVista) && unaVez2 && enemigoTipo != 14)
 		{
 			int i = 0;
 			UnityEngine.Component[] renderers = GetComponentsInChildren(typeof(UnityEngine.Renderer));
@@ -324,7 +324,7 @@ public class scriptEnemigo : MonoBehaviour
 	public virtual IEnumerator alcance()
 	{
 		// An alert lasts about 15 seconds of alcance frames and then clears until the next hit.
-		if (mirar && !((double) cont2 <= 15))
+		if (mirar && !(cont2 <= 15))
 		{
 			cont2 = 0;
 			mirar = false;
@@ -342,9 +342,9 @@ public class scriptEnemigo : MonoBehaviour
 			// When not alerted and out of range in level1, type 1 drifts toward an offset point
 			// near the planet from beyond 250 units, then circles the planet at 5 degrees per
 			// second.
-			if (!((bool) mirar) && !((double) distancia <= (double) distanciaUmbral) && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "level1")
+			if (!((bool) mirar) && !(distancia <= distanciaUmbral) && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "level1")
 			{
-				if (!((double) distanciaP <= 250))
+				if (!(distanciaP <= 250))
 				{
 					GiraYmueve(planeta.position - aleatorio, planeta.position, myTransform.position);
 				}
@@ -360,7 +360,7 @@ public class scriptEnemigo : MonoBehaviour
 					// When closer than aleatorio2, the enemy backs off, or heads for its random
 					// point if it has been shot. girando then makes it pause once it is out of
 					// that range.
-					if (!((double) distancia >= (double) aleatorio2))
+					if (!(distancia >= aleatorio2))
 					{
 						if (!((bool) mirar))
 						{
@@ -408,7 +408,7 @@ public class scriptEnemigo : MonoBehaviour
 		else if (enemigoTipo == 2)
 		{
 			// Type 2 measures range from its turret, and only the turret turns.
-			if ((bool) mirar || !((double) distanciaTorreta >= (double) distanciaUmbral))
+			if ((bool) mirar || !(distanciaTorreta >= distanciaUmbral))
 			{
 				if (Physics.Linecast(torreta.position, objetivo.transform.position, out vision) && (vision.collider.gameObject.tag == "player0" || vision.collider.gameObject.tag == "player" || vision.collider.gameObject.tag == "disparo"))
 				{
@@ -425,7 +425,7 @@ public class scriptEnemigo : MonoBehaviour
 				animator = (Animator) GetComponent("Animator");
 				animator.SetBool("run", false);
 			}
-			if ((bool) mirar || !((double) distancia >= (double) distanciaUmbral))
+			if ((bool) mirar || !(distancia >= distanciaUmbral))
 			{
 				rotacionEnemigo = Quaternion.LookRotation(torreta.position - objetivo.transform.position, Vector3.up);
 				Quaternion rotacionTorreta = Quaternion.LookRotation(myTransform.position - objetivo.transform.position + new Vector3((float) 0, (float) 2, (float) 0), Vector3.up);
@@ -459,16 +459,16 @@ public class scriptEnemigo : MonoBehaviour
 				GetComponent<Rigidbody>().Sleep();
 			}
 		}
-		else if (enemigoTipo == 4 || enemigoTipo == 9 || enemigoTipo == 17 || enemigoTipo == 12 && !((double) restaVida <= 0))
+		else if (enemigoTipo == 4 || enemigoTipo == 9 || enemigoTipo == 17 || enemigoTipo == 12 && !(restaVida <= 0))
 		{
-			if (((bool) mirar || !((double) distancia >= (double) distanciaUmbral)) && !((double) restaVida <= 0) && Physics.Linecast(myTransform.position, objetivo.transform.position, out vision) && (vision.collider.gameObject.tag == "player0" || vision.collider.gameObject.tag == "player" || vision.collider.gameObject.tag == "disparo" || vision.collider.gameObject.tag == "expNuclear"))
+			if (((bool) mirar || !(distancia >= distanciaUmbral)) && !(restaVida <= 0) && Physics.Linecast(myTransform.position, objetivo.transform.position, out vision) && (vision.collider.gameObject.tag == "player0" || vision.collider.gameObject.tag == "player" || vision.collider.gameObject.tag == "disparo" || vision.collider.gameObject.tag == "expNuclear"))
 			{
 				if (enemigoTipo != 12 && enemigoTipo != 17)
 				{
 					StartCoroutine(ataque1());
 				}
 				// Inside distFrena (20 by default), the enemy stops closing in and only turns.
-				if (!((double) distancia >= (double) distFrena) && enemigoTipo != 9)
+				if (!(distancia >= distFrena) && enemigoTipo != 9)
 				{
 					if (enemigoTipo == 17 && ((bool) unaVez))
 					{
@@ -492,7 +492,7 @@ public class scriptEnemigo : MonoBehaviour
 					{
 						// At or above superficie, types 9 and 12 are pinned to that height, so
 						// they never chase above it.
-						if (!((double) myTransform.position.y < (double) superficie))
+						if (!(myTransform.position.y < superficie))
 						{
 							Vector3 posicionSuperficie = myTransform.position;
 							posicionSuperficie.y = superficie;
@@ -535,25 +535,25 @@ public class scriptEnemigo : MonoBehaviour
 				}
 			}
 		}
-		else if (enemigoTipo == 44 && !((double) restaVida <= 0))
+		else if (enemigoTipo == 44 && !(restaVida <= 0))
 		{
 			// Roars only while cont is above 0. Past 5 seconds, cont is reset to -20 to -11, which
 			// gives a silent gap of 11 to 20 seconds before the next roar window.
-			if (!((bool) rugido.isPlaying) && !((double) cont <= 0))
+			if (!((bool) rugido.isPlaying) && !(cont <= 0))
 			{
 				rugido.Play();
 			}
 			cont += Time.deltaTime;
-			if (!((double) cont <= 5))
+			if (!(cont <= 5))
 			{
 				cont = UnityEngine.Random.Range(-20, -10);
 			}
-			if (((bool) mirar || !((double) distancia >= (double) distanciaUmbral)) && !((double) restaVida <= 0) && Physics.Linecast(myTransform.position, objetivo.transform.position, out vision))
+			if (((bool) mirar || !(distancia >= distanciaUmbral)) && !(restaVida <= 0) && Physics.Linecast(myTransform.position, objetivo.transform.position, out vision))
 			{
 				if (vision.collider.gameObject.tag == "player0" || vision.collider.gameObject.tag == "player" || vision.collider.gameObject.tag == "disparo" || vision.collider.gameObject.tag == "expNuclear")
 				{
 					// The laser runs on a 4-second cycle: on for the first 2 seconds, then off.
-					if (!((double) cont3 >= 2))
+					if (!(cont3 >= 2))
 					{
 						((Renderer) powerLaser.gunLine).enabled = true;
 					}
@@ -562,11 +562,11 @@ public class scriptEnemigo : MonoBehaviour
 						((Renderer) powerLaser.gunLine).enabled = false;
 					}
 					cont3 += Time.deltaTime;
-					if (!((double) cont3 <= 4))
+					if (!(cont3 <= 4))
 					{
 						cont3 = 0;
 					}
-					if (!((double) distancia >= (double) distFrena))
+					if (!(distancia >= distFrena))
 					{
 						rotacionEnemigo = Quaternion.LookRotation(myTransform.position - objetivo.transform.position, Vector3.up);
 						myTransform.rotation = Quaternion.Slerp(myTransform.rotation, rotacionEnemigo, Time.deltaTime * velocidadGiro);
@@ -587,24 +587,24 @@ public class scriptEnemigo : MonoBehaviour
 		{
 			Vector3 newObjetivPosition3 = default(Vector3);
 			// Same roar cycle as type 44, but the silent gap is 21 to 40 seconds.
-			if (!((bool) rugido.isPlaying) && !((bool) monsterDying.isPlaying) && !((double) cont <= 0))
+			if (!((bool) rugido.isPlaying) && !((bool) monsterDying.isPlaying) && !(cont <= 0))
 			{
 				rugido.Play();
 			}
 			cont += Time.deltaTime;
-			if (!((double) cont <= 5))
+			if (!(cont <= 5))
 			{
 				cont = UnityEngine.Random.Range(-40, -20);
 			}
-			if ((bool) mirar || !((double) distancia >= (double) distanciaUmbral))
+			if ((bool) mirar || !(distancia >= distanciaUmbral))
 			{
 				if (!((Animation) GetComponent<Animation>()).IsPlaying("die"))
 				{
 					// Within 200 units, at most one attack every 3 seconds. The shot is fired 0.5
 					// seconds into the attack animation.
-					if (!((double) distancia >= (double) 200))
+					if (!(distancia >= 200))
 					{
-						if (!((Animation) GetComponent<Animation>()).IsPlaying("attack") && !((double) timer <= 3))
+						if (!((Animation) GetComponent<Animation>()).IsPlaying("attack") && !(timer <= 3))
 						{
 							((Animation) GetComponent<Animation>()).CrossFade("attack");
 							yield return new WaitForSeconds((float)0.5f);
@@ -634,18 +634,18 @@ public class scriptEnemigo : MonoBehaviour
 		else if (enemigoTipo == 6)
 		{
 			// Falling below y = -2500 counts as death.
-			if (!((double) myTransform.position.y >= (double) -2500))
+			if (!(myTransform.position.y >= -2500))
 			{
 				restaVida = 0;
 			}
-			if ((bool) mirar || !((double) distancia >= (double) distanciaUmbral))
+			if ((bool) mirar || !(distancia >= distanciaUmbral))
 			{
 				if (!GetComponent<Animation>().IsPlaying("Death") && Physics.Linecast(myTransform.position, objetivo.transform.position, out vision) && (mirar || vision.collider.gameObject.tag == "player0" || vision.collider.gameObject.tag == "player" || vision.collider.gameObject.tag == "disparo"))
 				{
 					Vector3 newObjetivPosition4 = new Vector3(objetivo.transform.position.x, myTransform.position.y, objetivo.transform.position.z);
 					// Within 300 units it stands and shoots. Farther away it walks toward the
 					// player.
-					if (!((double) distancia > (double) 300))
+					if (!(distancia > 300))
 					{
 						StartCoroutine(ataque1());
 						if (!((Animation) GetComponent<Animation>()).IsPlaying("Shoot"))
@@ -670,13 +670,13 @@ public class scriptEnemigo : MonoBehaviour
 		else if (enemigoTipo == 7)
 		{
 			Vector3 newObjetivPosition5 = default(Vector3);
-			if (mirar || !((double) distancia >= (double) distanciaUmbral))
+			if (mirar || !(distancia >= distanciaUmbral))
 			{
 				if (!((Animation) GetComponent<Animation>()).IsPlaying("death1"))
 				{
 					// Within 65 units it uses the melee ataque3. Within 200 units it also fires
 					// ataque1.
-					if (!((double) distancia >= (double) 65))
+					if (!(distancia >= 65))
 					{
 						newObjetivPosition5 = new Vector3(objetivo.transform.position.x, myTransform.position.y, objetivo.transform.position.z);
 						rotacionEnemigo = Quaternion.LookRotation(newObjetivPosition5 - myTransform.position, Vector3.up);
@@ -692,7 +692,7 @@ public class scriptEnemigo : MonoBehaviour
 						newObjetivPosition5 = new Vector3(objetivo.transform.position.x, myTransform.position.y, objetivo.transform.position.z);
 						GiraYmueve(newObjetivPosition5, myTransform.position, newObjetivPosition5);
 					}
-					if (!((double) distancia >= (double) 200))
+					if (!(distancia >= 200))
 					{
 						StartCoroutine(ataque1());
 					}
@@ -705,12 +705,12 @@ public class scriptEnemigo : MonoBehaviour
 		}
 		else if (enemigoTipo == 8)
 		{
-			if ((bool) mirar || !((double) distancia >= (double) distanciaUmbral))
+			if ((bool) mirar || !(distancia >= distanciaUmbral))
 			{
 				if (Physics.Linecast(myTransform.position, objetivo.transform.position, out vision) && (vision.collider.gameObject.tag == "player0" || vision.collider.gameObject.tag == "player" || vision.collider.gameObject.tag == "disparo"))
 				{
 					StartCoroutine(ataque1());
-					if (!((double) distancia >= (double) distFrena))
+					if (!(distancia >= distFrena))
 					{
 						myTransform.RotateAround(objetivo.transform.position, Vector3.up, ((-enemyVel / 10) * Time.deltaTime));
 						rotacionEnemigo = Quaternion.LookRotation(myTransform.position - objetivo.transform.position, Vector3.up);
@@ -730,15 +730,15 @@ public class scriptEnemigo : MonoBehaviour
 		else if (enemigoTipo == 11)
 		{
 			Vector3 newObjetivPosition6 = new Vector3(objetivo.transform.position.x, myTransform.position.y, objetivo.transform.position.z);
-			if ((bool) mirar || !((double) distancia >= (double) distanciaUmbral))
+			if ((bool) mirar || !(distancia >= distanciaUmbral))
 			{
 				if (!((Animation) GetComponent<Animation>()).IsPlaying("death"))
 				{
 					// Attacks only while the player is above superficie, at most once every 4
 					// seconds.
-					if (!((double) distancia > (double) 350) && !((Animation) GetComponent<Animation>()).IsPlaying("death") && !((double) objetivo.transform.position.y <= (double) superficie))
+					if (!(distancia > 350) && !((Animation) GetComponent<Animation>()).IsPlaying("death") && !(objetivo.transform.position.y <= superficie))
 					{
-						if (!((Animation) GetComponent<Animation>()).IsPlaying("hpunch") && !((double) timer <= 4))
+						if (!((Animation) GetComponent<Animation>()).IsPlaying("hpunch") && !(timer <= 4))
 						{
 							((Animation) GetComponent<Animation>()).CrossFade("hpunch");
 							yield return new WaitForSeconds((float)0.5f);
@@ -753,7 +753,7 @@ public class scriptEnemigo : MonoBehaviour
 					// this runs.
 					if ((bool) Physics.Raycast(referencia.transform.position, -Vector3.up, out hit2))
 					{
-						if (!((double) hit2.distance >= (double) 80))
+						if (!(hit2.distance >= 80))
 						{
 							((Rigidbody) ((Component) this).gameObject.GetComponent(typeof(Rigidbody))).isKinematic = false;
 							if (!((Animation) GetComponent<Animation>()).IsPlaying("walk"))
@@ -776,28 +776,28 @@ public class scriptEnemigo : MonoBehaviour
 				}
 			}
 		}
-		else if (enemigoTipo == 14 && !((double) restaVida <= 0) && tapa == null)
+		else if (enemigoTipo == 14 && !(restaVida <= 0) && tapa == null)
 		{
 			if (!((bool) unaVez))
 			{
 				// Outside level1 it rises 10 units per second until above 1137. In level1 this
 				// test fails at once, so unaVez is set without any rise.
-				if (!((double) myTransform.position.y > (double) 1137) && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "level1")
+				if (!(myTransform.position.y > 1137) && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "level1")
 				{
 					Vector3 posicionSubida = myTransform.position;
 					posicionSubida.y = myTransform.position.y + 10 * Time.deltaTime;
 					myTransform.position = posicionSubida;
-					if (!((double) distancia >= (double) distanciaUmbral))
+					if (!(distancia >= distanciaUmbral))
 					{
 						StartCoroutine(ataque1());
 					}
-					if (!((double) distancia >= (double) distFrena))
+					if (!(distancia >= distFrena))
 					{
 						// Drains 1 hp per second while within distFrena and raises the damage flag
 						// about every 0.5 seconds.
 						scriptHealth.curHp -= Time.deltaTime;
 						scriptWarning.start = true;
-						if (!((double) cont <= 0.5f))
+						if (!(cont <= 0.5f))
 						{
 							scriptHealth.damage = true;
 							cont = 0;
@@ -815,16 +815,16 @@ public class scriptEnemigo : MonoBehaviour
 				}
 			}
 			// && binds tighter than ||, so being shot triggers this even while still rising.
-			if ((bool) mirar || !((double) distancia >= (double) distanciaUmbral) && (bool) unaVez)
+			if ((bool) mirar || !(distancia >= distanciaUmbral) && (bool) unaVez)
 			{
 				StartCoroutine(ataque1());
-				if (!((double) distancia >= (double) distFrena))
+				if (!(distancia >= distFrena))
 				{
 					if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "level1")
 					{
 						scriptHealth.curHp -= Time.deltaTime;
 						scriptWarning.start = true;
-						if (!((double) cont <= 0.5f))
+						if (!(cont <= 0.5f))
 						{
 							scriptHealth.damage = true;
 							cont = 0;
@@ -842,15 +842,15 @@ public class scriptEnemigo : MonoBehaviour
 		else if (enemigoTipo == 15)
 		{
 			Vector3 newObjetivPosition7 = new Vector3(objetivo.transform.position.x, myTransform.position.y, objetivo.transform.position.z);
-			if (!((double) cont <= 5))
+			if (!(cont <= 5))
 			{
 				cont = UnityEngine.Random.Range(-80, -60);
 			}
-			if ((bool) mirar || !((double) distancia >= (double) distanciaUmbral))
+			if ((bool) mirar || !(distancia >= distanciaUmbral))
 			{
-				if (!((double) objetivo.transform.position.y <= (double) superficie) && !((double) restaVida <= 0))
+				if (!(objetivo.transform.position.y <= superficie) && !(restaVida <= 0))
 				{
-					if (!((double) distancia >= (double) 400))
+					if (!(distancia >= 400))
 					{
 						StartCoroutine(ataque1());
 					}
@@ -879,16 +879,16 @@ public class scriptEnemigo : MonoBehaviour
 				yield break;
 			}
 			Vector3 objetivPosition = new Vector3(objetivo.transform.position.x, myTransform.position.y, objetivo.transform.position.z);
-			if (!((bool) rugido.isPlaying) && !((bool) monsterDying.isPlaying) && !((double) cont <= 0))
+			if (!((bool) rugido.isPlaying) && !((bool) monsterDying.isPlaying) && !(cont <= 0))
 			{
 				rugido.Play();
 			}
 			cont += Time.deltaTime;
-			if (!((double) cont <= 5))
+			if (!(cont <= 5))
 			{
 				cont = UnityEngine.Random.Range(-80, -60);
 			}
-			if ((bool) mirar || !((double) distancia >= (double) distanciaUmbral))
+			if ((bool) mirar || !(distancia >= distanciaUmbral))
 			{
 				if (Physics.Linecast(myTransform.position, objetivo.transform.position, out vision))
 				{
@@ -899,15 +899,15 @@ public class scriptEnemigo : MonoBehaviour
 						{
 							StartCoroutine(ataque1());
 						}
-						if ((bool) mirar || !((double) distancia >= (double) distanciaUmbral))
+						if ((bool) mirar || !(distancia >= distanciaUmbral))
 						{
 							if (!((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).IsPlaying("death1"))
 							{
-								if (!((double) distancia >= (double) distFrena))
+								if (!(distancia >= distFrena))
 								{
 									rotacionEnemigo = Quaternion.LookRotation(objetivPosition - myTransform.position, Vector3.up);
 									myTransform.rotation = Quaternion.Slerp(myTransform.rotation, rotacionEnemigo, Time.deltaTime * velocidadGiro);
-									if (!((bool) ((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).IsPlaying("hit")) && !((double) timer <= 2))
+									if (!((bool) ((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).IsPlaying("hit")) && !(timer <= 2))
 									{
 										((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).Play("hit");
 										yield return new WaitForSeconds((float)0.3f);
@@ -1022,7 +1022,7 @@ public class scriptEnemigo : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator vida()
 	{
-		if (!((double) restaVida > 0))
+		if (!(restaVida > 0))
 		{
 			if (enemigoTipo == 5)
 			{
@@ -1047,7 +1047,7 @@ public class scriptEnemigo : MonoBehaviour
 				// then explodes it with sound. Types 15 and 44 always fall. Others fall only
 				// outside level1 and while restaVida is above -5. Otherwise the enemy explodes at
 				// once without sound.
-				if (((bool) cae || enemigoTipo == 8) && !((double) restaVida <= -5) && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "level1" || enemigoTipo == 15 || enemigoTipo == 44)
+				if (((bool) cae || enemigoTipo == 8) && !(restaVida <= -5) && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "level1" || enemigoTipo == 15 || enemigoTipo == 44)
 				{
 					if (enemigoTipo == 44)
 					{
