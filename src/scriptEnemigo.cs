@@ -220,7 +220,7 @@ public class scriptEnemigo : MonoBehaviour
 		distancia = Vector3.Distance(myTransform.position, objetivo.transform.position);
 		// unaVez2 records whether the renderers are shown, so they are toggled only when the enemy
 		// crosses distVista. Type 14 stays visible once it has been shown.
-		if (!(distancia >= distVista) && ((bool) !unaVez2))
+		if (!(distancia >= distVista) && !unaVez2)
 		{
 			int i = 0;
 			UnityEngine.Component[] renderers = GetComponentsInChildren(typeof(UnityEngine.Renderer));
@@ -244,7 +244,7 @@ public class scriptEnemigo : MonoBehaviour
 		}
 		if (unaVez2)
 		{
-			if ((bool) (UnityEngine.Object) GameObject.FindWithTag("player0") && !pause)
+			if (GameObject.FindWithTag("player0") && !pause)
 			{
 				StartCoroutine(alcance());
 			}
@@ -257,7 +257,7 @@ public class scriptEnemigo : MonoBehaviour
 			}
 			StartCoroutine(vida());
 			// Smoke appears after a hit for every type except 1, 5, 7 and 16, and never in level1.
-			if (enemigoTipo != 1 && enemigoTipo != 5 && enemigoTipo != 7 && enemigoTipo != 16 && ((bool) tocado) && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "level1")
+			if (enemigoTipo != 1 && enemigoTipo != 5 && enemigoTipo != 7 && enemigoTipo != 16 && tocado && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "level1")
 			{
 				humo.SetActive(true);
 			}
@@ -306,7 +306,7 @@ public class scriptEnemigo : MonoBehaviour
 		}
 		// The check on reducirEnemigo makes sure the saved size is the original scale, not a scale
 		// already partly shrunk.
-		if (other.gameObject.name == "ATM2" && !((bool) reducirEnemigo))
+		if (other.gameObject.name == "ATM2" && !reducirEnemigo)
 		{
 			size = myTransform.localScale;
 			reducirEnemigo = true;
@@ -342,7 +342,7 @@ public class scriptEnemigo : MonoBehaviour
 			// When not alerted and out of range in level1, type 1 drifts toward an offset point
 			// near the planet from beyond 250 units, then circles the planet at 5 degrees per
 			// second.
-			if (!((bool) mirar) && !(distancia <= distanciaUmbral) && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "level1")
+			if (!mirar && !(distancia <= distanciaUmbral) && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "level1")
 			{
 				if (!(distanciaP <= 250))
 				{
@@ -362,7 +362,7 @@ public class scriptEnemigo : MonoBehaviour
 					// that range.
 					if (!(distancia >= aleatorio2))
 					{
-						if (!((bool) mirar))
+						if (!mirar)
 						{
 							myTransform.Translate(-Vector3.forward * enemyVel * Time.deltaTime);
 						}
@@ -372,7 +372,7 @@ public class scriptEnemigo : MonoBehaviour
 						}
 						girando = true;
 					}
-					else if ((bool) girando)
+					else if (girando)
 					{
 						mirar = false;
 						// With obj1 set to its own position it only turns, facing the player. It
@@ -390,7 +390,7 @@ public class scriptEnemigo : MonoBehaviour
 						{
 							StartCoroutine(ataque1());
 						}
-						else if ((bool) dispara && !((bool) scriptAtm.dentroAtm))
+						else if (dispara && !scriptAtm.dentroAtm)
 						{
 							StartCoroutine(ataque1());
 						}
@@ -408,7 +408,7 @@ public class scriptEnemigo : MonoBehaviour
 		else if (enemigoTipo == 2)
 		{
 			// Type 2 measures range from its turret, and only the turret turns.
-			if ((bool) mirar || !(distanciaTorreta >= distanciaUmbral))
+			if (mirar || !(distanciaTorreta >= distanciaUmbral))
 			{
 				if (Physics.Linecast(torreta.position, objetivo.transform.position, out vision) && (vision.collider.gameObject.tag == "player0" || vision.collider.gameObject.tag == "player" || vision.collider.gameObject.tag == "disparo"))
 				{
@@ -425,7 +425,7 @@ public class scriptEnemigo : MonoBehaviour
 				animator = (Animator) GetComponent("Animator");
 				animator.SetBool("run", false);
 			}
-			if ((bool) mirar || !(distancia >= distanciaUmbral))
+			if (mirar || !(distancia >= distanciaUmbral))
 			{
 				rotacionEnemigo = Quaternion.LookRotation(torreta.position - objetivo.transform.position, Vector3.up);
 				Quaternion rotacionTorreta = Quaternion.LookRotation(myTransform.position - objetivo.transform.position + new Vector3((float) 0, (float) 2, (float) 0), Vector3.up);
@@ -461,7 +461,7 @@ public class scriptEnemigo : MonoBehaviour
 		}
 		else if (enemigoTipo == 4 || enemigoTipo == 9 || enemigoTipo == 17 || enemigoTipo == 12 && !(restaVida <= 0))
 		{
-			if (((bool) mirar || !(distancia >= distanciaUmbral)) && !(restaVida <= 0) && Physics.Linecast(myTransform.position, objetivo.transform.position, out vision) && (vision.collider.gameObject.tag == "player0" || vision.collider.gameObject.tag == "player" || vision.collider.gameObject.tag == "disparo" || vision.collider.gameObject.tag == "expNuclear"))
+			if ((mirar || !(distancia >= distanciaUmbral)) && !(restaVida <= 0) && Physics.Linecast(myTransform.position, objetivo.transform.position, out vision) && (vision.collider.gameObject.tag == "player0" || vision.collider.gameObject.tag == "player" || vision.collider.gameObject.tag == "disparo" || vision.collider.gameObject.tag == "expNuclear"))
 			{
 				if (enemigoTipo != 12 && enemigoTipo != 17)
 				{
@@ -470,9 +470,9 @@ public class scriptEnemigo : MonoBehaviour
 				// Inside distFrena (20 by default), the enemy stops closing in and only turns.
 				if (!(distancia >= distFrena) && enemigoTipo != 9)
 				{
-					if (enemigoTipo == 17 && ((bool) unaVez))
+					if (enemigoTipo == 17 && unaVez)
 					{
-						if (!((bool) otraVez))
+						if (!otraVez)
 						{
 							yield return new WaitForSeconds(1.5f);
 						}
@@ -509,12 +509,12 @@ public class scriptEnemigo : MonoBehaviour
 					// steps.
 					if (!((double) distancia > ((double) distFrena + 200)))
 					{
-						if (!((bool) unaVez))
+						if (!unaVez)
 						{
 							unaVez = true;
 							((Animation) GetComponentInChildren(typeof(Animation))).Play("Take 001");
 							yield return new WaitForSeconds((float)1);
-							if (!((bool) steps.isPlaying))
+							if (!steps.isPlaying)
 							{
 								steps.Play();
 							}
@@ -523,10 +523,10 @@ public class scriptEnemigo : MonoBehaviour
 					else
 					{
 						((Animation) GetComponentInChildren(typeof(Animation))).Rewind("Take 001");
-						if ((bool) unaVez)
+						if (unaVez)
 						{
 							unaVez = false;
-							if ((bool) steps.isPlaying)
+							if (steps.isPlaying)
 							{
 								steps.Stop();
 							}
@@ -539,7 +539,7 @@ public class scriptEnemigo : MonoBehaviour
 		{
 			// Roars only while cont is above 0. Past 5 seconds, cont is reset to -20 to -11, which
 			// gives a silent gap of 11 to 20 seconds before the next roar window.
-			if (!((bool) rugido.isPlaying) && !(cont <= 0))
+			if (!rugido.isPlaying && !(cont <= 0))
 			{
 				rugido.Play();
 			}
@@ -548,7 +548,7 @@ public class scriptEnemigo : MonoBehaviour
 			{
 				cont = UnityEngine.Random.Range(-20, -10);
 			}
-			if (((bool) mirar || !(distancia >= distanciaUmbral)) && !(restaVida <= 0) && Physics.Linecast(myTransform.position, objetivo.transform.position, out vision))
+			if ((mirar || !(distancia >= distanciaUmbral)) && !(restaVida <= 0) && Physics.Linecast(myTransform.position, objetivo.transform.position, out vision))
 			{
 				if (vision.collider.gameObject.tag == "player0" || vision.collider.gameObject.tag == "player" || vision.collider.gameObject.tag == "disparo" || vision.collider.gameObject.tag == "expNuclear")
 				{
@@ -587,7 +587,7 @@ public class scriptEnemigo : MonoBehaviour
 		{
 			Vector3 newObjetivPosition3 = default(Vector3);
 			// Same roar cycle as type 44, but the silent gap is 21 to 40 seconds.
-			if (!((bool) rugido.isPlaying) && !((bool) monsterDying.isPlaying) && !(cont <= 0))
+			if (!rugido.isPlaying && !monsterDying.isPlaying && !(cont <= 0))
 			{
 				rugido.Play();
 			}
@@ -596,7 +596,7 @@ public class scriptEnemigo : MonoBehaviour
 			{
 				cont = UnityEngine.Random.Range(-40, -20);
 			}
-			if ((bool) mirar || !(distancia >= distanciaUmbral))
+			if (mirar || !(distancia >= distanciaUmbral))
 			{
 				if (!((Animation) GetComponent<Animation>()).IsPlaying("die"))
 				{
@@ -613,10 +613,10 @@ public class scriptEnemigo : MonoBehaviour
 						}
 						timer += Time.deltaTime;
 					}
-					if ((bool) !monsterDying.isPlaying && (bool) !((Animation) GetComponent<Animation>()).IsPlaying("attack"))
+					if (!monsterDying.isPlaying && !((Animation) GetComponent<Animation>()).IsPlaying("attack"))
 					{
 						((Animation) GetComponent<Animation>()).Play("walk");
-						if ((bool) !steps.isPlaying && (bool) !monsterDying.isPlaying)
+						if (!steps.isPlaying && !monsterDying.isPlaying)
 						{
 							steps.Play();
 							yield return new WaitForSeconds((float)0.5f);
@@ -626,7 +626,7 @@ public class scriptEnemigo : MonoBehaviour
 					}
 				}
 			}
-			else if ((bool) !monsterDying.isPlaying)
+			else if (!monsterDying.isPlaying)
 			{
 				((Animation) GetComponent<Animation>()).Play("idle");
 			}
@@ -638,7 +638,7 @@ public class scriptEnemigo : MonoBehaviour
 			{
 				restaVida = 0;
 			}
-			if ((bool) mirar || !(distancia >= distanciaUmbral))
+			if (mirar || !(distancia >= distanciaUmbral))
 			{
 				if (!GetComponent<Animation>().IsPlaying("Death") && Physics.Linecast(myTransform.position, objetivo.transform.position, out vision) && (mirar || vision.collider.gameObject.tag == "player0" || vision.collider.gameObject.tag == "player" || vision.collider.gameObject.tag == "disparo"))
 				{
@@ -705,7 +705,7 @@ public class scriptEnemigo : MonoBehaviour
 		}
 		else if (enemigoTipo == 8)
 		{
-			if ((bool) mirar || !(distancia >= distanciaUmbral))
+			if (mirar || !(distancia >= distanciaUmbral))
 			{
 				if (Physics.Linecast(myTransform.position, objetivo.transform.position, out vision) && (vision.collider.gameObject.tag == "player0" || vision.collider.gameObject.tag == "player" || vision.collider.gameObject.tag == "disparo"))
 				{
@@ -730,7 +730,7 @@ public class scriptEnemigo : MonoBehaviour
 		else if (enemigoTipo == 11)
 		{
 			Vector3 newObjetivPosition6 = new Vector3(objetivo.transform.position.x, myTransform.position.y, objetivo.transform.position.z);
-			if ((bool) mirar || !(distancia >= distanciaUmbral))
+			if (mirar || !(distancia >= distanciaUmbral))
 			{
 				if (!((Animation) GetComponent<Animation>()).IsPlaying("death"))
 				{
@@ -751,7 +751,7 @@ public class scriptEnemigo : MonoBehaviour
 					// With ground within 80 units below referencia, physics runs and it walks.
 					// Otherwise it goes kinematic and only turns. If the ray hits nothing, none of
 					// this runs.
-					if ((bool) Physics.Raycast(referencia.transform.position, -Vector3.up, out hit2))
+					if (Physics.Raycast(referencia.transform.position, -Vector3.up, out hit2))
 					{
 						if (!(hit2.distance >= 80))
 						{
@@ -778,7 +778,7 @@ public class scriptEnemigo : MonoBehaviour
 		}
 		else if (enemigoTipo == 14 && !(restaVida <= 0) && tapa == null)
 		{
-			if (!((bool) unaVez))
+			if (!unaVez)
 			{
 				// Outside level1 it rises 10 units per second until above 1137. In level1 this
 				// test fails at once, so unaVez is set without any rise.
@@ -815,7 +815,7 @@ public class scriptEnemigo : MonoBehaviour
 				}
 			}
 			// && binds tighter than ||, so being shot triggers this even while still rising.
-			if ((bool) mirar || !(distancia >= distanciaUmbral) && (bool) unaVez)
+			if (mirar || !(distancia >= distanciaUmbral) && unaVez)
 			{
 				StartCoroutine(ataque1());
 				if (!(distancia >= distFrena))
@@ -846,7 +846,7 @@ public class scriptEnemigo : MonoBehaviour
 			{
 				cont = UnityEngine.Random.Range(-80, -60);
 			}
-			if ((bool) mirar || !(distancia >= distanciaUmbral))
+			if (mirar || !(distancia >= distanciaUmbral))
 			{
 				if (!(objetivo.transform.position.y <= superficie) && !(restaVida <= 0))
 				{
@@ -857,7 +857,7 @@ public class scriptEnemigo : MonoBehaviour
 					((Animation) GetComponent<Animation>()).Play("Default Take");
 					// The 1.5-second wait pauses only this coroutine instance. Movement carries on
 					// in the instances started by later frames.
-					if ((bool) !steps.isPlaying)
+					if (!steps.isPlaying)
 					{
 						steps.Play();
 						yield return new WaitForSeconds((float)1.5f);
@@ -879,7 +879,7 @@ public class scriptEnemigo : MonoBehaviour
 				yield break;
 			}
 			Vector3 objetivPosition = new Vector3(objetivo.transform.position.x, myTransform.position.y, objetivo.transform.position.z);
-			if (!((bool) rugido.isPlaying) && !((bool) monsterDying.isPlaying) && !(cont <= 0))
+			if (!rugido.isPlaying && !monsterDying.isPlaying && !(cont <= 0))
 			{
 				rugido.Play();
 			}
@@ -888,18 +888,18 @@ public class scriptEnemigo : MonoBehaviour
 			{
 				cont = UnityEngine.Random.Range(-80, -60);
 			}
-			if ((bool) mirar || !(distancia >= distanciaUmbral))
+			if (mirar || !(distancia >= distanciaUmbral))
 			{
 				if (Physics.Linecast(myTransform.position, objetivo.transform.position, out vision))
 				{
 					if (vision.collider.gameObject.tag == "player0" || vision.collider.gameObject.tag == "player" || vision.collider.gameObject.tag == "disparo")
 					{
 						// Fires within distFrena + 200 units. Melee hits happen within distFrena.
-						if (!((double) distancia >= ((double) distFrena + 200)) && !((bool) ((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).IsPlaying("death1")))
+						if (!((double) distancia >= ((double) distFrena + 200)) && !((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).IsPlaying("death1"))
 						{
 							StartCoroutine(ataque1());
 						}
-						if ((bool) mirar || !(distancia >= distanciaUmbral))
+						if (mirar || !(distancia >= distanciaUmbral))
 						{
 							if (!((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).IsPlaying("death1"))
 							{
@@ -907,7 +907,7 @@ public class scriptEnemigo : MonoBehaviour
 								{
 									rotacionEnemigo = Quaternion.LookRotation(objetivPosition - myTransform.position, Vector3.up);
 									myTransform.rotation = Quaternion.Slerp(myTransform.rotation, rotacionEnemigo, Time.deltaTime * velocidadGiro);
-									if (!((bool) ((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).IsPlaying("hit")) && !(timer <= 2))
+									if (!((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).IsPlaying("hit") && !(timer <= 2))
 									{
 										((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).Play("hit");
 										yield return new WaitForSeconds((float)0.3f);
@@ -921,11 +921,11 @@ public class scriptEnemigo : MonoBehaviour
 									}
 									timer += Time.deltaTime;
 								}
-								else if (!((bool) ((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).IsPlaying("damage")) && ((double) objetivo.transform.position.x - myTransform.position.x > 1 || !((double) objetivo.transform.position.x - myTransform.position.x >= -1)))
+								else if (!((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).IsPlaying("damage") && ((double) objetivo.transform.position.x - myTransform.position.x > 1 || !((double) objetivo.transform.position.x - myTransform.position.x >= -1)))
 								{
 									((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).Play("walk");
 									GiraYmueve(objetivPosition, myTransform.position, objetivPosition);
-									if ((bool) !steps.isPlaying && (bool) !monsterDying.isPlaying)
+									if (!steps.isPlaying && !monsterDying.isPlaying)
 									{
 										steps.Play();
 										yield return new WaitForSeconds((float)0.5f);
@@ -933,12 +933,12 @@ public class scriptEnemigo : MonoBehaviour
 								}
 							}
 						}
-						else if ((bool) !monsterDying.isPlaying)
+						else if (!monsterDying.isPlaying)
 						{
 							((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).Play("idle");
 						}
 					}
-					else if ((bool) !monsterDying.isPlaying)
+					else if (!monsterDying.isPlaying)
 					{
 						((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).Play("idle");
 					}
@@ -961,7 +961,7 @@ public class scriptEnemigo : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator ataque1()
 	{
-		if ((bool) !creado)
+		if (!creado)
 		{
 			Transform bala1 = (Transform) UnityEngine.Object.Instantiate(disparo, lanzador1.position, lanzador1.rotation);
 			((UnityEngine.Object) bala1).name = "disparoE";
@@ -972,7 +972,7 @@ public class scriptEnemigo : MonoBehaviour
 			}
 			creado = true;
 			// Types 11 and 7 fire without the shot sound.
-			if ((bool) (enemigoTipo != 11 && enemigoTipo != 7))
+			if (enemigoTipo != 11 && enemigoTipo != 7)
 			{
 				GetComponent<AudioSource>().Play();
 			}
@@ -981,7 +981,7 @@ public class scriptEnemigo : MonoBehaviour
 			yield return new WaitForSeconds((float)UnityEngine.Random.Range(velDisparo - 1, velDisparo + 1));
 			creado = false;
 		}
-		if (enemigoTipo == 5 && ((bool) !((Animation) GetComponent<Animation>()).IsPlaying("die")) && ((bool) !((Animation) GetComponent<Animation>()).IsPlaying("attack")) && ((bool) !rugido.isPlaying) && ((bool) !monsterDying.isPlaying))
+		if (enemigoTipo == 5 && !((Animation) GetComponent<Animation>()).IsPlaying("die") && !((Animation) GetComponent<Animation>()).IsPlaying("attack") && !rugido.isPlaying && !monsterDying.isPlaying)
 		{
 			rugido.Play();
 		}
@@ -992,14 +992,14 @@ public class scriptEnemigo : MonoBehaviour
 	/// </summary>
 	public virtual void ataque2()
 	{
-		if (!((bool) creado2))
+		if (!creado2)
 		{
 			Transform bala = (Transform) UnityEngine.Object.Instantiate(mordida, lanzador1.position, lanzador1.rotation);
 			((UnityEngine.Object) bala).name = "disparoE";
 			creado2 = true;
 			creado2 = false;
 		}
-		if (enemigoTipo == 5 && ((bool) !((Animation) GetComponent<Animation>()).IsPlaying("die")) && ((bool) !((Animation) GetComponent<Animation>()).IsPlaying("attack")) && ((bool) !rugido.isPlaying) && ((bool) !monsterDying.isPlaying))
+		if (enemigoTipo == 5 && !((Animation) GetComponent<Animation>()).IsPlaying("die") && !((Animation) GetComponent<Animation>()).IsPlaying("attack") && !rugido.isPlaying && !monsterDying.isPlaying)
 		{
 			rugido.Play();
 		}
@@ -1007,7 +1007,7 @@ public class scriptEnemigo : MonoBehaviour
 
 	public virtual IEnumerator ataque3()
 	{
-		if ((bool) (!((Animation) GetComponent<Animation>()).IsPlaying("death1") && !((Animation) GetComponent<Animation>()).IsPlaying("attack1")))
+		if (!((Animation) GetComponent<Animation>()).IsPlaying("death1") && !((Animation) GetComponent<Animation>()).IsPlaying("attack1"))
 		{
 			// Waits lentitud seconds, 1.5 by default, before the attack animation.
 			yield return new WaitForSeconds((float)lentitud);
@@ -1028,7 +1028,7 @@ public class scriptEnemigo : MonoBehaviour
 			{
 				((Collider) GetComponent<Collider>()).enabled = false;
 				((Animation) GetComponent<Animation>()).CrossFade("die");
-				if ((bool) !monsterDying.isPlaying)
+				if (!monsterDying.isPlaying)
 				{
 					monsterDying.Play();
 					yield return new WaitForSeconds((float)5);
@@ -1039,7 +1039,7 @@ public class scriptEnemigo : MonoBehaviour
 			{
 				// Type 44 always takes the falling path. Type 4 does so on a roll of 1 to 4 out of
 				// 1 to 9.
-				if ((bool) (!((bool) cae) && UnityEngine.Random.Range(1, 10) < 5 && enemigoTipo == 4 || enemigoTipo == 44))
+				if (!cae && UnityEngine.Random.Range(1, 10) < 5 && enemigoTipo == 4 || enemigoTipo == 44)
 				{
 					cae = true;
 				}
@@ -1047,7 +1047,7 @@ public class scriptEnemigo : MonoBehaviour
 				// then explodes it with sound. Types 15 and 44 always fall. Others fall only
 				// outside level1 and while restaVida is above -5. Otherwise the enemy explodes at
 				// once without sound.
-				if (((bool) cae || enemigoTipo == 8) && !(restaVida <= -5) && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "level1" || enemigoTipo == 15 || enemigoTipo == 44)
+				if ((cae || enemigoTipo == 8) && !(restaVida <= -5) && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "level1" || enemigoTipo == 15 || enemigoTipo == 44)
 				{
 					if (enemigoTipo == 44)
 					{
@@ -1147,11 +1147,11 @@ public class scriptEnemigo : MonoBehaviour
 			else if (enemigoTipo == 16)
 			{
 				((Collider) GetComponent<Collider>()).enabled = false;
-				if ((bool) !((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).IsPlaying("death1"))
+				if (!((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).IsPlaying("death1"))
 				{
 					((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).Play("death1");
 				}
-				if ((bool) !monsterDying.isPlaying)
+				if (!monsterDying.isPlaying)
 				{
 					monsterDying.Play();
 					yield return new WaitForSeconds((float)2);
@@ -1171,19 +1171,19 @@ public class scriptEnemigo : MonoBehaviour
 		yield return new WaitForSeconds((float)0.2f);
 		explosion.SetActive(false);
 		// The integer range gives 0 to 19, so only 19 passes, a 1 in 20 chance of a mineral.
-		if ((bool) (enemigoTipo == 2 && UnityEngine.Random.Range(0, 20) > 18))
+		if (enemigoTipo == 2 && UnityEngine.Random.Range(0, 20) > 18)
 		{
 			UnityEngine.Object.Instantiate(mineral, myTransform.position, myTransform.rotation);
 		}
-		if ((bool) (scriptPlayer.averia1 != 0))
+		if (scriptPlayer.averia1 != 0)
 		{
-			if ((bool) (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "level1"))
+			if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "level1")
 			{
 				// The gem appears 5 units above the enemy and only outside level1.
 				UnityEngine.Object.Instantiate(gema, myTransform.position + new Vector3((float) 0, (float) 5, (float) 0), Quaternion.identity);
 			}
 		}
-		if ((bool) retardo)
+		if (retardo)
 		{
 			// The sound plays where the player is, not where the enemy is.
 			AudioSource.PlayClipAtPoint(explosionAudio, objetivo.transform.position);
@@ -1195,7 +1195,7 @@ public class scriptEnemigo : MonoBehaviour
 	{
 		// Radar.llamada is raised before the destroy. Destroy takes effect at the end of the
 		// frame.
-		Radar.llamada = (bool) true;
+		Radar.llamada = true;
 		UnityEngine.Object.Destroy(((Component) this).gameObject);
 	}
 
