@@ -70,13 +70,13 @@ public class scriptEnemigo : MonoBehaviour
 
 	public scriptEnemigo()
 	{
-		velDisparo = (float) 3;
-		enemyVel = (float) 30;
+		velDisparo = 3;
+		enemyVel = 30;
 		velocidadGiro = 2f;
-		restaVida = (float) 4;
+		restaVida = 4;
 		lentitud = 1.5f;
-		distFrena = (float) 20;
-		distVista = (float) 1000;
+		distFrena = 20;
+		distVista = 1000;
 	}
 
 	public virtual void Awake()
@@ -87,13 +87,13 @@ public class scriptEnemigo : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		dispara = true;
-		dificultad = ((float) PlayerPrefs.GetInt("dificultad"));
+		dificultad = PlayerPrefs.GetInt("dificultad");
 		// The difficulty boost applies only in insideGliese with wormhole.system 1, and never to
 		// type 20. For example, at dificultad 3, enemyVel goes from 30 to 60, velocidadGiro from 2
 		// to 2.3, and velDisparo from 3 to 2.7.
 		if (wormhole.system == 1 && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "insideGliese" && enemigoTipo != 20)
 		{
-			enemyVel += (float) (10 * dificultad);
+			enemyVel += 10 * dificultad;
 			velocidadGiro += dificultad / 10;
 			if (velDisparo > 1)
 			{
@@ -101,21 +101,21 @@ public class scriptEnemigo : MonoBehaviour
 			}
 			else
 			{
-				velDisparo = (float) 1;
+				velDisparo = 1;
 			}
 		}
 		// Integer Random.Range leaves out the upper bound, so z is -60 to 59. y lies between the
 		// enemy's own height and 60 above it.
-		aleatorio = new Vector3(0, UnityEngine.Random.Range(myTransform.position.y, myTransform.position.y + 60), (float) UnityEngine.Random.Range(-60, 60));
+		aleatorio = new Vector3(0, UnityEngine.Random.Range(myTransform.position.y, myTransform.position.y + 60), UnityEngine.Random.Range(-60, 60));
 		if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "level1")
 		{
 			// The integer overload gives 60 to 98 here, or 200 to 249 in the other branch. Type 1
 			// backs off inside this distance.
-			aleatorio2 = (float) UnityEngine.Random.Range(60, 99);
+			aleatorio2 = UnityEngine.Random.Range(60, 99);
 		}
 		else
 		{
-			aleatorio2 = (float) UnityEngine.Random.Range(200, 250);
+			aleatorio2 = UnityEngine.Random.Range(200, 250);
 		}
 		if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "level1")
 		{
@@ -428,7 +428,7 @@ public class scriptEnemigo : MonoBehaviour
 			if (mirar || !(distancia >= distanciaUmbral))
 			{
 				rotacionEnemigo = Quaternion.LookRotation(torreta.position - objetivo.transform.position, Vector3.up);
-				Quaternion rotacionTorreta = Quaternion.LookRotation(myTransform.position - objetivo.transform.position + new Vector3((float) 0, (float) 2, (float) 0), Vector3.up);
+				Quaternion rotacionTorreta = Quaternion.LookRotation(myTransform.position - objetivo.transform.position + new Vector3(0, 2, 0), Vector3.up);
 				// Without clear sight, the rigidbody is put to sleep so the enemy stays still.
 				// Type 20 still turns toward the player.
 				if (!Physics.Linecast(myTransform.position, objetivo.transform.position, out vision) || (vision.collider.gameObject.tag != "enemigo" && vision.collider.gameObject.tag != "player0" && vision.collider.gameObject.tag != "player" && vision.collider.gameObject.tag != "disparo"))
@@ -513,7 +513,7 @@ public class scriptEnemigo : MonoBehaviour
 						{
 							unaVez = true;
 							((Animation) GetComponentInChildren(typeof(Animation))).Play("Take 001");
-							yield return new WaitForSeconds((float)1);
+							yield return new WaitForSeconds(1);
 							if (!steps.isPlaying)
 							{
 								steps.Play();
@@ -607,7 +607,7 @@ public class scriptEnemigo : MonoBehaviour
 						if (!((Animation) GetComponent<Animation>()).IsPlaying("attack") && !(timer <= 3))
 						{
 							((Animation) GetComponent<Animation>()).CrossFade("attack");
-							yield return new WaitForSeconds((float)0.5f);
+							yield return new WaitForSeconds(0.5f);
 							StartCoroutine(ataque1());
 							timer = 0;
 						}
@@ -619,7 +619,7 @@ public class scriptEnemigo : MonoBehaviour
 						if (!steps.isPlaying && !monsterDying.isPlaying)
 						{
 							steps.Play();
-							yield return new WaitForSeconds((float)0.5f);
+							yield return new WaitForSeconds(0.5f);
 						}
 						newObjetivPosition3 = new Vector3(objetivo.transform.position.x, myTransform.position.y, objetivo.transform.position.z);
 						GiraYmueve(newObjetivPosition3, myTransform.position, newObjetivPosition3);
@@ -741,7 +741,7 @@ public class scriptEnemigo : MonoBehaviour
 						if (!((Animation) GetComponent<Animation>()).IsPlaying("hpunch") && !(timer <= 4))
 						{
 							((Animation) GetComponent<Animation>()).CrossFade("hpunch");
-							yield return new WaitForSeconds((float)0.5f);
+							yield return new WaitForSeconds(0.5f);
 							StartCoroutine(ataque1());
 							timer = 0;
 						}
@@ -860,7 +860,7 @@ public class scriptEnemigo : MonoBehaviour
 					if (!steps.isPlaying)
 					{
 						steps.Play();
-						yield return new WaitForSeconds((float)1.5f);
+						yield return new WaitForSeconds(1.5f);
 						steps.Stop();
 					}
 					GiraYmueve(newObjetivPosition7, myTransform.position, newObjetivPosition7);
@@ -910,7 +910,7 @@ public class scriptEnemigo : MonoBehaviour
 									if (!((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).IsPlaying("hit") && !(timer <= 2))
 									{
 										((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).Play("hit");
-										yield return new WaitForSeconds((float)0.3f);
+										yield return new WaitForSeconds(0.3f);
 										// The bite lands only if the line of sight hit the player
 										// itself, not a shot.
 										if (vision.collider.gameObject.tag == "player0" || vision.collider.gameObject.tag == "player")
@@ -928,7 +928,7 @@ public class scriptEnemigo : MonoBehaviour
 									if (!steps.isPlaying && !monsterDying.isPlaying)
 									{
 										steps.Play();
-										yield return new WaitForSeconds((float)0.5f);
+										yield return new WaitForSeconds(0.5f);
 									}
 								}
 							}
@@ -978,7 +978,7 @@ public class scriptEnemigo : MonoBehaviour
 			}
 			// The float range includes both ends, so a velDisparo of 3 gives a gap of 2 to 4
 			// seconds.
-			yield return new WaitForSeconds((float)UnityEngine.Random.Range(velDisparo - 1, velDisparo + 1));
+			yield return new WaitForSeconds(UnityEngine.Random.Range(velDisparo - 1, velDisparo + 1));
 			creado = false;
 		}
 		if (enemigoTipo == 5 && !((Animation) GetComponent<Animation>()).IsPlaying("die") && !((Animation) GetComponent<Animation>()).IsPlaying("attack") && !rugido.isPlaying && !monsterDying.isPlaying)
@@ -1010,9 +1010,9 @@ public class scriptEnemigo : MonoBehaviour
 		if (!((Animation) GetComponent<Animation>()).IsPlaying("death1") && !((Animation) GetComponent<Animation>()).IsPlaying("attack1"))
 		{
 			// Waits lentitud seconds, 1.5 by default, before the attack animation.
-			yield return new WaitForSeconds((float)lentitud);
+			yield return new WaitForSeconds(lentitud);
 			((Animation) GetComponent<Animation>()).CrossFade("attack1");
-			yield return new WaitForSeconds((float)UnityEngine.Random.Range(velDisparo - 1, velDisparo + 1));
+			yield return new WaitForSeconds(UnityEngine.Random.Range(velDisparo - 1, velDisparo + 1));
 		}
 	}
 
@@ -1031,7 +1031,7 @@ public class scriptEnemigo : MonoBehaviour
 				if (!monsterDying.isPlaying)
 				{
 					monsterDying.Play();
-					yield return new WaitForSeconds((float)5);
+					yield return new WaitForSeconds(5);
 					Destruir();
 				}
 			}
@@ -1055,7 +1055,7 @@ public class scriptEnemigo : MonoBehaviour
 					}
 					((Collider) ((Component) this).gameObject.GetComponent(typeof(Collider))).isTrigger = false;
 					((Rigidbody) ((Component) this).gameObject.GetComponent(typeof(Rigidbody))).isKinematic = false;
-					yield return new WaitForSeconds((float)5);
+					yield return new WaitForSeconds(5);
 					retardo = true;
 					StartCoroutine(Explotar());
 				}
@@ -1069,7 +1069,7 @@ public class scriptEnemigo : MonoBehaviour
 			{
 				GetComponent<Rigidbody>().WakeUp();
 				GetComponent<Rigidbody>().isKinematic = false;
-				yield return new WaitForSeconds((float)20);
+				yield return new WaitForSeconds(20);
 				Destruir();
 			}
 			else if (enemigoTipo == 12)
@@ -1084,7 +1084,7 @@ public class scriptEnemigo : MonoBehaviour
 					if (reviviendo) yield break;
 					reviviendo = true;
 					GetComponentInChildren<Animation>().Stop("idle");
-					yield return new WaitForSeconds((float)5);
+					yield return new WaitForSeconds(5);
 					if (scriptHealth.aleatorio == 1)
 					{
 						myTransform.localPosition = posicion[0];
@@ -1105,7 +1105,7 @@ public class scriptEnemigo : MonoBehaviour
 				else
 				{
 					GetComponent<Animation>().CrossFade("death");
-					yield return new WaitForSeconds((float)5);
+					yield return new WaitForSeconds(5);
 					Destruir();
 				}
 			}
@@ -1113,13 +1113,13 @@ public class scriptEnemigo : MonoBehaviour
 			{
 				((Collider) GetComponent<Collider>()).enabled = false;
 				((Animation) GetComponent<Animation>()).CrossFade("Death");
-				yield return new WaitForSeconds((float)4);
+				yield return new WaitForSeconds(4);
 				Destruir();
 			}
 			else if (enemigoTipo == 7)
 			{
 				((Animation) GetComponent<Animation>()).CrossFade("death1");
-				yield return new WaitForSeconds((float)5);
+				yield return new WaitForSeconds(5);
 				Destruir();
 			}
 			else if (enemigoTipo == 11)
@@ -1127,7 +1127,7 @@ public class scriptEnemigo : MonoBehaviour
 				((Collider) GetComponent<Collider>()).enabled = false;
 				((Animation) GetComponent<Animation>()).CrossFade("death");
 				((Rigidbody) ((Component) this).gameObject.GetComponent(typeof(Rigidbody))).isKinematic = false;
-				yield return new WaitForSeconds((float)4);
+				yield return new WaitForSeconds(4);
 				Destruir();
 			}
 			else if (enemigoTipo == 14)
@@ -1141,7 +1141,7 @@ public class scriptEnemigo : MonoBehaviour
 					((Rigidbody) ((Component) this).gameObject.GetComponentInChildren(typeof(Rigidbody))).WakeUp();
 					((Rigidbody) ((Component) this).gameObject.GetComponentInChildren(typeof(Rigidbody))).isKinematic = false;
 				}
-				yield return new WaitForSeconds((float)30);
+				yield return new WaitForSeconds(30);
 				Destruir();
 			}
 			else if (enemigoTipo == 16)
@@ -1154,7 +1154,7 @@ public class scriptEnemigo : MonoBehaviour
 				if (!monsterDying.isPlaying)
 				{
 					monsterDying.Play();
-					yield return new WaitForSeconds((float)2);
+					yield return new WaitForSeconds(2);
 					Destruir();
 				}
 			}
@@ -1168,7 +1168,7 @@ public class scriptEnemigo : MonoBehaviour
 	public virtual IEnumerator Explotar()
 	{
 		explosion.SetActive(true);
-		yield return new WaitForSeconds((float)0.2f);
+		yield return new WaitForSeconds(0.2f);
 		explosion.SetActive(false);
 		// The integer range gives 0 to 19, so only 19 passes, a 1 in 20 chance of a mineral.
 		if (enemigoTipo == 2 && UnityEngine.Random.Range(0, 20) > 18)
@@ -1180,7 +1180,7 @@ public class scriptEnemigo : MonoBehaviour
 			if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "level1")
 			{
 				// The gem appears 5 units above the enemy and only outside level1.
-				UnityEngine.Object.Instantiate(gema, myTransform.position + new Vector3((float) 0, (float) 5, (float) 0), Quaternion.identity);
+				UnityEngine.Object.Instantiate(gema, myTransform.position + new Vector3(0, 5, 0), Quaternion.identity);
 			}
 		}
 		if (retardo)
