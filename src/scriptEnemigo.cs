@@ -168,22 +168,22 @@ public class scriptEnemigo : MonoBehaviour
 			// The integer range gives 0 to 3. Assigning mainTexture changes the shared material
 			// assets, so every enemy using them sees the new textures.
 			int probeRandom = UnityEngine.Random.Range(0, 4);
-			matProbe.mainTexture = (Texture) probeTextures[probeRandom];
+			matProbe.mainTexture = probeTextures[probeRandom];
 			if (probeRandom == 0 || probeRandom == 2)
 			{
-				powerLaserTexture.mainTexture = (Texture) probeTextures[5];
+				powerLaserTexture.mainTexture = probeTextures[5];
 			}
 			else if (probeRandom == 1)
 			{
-				powerLaserTexture.mainTexture = (Texture) probeTextures[6];
+				powerLaserTexture.mainTexture = probeTextures[6];
 			}
 			else if (probeRandom == 3)
 			{
-				powerLaserTexture.mainTexture = (Texture) probeTextures[7];
+				powerLaserTexture.mainTexture = probeTextures[7];
 			}
 			else
 			{
-				powerLaserTexture.mainTexture = (Texture) probeTextures[8];
+				powerLaserTexture.mainTexture = probeTextures[8];
 			}
 		}
 	}
@@ -253,7 +253,7 @@ public class scriptEnemigo : MonoBehaviour
 				// While the game is paused or the player is gone, the type 44 laser line is
 				// switched off after a one-second wait.
 				yield return new WaitForSeconds(1);
-				((Renderer) powerLaser.gunLine).enabled = false;
+				powerLaser.gunLine.enabled = false;
 			}
 			StartCoroutine(vida());
 			// Smoke appears after a hit for every type except 1, 5, 7 and 16, and never in level1.
@@ -555,11 +555,11 @@ public class scriptEnemigo : MonoBehaviour
 					// The laser runs on a 4-second cycle: on for the first 2 seconds, then off.
 					if (!(cont3 >= 2))
 					{
-						((Renderer) powerLaser.gunLine).enabled = true;
+						powerLaser.gunLine.enabled = true;
 					}
 					else
 					{
-						((Renderer) powerLaser.gunLine).enabled = false;
+						powerLaser.gunLine.enabled = false;
 					}
 					cont3 += Time.deltaTime;
 					if (!(cont3 <= 4))
@@ -579,7 +579,7 @@ public class scriptEnemigo : MonoBehaviour
 				}
 				else
 				{
-					((Renderer) powerLaser.gunLine).enabled = false;
+					powerLaser.gunLine.enabled = false;
 				}
 			}
 		}
@@ -598,24 +598,24 @@ public class scriptEnemigo : MonoBehaviour
 			}
 			if (mirar || !(distancia >= distanciaUmbral))
 			{
-				if (!((Animation) GetComponent<Animation>()).IsPlaying("die"))
+				if (!GetComponent<Animation>().IsPlaying("die"))
 				{
 					// Within 200 units, at most one attack every 3 seconds. The shot is fired 0.5
 					// seconds into the attack animation.
 					if (!(distancia >= 200))
 					{
-						if (!((Animation) GetComponent<Animation>()).IsPlaying("attack") && !(timer <= 3))
+						if (!GetComponent<Animation>().IsPlaying("attack") && !(timer <= 3))
 						{
-							((Animation) GetComponent<Animation>()).CrossFade("attack");
+							GetComponent<Animation>().CrossFade("attack");
 							yield return new WaitForSeconds(0.5f);
 							StartCoroutine(ataque1());
 							timer = 0;
 						}
 						timer += Time.deltaTime;
 					}
-					if (!monsterDying.isPlaying && !((Animation) GetComponent<Animation>()).IsPlaying("attack"))
+					if (!monsterDying.isPlaying && !GetComponent<Animation>().IsPlaying("attack"))
 					{
-						((Animation) GetComponent<Animation>()).Play("walk");
+						GetComponent<Animation>().Play("walk");
 						if (!steps.isPlaying && !monsterDying.isPlaying)
 						{
 							steps.Play();
@@ -628,7 +628,7 @@ public class scriptEnemigo : MonoBehaviour
 			}
 			else if (!monsterDying.isPlaying)
 			{
-				((Animation) GetComponent<Animation>()).Play("idle");
+				GetComponent<Animation>().Play("idle");
 			}
 		}
 		else if (enemigoTipo == 6)
@@ -648,9 +648,9 @@ public class scriptEnemigo : MonoBehaviour
 					if (!(distancia > 300))
 					{
 						StartCoroutine(ataque1());
-						if (!((Animation) GetComponent<Animation>()).IsPlaying("Shoot"))
+						if (!GetComponent<Animation>().IsPlaying("Shoot"))
 						{
-							((Animation) GetComponent<Animation>()).CrossFade("Shoot");
+							GetComponent<Animation>().CrossFade("Shoot");
 						}
 						rotacionEnemigo = Quaternion.LookRotation(newObjetivPosition4 - myTransform.position, Vector3.up);
 						myTransform.rotation = Quaternion.Slerp(myTransform.rotation, rotacionEnemigo, Time.deltaTime * velocidadGiro);
@@ -672,7 +672,7 @@ public class scriptEnemigo : MonoBehaviour
 			Vector3 newObjetivPosition5 = default(Vector3);
 			if (mirar || !(distancia >= distanciaUmbral))
 			{
-				if (!((Animation) GetComponent<Animation>()).IsPlaying("death1"))
+				if (!GetComponent<Animation>().IsPlaying("death1"))
 				{
 					// Within 65 units it uses the melee ataque3. Within 200 units it also fires
 					// ataque1.
@@ -685,9 +685,9 @@ public class scriptEnemigo : MonoBehaviour
 					}
 					else
 					{
-						if (!((Animation) GetComponent<Animation>()).IsPlaying("walk"))
+						if (!GetComponent<Animation>().IsPlaying("walk"))
 						{
-							((Animation) GetComponent<Animation>()).Play("walk");
+							GetComponent<Animation>().Play("walk");
 						}
 						newObjetivPosition5 = new Vector3(objetivo.transform.position.x, myTransform.position.y, objetivo.transform.position.z);
 						GiraYmueve(newObjetivPosition5, myTransform.position, newObjetivPosition5);
@@ -698,9 +698,9 @@ public class scriptEnemigo : MonoBehaviour
 					}
 				}
 			}
-			else if (!((Animation) GetComponent<Animation>()).IsPlaying("idle"))
+			else if (!GetComponent<Animation>().IsPlaying("idle"))
 			{
-				((Animation) GetComponent<Animation>()).CrossFade("idle");
+				GetComponent<Animation>().CrossFade("idle");
 			}
 		}
 		else if (enemigoTipo == 8)
@@ -732,15 +732,15 @@ public class scriptEnemigo : MonoBehaviour
 			Vector3 newObjetivPosition6 = new Vector3(objetivo.transform.position.x, myTransform.position.y, objetivo.transform.position.z);
 			if (mirar || !(distancia >= distanciaUmbral))
 			{
-				if (!((Animation) GetComponent<Animation>()).IsPlaying("death"))
+				if (!GetComponent<Animation>().IsPlaying("death"))
 				{
 					// Attacks only while the player is above superficie, at most once every 4
 					// seconds.
-					if (!(distancia > 350) && !((Animation) GetComponent<Animation>()).IsPlaying("death") && !(objetivo.transform.position.y <= superficie))
+					if (!(distancia > 350) && !GetComponent<Animation>().IsPlaying("death") && !(objetivo.transform.position.y <= superficie))
 					{
-						if (!((Animation) GetComponent<Animation>()).IsPlaying("hpunch") && !(timer <= 4))
+						if (!GetComponent<Animation>().IsPlaying("hpunch") && !(timer <= 4))
 						{
-							((Animation) GetComponent<Animation>()).CrossFade("hpunch");
+							GetComponent<Animation>().CrossFade("hpunch");
 							yield return new WaitForSeconds(0.5f);
 							StartCoroutine(ataque1());
 							timer = 0;
@@ -755,22 +755,22 @@ public class scriptEnemigo : MonoBehaviour
 					{
 						if (!(hit2.distance >= 80))
 						{
-							((Rigidbody) ((Component) this).gameObject.GetComponent(typeof(Rigidbody))).isKinematic = false;
-							if (!((Animation) GetComponent<Animation>()).IsPlaying("walk"))
+							((Rigidbody) gameObject.GetComponent(typeof(Rigidbody))).isKinematic = false;
+							if (!GetComponent<Animation>().IsPlaying("walk"))
 							{
-								((Animation) GetComponent<Animation>()).CrossFade("walk");
+								GetComponent<Animation>().CrossFade("walk");
 							}
 							GiraYmueve(newObjetivPosition6, myTransform.position, newObjetivPosition6);
 						}
 						else
 						{
-							if (!((Animation) GetComponent<Animation>()).IsPlaying("idle"))
+							if (!GetComponent<Animation>().IsPlaying("idle"))
 							{
-								((Animation) GetComponent<Animation>()).CrossFade("idle");
+								GetComponent<Animation>().CrossFade("idle");
 							}
 							rotacionEnemigo = Quaternion.LookRotation(newObjetivPosition6 - myTransform.position, Vector3.up);
 							myTransform.rotation = Quaternion.Slerp(myTransform.rotation, rotacionEnemigo, Time.deltaTime * velocidadGiro);
-							((Rigidbody) ((Component) this).gameObject.GetComponent(typeof(Rigidbody))).isKinematic = true;
+							((Rigidbody) gameObject.GetComponent(typeof(Rigidbody))).isKinematic = true;
 						}
 					}
 				}
@@ -854,7 +854,7 @@ public class scriptEnemigo : MonoBehaviour
 					{
 						StartCoroutine(ataque1());
 					}
-					((Animation) GetComponent<Animation>()).Play("Default Take");
+					GetComponent<Animation>().Play("Default Take");
 					// The 1.5-second wait pauses only this coroutine instance. Movement carries on
 					// in the instances started by later frames.
 					if (!steps.isPlaying)
@@ -867,7 +867,7 @@ public class scriptEnemigo : MonoBehaviour
 				}
 				else
 				{
-					((Animation) GetComponent<Animation>()).Stop("Default Take");
+					GetComponent<Animation>().Stop("Default Take");
 				}
 			}
 		}
@@ -895,21 +895,21 @@ public class scriptEnemigo : MonoBehaviour
 					if (vision.collider.gameObject.tag == "player0" || vision.collider.gameObject.tag == "player" || vision.collider.gameObject.tag == "disparo")
 					{
 						// Fires within distFrena + 200 units. Melee hits happen within distFrena.
-						if (!((double) distancia >= ((double) distFrena + 200)) && !((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).IsPlaying("death1"))
+						if (!((double) distancia >= ((double) distFrena + 200)) && !((Animation) GetComponentInChildren(typeof(Animation))).IsPlaying("death1"))
 						{
 							StartCoroutine(ataque1());
 						}
 						if (mirar || !(distancia >= distanciaUmbral))
 						{
-							if (!((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).IsPlaying("death1"))
+							if (!((Animation) GetComponentInChildren(typeof(Animation))).IsPlaying("death1"))
 							{
 								if (!(distancia >= distFrena))
 								{
 									rotacionEnemigo = Quaternion.LookRotation(objetivPosition - myTransform.position, Vector3.up);
 									myTransform.rotation = Quaternion.Slerp(myTransform.rotation, rotacionEnemigo, Time.deltaTime * velocidadGiro);
-									if (!((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).IsPlaying("hit") && !(timer <= 2))
+									if (!((Animation) GetComponentInChildren(typeof(Animation))).IsPlaying("hit") && !(timer <= 2))
 									{
-										((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).Play("hit");
+										((Animation) GetComponentInChildren(typeof(Animation))).Play("hit");
 										yield return new WaitForSeconds(0.3f);
 										// The bite lands only if the line of sight hit the player
 										// itself, not a shot.
@@ -921,9 +921,9 @@ public class scriptEnemigo : MonoBehaviour
 									}
 									timer += Time.deltaTime;
 								}
-								else if (!((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).IsPlaying("damage") && ((double) objetivo.transform.position.x - myTransform.position.x > 1 || !((double) objetivo.transform.position.x - myTransform.position.x >= -1)))
+								else if (!((Animation) GetComponentInChildren(typeof(Animation))).IsPlaying("damage") && ((double) objetivo.transform.position.x - myTransform.position.x > 1 || !((double) objetivo.transform.position.x - myTransform.position.x >= -1)))
 								{
-									((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).Play("walk");
+									((Animation) GetComponentInChildren(typeof(Animation))).Play("walk");
 									GiraYmueve(objetivPosition, myTransform.position, objetivPosition);
 									if (!steps.isPlaying && !monsterDying.isPlaying)
 									{
@@ -935,12 +935,12 @@ public class scriptEnemigo : MonoBehaviour
 						}
 						else if (!monsterDying.isPlaying)
 						{
-							((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).Play("idle");
+							((Animation) GetComponentInChildren(typeof(Animation))).Play("idle");
 						}
 					}
 					else if (!monsterDying.isPlaying)
 					{
-						((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).Play("idle");
+						((Animation) GetComponentInChildren(typeof(Animation))).Play("idle");
 					}
 				}
 			}
@@ -964,11 +964,11 @@ public class scriptEnemigo : MonoBehaviour
 		if (!creado)
 		{
 			Transform bala1 = (Transform) UnityEngine.Object.Instantiate(disparo, lanzador1.position, lanzador1.rotation);
-			((UnityEngine.Object) bala1).name = "disparoE";
+			bala1.name = "disparoE";
 			if (enemigoTipo == 9)
 			{
 				Transform bala2 = (Transform) UnityEngine.Object.Instantiate(disparo, lanzador2.position, lanzador2.rotation);
-				((UnityEngine.Object) bala2).name = "disparoE";
+				bala2.name = "disparoE";
 			}
 			creado = true;
 			// Types 11 and 7 fire without the shot sound.
@@ -981,7 +981,7 @@ public class scriptEnemigo : MonoBehaviour
 			yield return new WaitForSeconds(UnityEngine.Random.Range(velDisparo - 1, velDisparo + 1));
 			creado = false;
 		}
-		if (enemigoTipo == 5 && !((Animation) GetComponent<Animation>()).IsPlaying("die") && !((Animation) GetComponent<Animation>()).IsPlaying("attack") && !rugido.isPlaying && !monsterDying.isPlaying)
+		if (enemigoTipo == 5 && !GetComponent<Animation>().IsPlaying("die") && !GetComponent<Animation>().IsPlaying("attack") && !rugido.isPlaying && !monsterDying.isPlaying)
 		{
 			rugido.Play();
 		}
@@ -995,11 +995,11 @@ public class scriptEnemigo : MonoBehaviour
 		if (!creado2)
 		{
 			Transform bala = (Transform) UnityEngine.Object.Instantiate(mordida, lanzador1.position, lanzador1.rotation);
-			((UnityEngine.Object) bala).name = "disparoE";
+			bala.name = "disparoE";
 			creado2 = true;
 			creado2 = false;
 		}
-		if (enemigoTipo == 5 && !((Animation) GetComponent<Animation>()).IsPlaying("die") && !((Animation) GetComponent<Animation>()).IsPlaying("attack") && !rugido.isPlaying && !monsterDying.isPlaying)
+		if (enemigoTipo == 5 && !GetComponent<Animation>().IsPlaying("die") && !GetComponent<Animation>().IsPlaying("attack") && !rugido.isPlaying && !monsterDying.isPlaying)
 		{
 			rugido.Play();
 		}
@@ -1007,11 +1007,11 @@ public class scriptEnemigo : MonoBehaviour
 
 	public virtual IEnumerator ataque3()
 	{
-		if (!((Animation) GetComponent<Animation>()).IsPlaying("death1") && !((Animation) GetComponent<Animation>()).IsPlaying("attack1"))
+		if (!GetComponent<Animation>().IsPlaying("death1") && !GetComponent<Animation>().IsPlaying("attack1"))
 		{
 			// Waits lentitud seconds, 1.5 by default, before the attack animation.
 			yield return new WaitForSeconds(lentitud);
-			((Animation) GetComponent<Animation>()).CrossFade("attack1");
+			GetComponent<Animation>().CrossFade("attack1");
 			yield return new WaitForSeconds(UnityEngine.Random.Range(velDisparo - 1, velDisparo + 1));
 		}
 	}
@@ -1026,8 +1026,8 @@ public class scriptEnemigo : MonoBehaviour
 		{
 			if (enemigoTipo == 5)
 			{
-				((Collider) GetComponent<Collider>()).enabled = false;
-				((Animation) GetComponent<Animation>()).CrossFade("die");
+				GetComponent<Collider>().enabled = false;
+				GetComponent<Animation>().CrossFade("die");
 				if (!monsterDying.isPlaying)
 				{
 					monsterDying.Play();
@@ -1051,10 +1051,10 @@ public class scriptEnemigo : MonoBehaviour
 				{
 					if (enemigoTipo == 44)
 					{
-						((Renderer) powerLaser.gunLine).enabled = false;
+						powerLaser.gunLine.enabled = false;
 					}
-					((Collider) ((Component) this).gameObject.GetComponent(typeof(Collider))).isTrigger = false;
-					((Rigidbody) ((Component) this).gameObject.GetComponent(typeof(Rigidbody))).isKinematic = false;
+					((Collider) gameObject.GetComponent(typeof(Collider))).isTrigger = false;
+					((Rigidbody) gameObject.GetComponent(typeof(Rigidbody))).isKinematic = false;
 					yield return new WaitForSeconds(5);
 					retardo = true;
 					StartCoroutine(Explotar());
@@ -1111,22 +1111,22 @@ public class scriptEnemigo : MonoBehaviour
 			}
 			else if (enemigoTipo == 6)
 			{
-				((Collider) GetComponent<Collider>()).enabled = false;
-				((Animation) GetComponent<Animation>()).CrossFade("Death");
+				GetComponent<Collider>().enabled = false;
+				GetComponent<Animation>().CrossFade("Death");
 				yield return new WaitForSeconds(4);
 				Destruir();
 			}
 			else if (enemigoTipo == 7)
 			{
-				((Animation) GetComponent<Animation>()).CrossFade("death1");
+				GetComponent<Animation>().CrossFade("death1");
 				yield return new WaitForSeconds(5);
 				Destruir();
 			}
 			else if (enemigoTipo == 11)
 			{
-				((Collider) GetComponent<Collider>()).enabled = false;
-				((Animation) GetComponent<Animation>()).CrossFade("death");
-				((Rigidbody) ((Component) this).gameObject.GetComponent(typeof(Rigidbody))).isKinematic = false;
+				GetComponent<Collider>().enabled = false;
+				GetComponent<Animation>().CrossFade("death");
+				((Rigidbody) gameObject.GetComponent(typeof(Rigidbody))).isKinematic = false;
 				yield return new WaitForSeconds(4);
 				Destruir();
 			}
@@ -1138,18 +1138,18 @@ public class scriptEnemigo : MonoBehaviour
 				scriptWarning.start = false;
 				if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "level1")
 				{
-					((Rigidbody) ((Component) this).gameObject.GetComponentInChildren(typeof(Rigidbody))).WakeUp();
-					((Rigidbody) ((Component) this).gameObject.GetComponentInChildren(typeof(Rigidbody))).isKinematic = false;
+					((Rigidbody) gameObject.GetComponentInChildren(typeof(Rigidbody))).WakeUp();
+					((Rigidbody) gameObject.GetComponentInChildren(typeof(Rigidbody))).isKinematic = false;
 				}
 				yield return new WaitForSeconds(30);
 				Destruir();
 			}
 			else if (enemigoTipo == 16)
 			{
-				((Collider) GetComponent<Collider>()).enabled = false;
-				if (!((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).IsPlaying("death1"))
+				GetComponent<Collider>().enabled = false;
+				if (!((Animation) GetComponentInChildren(typeof(Animation))).IsPlaying("death1"))
 				{
-					((Animation) ((Component) this).GetComponentInChildren(typeof(Animation))).Play("death1");
+					((Animation) GetComponentInChildren(typeof(Animation))).Play("death1");
 				}
 				if (!monsterDying.isPlaying)
 				{
@@ -1196,7 +1196,7 @@ public class scriptEnemigo : MonoBehaviour
 		// Radar.llamada is raised before the destroy. Destroy takes effect at the end of the
 		// frame.
 		Radar.llamada = true;
-		UnityEngine.Object.Destroy(((Component) this).gameObject);
+		UnityEngine.Object.Destroy(gameObject);
 	}
 
 	public virtual void Main()
