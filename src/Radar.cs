@@ -267,7 +267,7 @@ public class Radar : MonoBehaviour
 	public virtual void setMapLocation()
 	{
 		// The radar is square, sized as a share of screen width, e.g. 15% of 1280 px is 192 px.
-		mapWidth = (float)Screen.width * mapSizePercent / 100f;
+		mapWidth = Screen.width * mapSizePercent / 100f;
 		mapHeight = mapWidth;
 		if (radarLocation == radarLocationValues.topLeft)
 		{
@@ -279,31 +279,31 @@ public class Radar : MonoBehaviour
 		}
 		else if (radarLocation == radarLocationValues.topRight)
 		{
-			mapCenter = new Vector2((float)Screen.width - mapWidth / 2f, mapHeight / 2f);
+			mapCenter = new Vector2(Screen.width - mapWidth / 2f, mapHeight / 2f);
 		}
 		else if (radarLocation == radarLocationValues.middleLeft)
 		{
-			mapCenter = new Vector2(mapWidth / 2f, (float)(Screen.height / 2));
+			mapCenter = new Vector2(mapWidth / 2f, Screen.height / 2);
 		}
 		else if (radarLocation == radarLocationValues.middleCenter)
 		{
-			mapCenter = new Vector2((float)(Screen.width / 2), (float)(Screen.height / 2));
+			mapCenter = new Vector2(Screen.width / 2, Screen.height / 2);
 		}
 		else if (radarLocation == radarLocationValues.middleRight)
 		{
-			mapCenter = new Vector2((float)Screen.width - mapWidth / 2f, (float)(Screen.height / 2));
+			mapCenter = new Vector2(Screen.width - mapWidth / 2f, Screen.height / 2);
 		}
 		else if (radarLocation == radarLocationValues.bottomLeft)
 		{
-			mapCenter = new Vector2(mapWidth / 2f, (float)Screen.height - mapHeight / 2f);
+			mapCenter = new Vector2(mapWidth / 2f, Screen.height - mapHeight / 2f);
 		}
 		else if (radarLocation == radarLocationValues.bottomCenter)
 		{
-			mapCenter = new Vector2((float)(Screen.width / 2), (float)Screen.height - mapHeight / 2f);
+			mapCenter = new Vector2(Screen.width / 2, Screen.height - mapHeight / 2f);
 		}
 		else if (radarLocation == radarLocationValues.bottomRight)
 		{
-			mapCenter = new Vector2((float)Screen.width - mapWidth / 2f, (float)Screen.height - mapHeight / 2f);
+			mapCenter = new Vector2(Screen.width - mapWidth / 2f, Screen.height - mapHeight / 2f);
 		}
 		else if (radarLocation == radarLocationValues.custom)
 		{
