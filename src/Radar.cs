@@ -130,11 +130,11 @@ public class Radar : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float num = 40 * Screen.width / width;
+		float fontSize = 40 * Screen.width / width;
 		if (!Application.isLoadingLevel && !scriptPlayer.pause)
 		{
 			GUI.skin.font = font;
-			GUI.skin.label.fontSize = (GUI.skin.box.fontSize = (GUI.skin.button.fontSize = (int)num));
+			GUI.skin.label.fontSize = (GUI.skin.box.fontSize = (GUI.skin.button.fontSize = (int)fontSize));
 			bX = centerObject.transform.position.x * mapScale;
 			bY = centerObject.transform.position.z * mapScale;
 			GUI.DrawTexture(new Rect(mapCenter.x - mapWidth / 2f, mapCenter.y - mapHeight / 2f, mapWidth, mapHeight), radarBG);
@@ -224,32 +224,32 @@ public class Radar : MonoBehaviour
 
 	public virtual void DrawBlipsForEnemies()
 	{
-		float num = float.PositiveInfinity;
+		float minSqrDistance = float.PositiveInfinity;
 		// Searches the tag again instead of using enemigos, so the nearest target reflects this
 		// frame even when the cached array is stale.
-		GameObject[] array = GameObject.FindGameObjectsWithTag("enemigo");
-		GameObject gameObject = null;
-		for (int i = 0; i < array.Length; i++)
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag("enemigo");
+		GameObject nearest = null;
+		for (int i = 0; i < enemies.Length; i++)
 		{
-			Vector3 vector = array[i].transform.position;
+			Vector3 enemyPosition = enemies[i].transform.position;
 			// Squared distance is enough for a comparison and avoids a square root; it is measured
 			// from this object, not from centerObject.
-			float sqrMagnitude = (vector - transform.position).sqrMagnitude;
-			if (sqrMagnitude < num)
+			float sqrMagnitude = (enemyPosition - transform.position).sqrMagnitude;
+			if (sqrMagnitude < minSqrDistance)
 			{
-				gameObject = array[i];
-				num = sqrMagnitude;
+				nearest = enemies[i];
+				minSqrDistance = sqrMagnitude;
 			}
 		}
-		if (gameObject != null)
+		if (nearest != null)
 		{
-			drawBlip(gameObject, blip);
+			drawBlip(nearest, blip);
 			if (once)
 			{
 				if (scriptVistas.contador == 1 || scriptVistas.contador == 2)
 				{
-					Quaternion quaternion = Quaternion.LookRotation(gameObject.transform.position - flecha.position, Vector3.up);
-					flecha.rotation = Quaternion.Slerp(flecha.rotation, quaternion, Time.deltaTime * 3f);
+					Quaternion lookRotation = Quaternion.LookRotation(nearest.transform.position - flecha.position, Vector3.up);
+					flecha.rotation = Quaternion.Slerp(flecha.rotation, lookRotation, Time.deltaTime * 3f);
 					Quaternion localRotation = flecha.localRotation;
 					// Zeroing one quaternion component does not give a clean zero roll; it only
 					// damps the arrow's twist.
