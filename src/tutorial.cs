@@ -107,13 +107,11 @@ public void Update () {
 		// ring are hidden and the ring's scale is set to zero.
 		finger[0].enabled = false;
 		finger[1].enabled = false;
-		var z = 0;
 		var zz = aro.transform.localScale;
-		zz.x = z;
+		zz.x = 0;
 		aro.transform.localScale = zz;
-		var zzz = 0;
 		var zzzz = aro.transform.localScale;
-		zzzz.y = zzz;
+		zzzz.y = 0;
 		aro.transform.localScale = zzzz;
 		aro.enabled = false;
 	
@@ -165,24 +163,20 @@ else aro.pixelInset = new Rect(Screen.width-130 * Screen.width/width,Screen.heig
 // The ring grows by 0.02 per second on both axes until it reaches 0.02, which takes about 1 s, and
 // then collapses to 0. This repeats as a pulse.
 if(aro.transform.localScale.x<.02f){
-	var x = aro.transform.localScale.x + .02f * Time.deltaTime;
 	var xx = aro.transform.localScale;
-	xx.x = x;
+	xx.x = aro.transform.localScale.x + .02f * Time.deltaTime;
 	aro.transform.localScale = xx;
-	var y = aro.transform.localScale.y + .02f * Time.deltaTime;
 	var yy = aro.transform.localScale;
-	yy.y=y;
+	yy.y=aro.transform.localScale.y + .02f * Time.deltaTime;
 	aro.transform.localScale = yy;
 
 }
 else{
-	var z = 0;
 	var zz = aro.transform.localScale;
-	zz.x = z;
+	zz.x = 0;
 	aro.transform.localScale = zz;
-	var zzz = 0;
 	var zzzz = aro.transform.localScale;
-	zzzz.y = zzz;
+	zzzz.y = 0;
 	aro.transform.localScale = zzzz;
 
 
@@ -285,24 +279,20 @@ else timer = 5;
 aro.pixelInset = new Rect(Screen.width-130 * Screen.width/width,80 * Screen.height/height,110 * Screen.width/width,110*Screen.width/width);
 
 if(aro.transform.localScale.x<.02f){
-	var x = aro.transform.localScale.x + .02f * Time.deltaTime;
 	var xx = aro.transform.localScale;
-	xx.x = x;
+	xx.x = aro.transform.localScale.x + .02f * Time.deltaTime;
 	aro.transform.localScale = xx;
-	var y = aro.transform.localScale.y + .02f * Time.deltaTime;
 	var yy = aro.transform.localScale;
-	yy.y=y;
+	yy.y=aro.transform.localScale.y + .02f * Time.deltaTime;
 	aro.transform.localScale = yy;
 
 }
 else{
-	var z = 0;
 	var zz = aro.transform.localScale;
-	zz.x = z;
+	zz.x = 0;
 	aro.transform.localScale = zz;
-	var zzz = 0;
 	var zzzz = aro.transform.localScale;
-	zzzz.y = zzz;
+	zzzz.y = 0;
 	aro.transform.localScale = zzzz;
 
 
@@ -362,24 +352,20 @@ else{
 	else aro.pixelInset = new Rect(Screen.width-130 * Screen.width/width,Screen.height/2-55* Screen.height/height,110 * Screen.width/width,110*Screen.width/width);
 
 	if(aro.transform.localScale.x<.02f){
-		var x = aro.transform.localScale.x + .02f * Time.deltaTime;
 		var xx = aro.transform.localScale;
-		xx.x = x;
+		xx.x = aro.transform.localScale.x + .02f * Time.deltaTime;
 		aro.transform.localScale = xx;
-		var y = aro.transform.localScale.y + .02f * Time.deltaTime;
 		var yy = aro.transform.localScale;
-		yy.y=y;
+		yy.y=aro.transform.localScale.y + .02f * Time.deltaTime;
 		aro.transform.localScale = yy;
 
 	}
 	else{
-		var z = 0;
 		var zz = aro.transform.localScale;
-		zz.x = z;
+		zz.x = 0;
 		aro.transform.localScale = zz;
-		var zzz = 0;
 		var zzzz = aro.transform.localScale;
-		zzzz.y = zzz;
+		zzzz.y = 0;
 		aro.transform.localScale = zzzz;
 
 
@@ -446,24 +432,20 @@ if(scriptPlayer.tilt==0) aro.pixelInset = new Rect(20,80 * Screen.height/height,
 else aro.pixelInset = new Rect(Screen.width-130 * Screen.width/width,Screen.height/2-55 * Screen.height/height,110 * Screen.width/width,110*Screen.width/width);
 
 if(aro.transform.localScale.x<.02f){
-	var x = aro.transform.localScale.x + .02f * Time.deltaTime;
 	var xx = aro.transform.localScale;
-	xx.x = x;
+	xx.x = aro.transform.localScale.x + .02f * Time.deltaTime;
 	aro.transform.localScale = xx;
-	var y = aro.transform.localScale.y + .02f * Time.deltaTime;
 	var yy = aro.transform.localScale;
-	yy.y=y;
+	yy.y=aro.transform.localScale.y + .02f * Time.deltaTime;
 	aro.transform.localScale = yy;
 
 }
 else{
-	var z = 0;
 	var zz = aro.transform.localScale;
-	zz.x = z;
+	zz.x = 0;
 	aro.transform.localScale = zz;
-	var zzz = 0;
 	var zzzz = aro.transform.localScale;
-	zzzz.y = zzz;
+	zzzz.y = 0;
 	aro.transform.localScale = zzzz;
 
 
@@ -481,24 +463,20 @@ else timer = 5;
 aro.pixelInset = new Rect(Screen.width-330 * Screen.width/width,80 * Screen.height/height,110 * Screen.width/width,110*Screen.width/width);
 
 if(aro.transform.localScale.x<.02f){
-	var x = aro.transform.localScale.x + .02f * Time.deltaTime;
 	var xx = aro.transform.localScale;
-	xx.x = x;
+	xx.x = aro.transform.localScale.x + .02f * Time.deltaTime;
 	aro.transform.localScale = xx;
-	var y = aro.transform.localScale.y + .02f * Time.deltaTime;
 	var yy = aro.transform.localScale;
-	yy.y=y;
+	yy.y=aro.transform.localScale.y + .02f * Time.deltaTime;
 	aro.transform.localScale = yy;
 
 }
 else{
-	var z = 0;
 	var zz = aro.transform.localScale;
-	zz.x = z;
+	zz.x = 0;
 	aro.transform.localScale = zz;
-	var zzz = 0;
 	var zzzz = aro.transform.localScale;
-	zzzz.y = zzz;
+	zzzz.y = 0;
 	aro.transform.localScale = zzzz;
 
 
@@ -567,24 +545,20 @@ else timer = 2;
 aro.pixelInset = new Rect(Screen.width-83.8f * Screen.width/width,578 * Screen.height/height,53.69f*Screen.width/width,95.5f*Screen.width/width);
 
 if(aro.transform.localScale.x<.02f){
-	var x = aro.transform.localScale.x + .02f * Time.deltaTime;
 	var xx = aro.transform.localScale;
-	xx.x = x;
+	xx.x = aro.transform.localScale.x + .02f * Time.deltaTime;
 	aro.transform.localScale = xx;
-	var y = aro.transform.localScale.y + .02f * Time.deltaTime;
 	var yy = aro.transform.localScale;
-	yy.y=y;
+	yy.y=aro.transform.localScale.y + .02f * Time.deltaTime;
 	aro.transform.localScale = yy;
 
 }
 else{
-	var z = 0;
 	var zz = aro.transform.localScale;
-	zz.x = z;
+	zz.x = 0;
 	aro.transform.localScale = zz;
-	var zzz = 0;
 	var zzzz = aro.transform.localScale;
-	zzzz.y = zzz;
+	zzzz.y = 0;
 	aro.transform.localScale = zzzz;
 
 
@@ -603,24 +577,20 @@ else timer = 2;
 aro.pixelInset = new Rect(Screen.width-209 * Screen.width/width,611 * Screen.height/height,97.175f*Screen.width/width,68.77f*Screen.width/width);
 
 if(aro.transform.localScale.x<.02f){
-	var x = aro.transform.localScale.x + .02f * Time.deltaTime;
 	var xx = aro.transform.localScale;
-	xx.x = x;
+	xx.x = aro.transform.localScale.x + .02f * Time.deltaTime;
 	aro.transform.localScale = xx;
-	var y = aro.transform.localScale.y + .02f * Time.deltaTime;
 	var yy = aro.transform.localScale;
-	yy.y=y;
+	yy.y=aro.transform.localScale.y + .02f * Time.deltaTime;
 	aro.transform.localScale = yy;
 
 }
 else{
-	var z = 0;
 	var zz = aro.transform.localScale;
-	zz.x = z;
+	zz.x = 0;
 	aro.transform.localScale = zz;
-	var zzz = 0;
 	var zzzz = aro.transform.localScale;
-	zzzz.y = zzz;
+	zzzz.y = 0;
 	aro.transform.localScale = zzzz;
 
 
@@ -639,24 +609,20 @@ aro.pixelInset = new Rect(Screen.width*.01f,.76f*Screen.height,200 * Screen.widt
 
 // This ring pulses to 0.01 at 0.01 per second, so it also takes about 1 s per pulse.
 if(aro.transform.localScale.x<.01f){
-	var x = aro.transform.localScale.x + .01f * Time.deltaTime;
 	var xx = aro.transform.localScale;
-	xx.x = x;
+	xx.x = aro.transform.localScale.x + .01f * Time.deltaTime;
 	aro.transform.localScale = xx;
-	var y = aro.transform.localScale.y + .01f * Time.deltaTime;
 	var yy = aro.transform.localScale;
-	yy.y=y;
+	yy.y=aro.transform.localScale.y + .01f * Time.deltaTime;
 	aro.transform.localScale = yy;
 
 }
 else{
-	var z = 0;
 	var zz = aro.transform.localScale;
-	zz.x = z;
+	zz.x = 0;
 	aro.transform.localScale = zz;
-	var zzz = 0;
 	var zzzz = aro.transform.localScale;
-	zzzz.y = zzz;
+	zzzz.y = 0;
 	aro.transform.localScale = zzzz;
 
 
@@ -717,13 +683,11 @@ timer = 0;
 muestraAyuda = false;
 finger[0].enabled = false;
 finger[1].enabled = false;
-var z = 0;
 var zz = aro.transform.localScale;
-zz.x = z;
+zz.x = 0;
 aro.transform.localScale = zz;
-var zzz = 0;
 var zzzz = aro.transform.localScale;
-zzzz.y = zzz;
+zzzz.y = 0;
 aro.transform.localScale = zzzz;
 aro.enabled = false;
 once = false;
