@@ -107,12 +107,12 @@ public void Update () {
 		// ring are hidden and the ring's scale is set to zero.
 		finger[0].enabled = false;
 		finger[1].enabled = false;
-		var zz = aro.transform.localScale;
-		zz.x = 0;
-		aro.transform.localScale = zz;
-		var zzzz = aro.transform.localScale;
-		zzzz.y = 0;
-		aro.transform.localScale = zzzz;
+		var scaleForX = aro.transform.localScale;
+		scaleForX.x = 0;
+		aro.transform.localScale = scaleForX;
+		var scaleForY = aro.transform.localScale;
+		scaleForY.y = 0;
+		aro.transform.localScale = scaleForY;
 		aro.enabled = false;
 	
 	}
@@ -163,21 +163,21 @@ else aro.pixelInset = new Rect(Screen.width-130 * Screen.width/width,Screen.heig
 // The ring grows by 0.02 per second on both axes until it reaches 0.02, which takes about 1 s, and
 // then collapses to 0. This repeats as a pulse.
 if(aro.transform.localScale.x<.02f){
-	var xx = aro.transform.localScale;
-	xx.x = aro.transform.localScale.x + .02f * Time.deltaTime;
-	aro.transform.localScale = xx;
-	var yy = aro.transform.localScale;
-	yy.y=aro.transform.localScale.y + .02f * Time.deltaTime;
-	aro.transform.localScale = yy;
+	var scaleForX = aro.transform.localScale;
+	scaleForX.x = aro.transform.localScale.x + .02f * Time.deltaTime;
+	aro.transform.localScale = scaleForX;
+	var scaleForY = aro.transform.localScale;
+	scaleForY.y=aro.transform.localScale.y + .02f * Time.deltaTime;
+	aro.transform.localScale = scaleForY;
 
 }
 else{
-	var zz = aro.transform.localScale;
-	zz.x = 0;
-	aro.transform.localScale = zz;
-	var zzzz = aro.transform.localScale;
-	zzzz.y = 0;
-	aro.transform.localScale = zzzz;
+	var scaleForX = aro.transform.localScale;
+	scaleForX.x = 0;
+	aro.transform.localScale = scaleForX;
+	var scaleForY = aro.transform.localScale;
+	scaleForY.y = 0;
+	aro.transform.localScale = scaleForY;
 
 
 }
@@ -279,21 +279,21 @@ else timer = 5;
 aro.pixelInset = new Rect(Screen.width-130 * Screen.width/width,80 * Screen.height/height,110 * Screen.width/width,110*Screen.width/width);
 
 if(aro.transform.localScale.x<.02f){
-	var xx = aro.transform.localScale;
-	xx.x = aro.transform.localScale.x + .02f * Time.deltaTime;
-	aro.transform.localScale = xx;
-	var yy = aro.transform.localScale;
-	yy.y=aro.transform.localScale.y + .02f * Time.deltaTime;
-	aro.transform.localScale = yy;
+	var scaleForX = aro.transform.localScale;
+	scaleForX.x = aro.transform.localScale.x + .02f * Time.deltaTime;
+	aro.transform.localScale = scaleForX;
+	var scaleForY = aro.transform.localScale;
+	scaleForY.y=aro.transform.localScale.y + .02f * Time.deltaTime;
+	aro.transform.localScale = scaleForY;
 
 }
 else{
-	var zz = aro.transform.localScale;
-	zz.x = 0;
-	aro.transform.localScale = zz;
-	var zzzz = aro.transform.localScale;
-	zzzz.y = 0;
-	aro.transform.localScale = zzzz;
+	var scaleForX = aro.transform.localScale;
+	scaleForX.x = 0;
+	aro.transform.localScale = scaleForX;
+	var scaleForY = aro.transform.localScale;
+	scaleForY.y = 0;
+	aro.transform.localScale = scaleForY;
 
 
 }
@@ -352,21 +352,21 @@ else{
 	else aro.pixelInset = new Rect(Screen.width-130 * Screen.width/width,Screen.height/2-55* Screen.height/height,110 * Screen.width/width,110*Screen.width/width);
 
 	if(aro.transform.localScale.x<.02f){
-		var xx = aro.transform.localScale;
-		xx.x = aro.transform.localScale.x + .02f * Time.deltaTime;
-		aro.transform.localScale = xx;
-		var yy = aro.transform.localScale;
-		yy.y=aro.transform.localScale.y + .02f * Time.deltaTime;
-		aro.transform.localScale = yy;
+		var scaleForX = aro.transform.localScale;
+		scaleForX.x = aro.transform.localScale.x + .02f * Time.deltaTime;
+		aro.transform.localScale = scaleForX;
+		var scaleForY = aro.transform.localScale;
+		scaleForY.y=aro.transform.localScale.y + .02f * Time.deltaTime;
+		aro.transform.localScale = scaleForY;
 
 	}
 	else{
-		var zz = aro.transform.localScale;
-		zz.x = 0;
-		aro.transform.localScale = zz;
-		var zzzz = aro.transform.localScale;
-		zzzz.y = 0;
-		aro.transform.localScale = zzzz;
+		var scaleForX = aro.transform.localScale;
+		scaleForX.x = 0;
+		aro.transform.localScale = scaleForX;
+		var scaleForY = aro.transform.localScale;
+		scaleForY.y = 0;
+		aro.transform.localScale = scaleForY;
 
 
 	}
@@ -432,21 +432,21 @@ if(scriptPlayer.tilt==0) aro.pixelInset = new Rect(20,80 * Screen.height/height,
 else aro.pixelInset = new Rect(Screen.width-130 * Screen.width/width,Screen.height/2-55 * Screen.height/height,110 * Screen.width/width,110*Screen.width/width);
 
 if(aro.transform.localScale.x<.02f){
-	var xx = aro.transform.localScale;
-	xx.x = aro.transform.localScale.x + .02f * Time.deltaTime;
-	aro.transform.localScale = xx;
-	var yy = aro.transform.localScale;
-	yy.y=aro.transform.localScale.y + .02f * Time.deltaTime;
-	aro.transform.localScale = yy;
+	var scaleForX = aro.transform.localScale;
+	scaleForX.x = aro.transform.localScale.x + .02f * Time.deltaTime;
+	aro.transform.localScale = scaleForX;
+	var scaleForY = aro.transform.localScale;
+	scaleForY.y=aro.transform.localScale.y + .02f * Time.deltaTime;
+	aro.transform.localScale = scaleForY;
 
 }
 else{
-	var zz = aro.transform.localScale;
-	zz.x = 0;
-	aro.transform.localScale = zz;
-	var zzzz = aro.transform.localScale;
-	zzzz.y = 0;
-	aro.transform.localScale = zzzz;
+	var scaleForX = aro.transform.localScale;
+	scaleForX.x = 0;
+	aro.transform.localScale = scaleForX;
+	var scaleForY = aro.transform.localScale;
+	scaleForY.y = 0;
+	aro.transform.localScale = scaleForY;
 
 
 }
@@ -463,21 +463,21 @@ else timer = 5;
 aro.pixelInset = new Rect(Screen.width-330 * Screen.width/width,80 * Screen.height/height,110 * Screen.width/width,110*Screen.width/width);
 
 if(aro.transform.localScale.x<.02f){
-	var xx = aro.transform.localScale;
-	xx.x = aro.transform.localScale.x + .02f * Time.deltaTime;
-	aro.transform.localScale = xx;
-	var yy = aro.transform.localScale;
-	yy.y=aro.transform.localScale.y + .02f * Time.deltaTime;
-	aro.transform.localScale = yy;
+	var scaleForX = aro.transform.localScale;
+	scaleForX.x = aro.transform.localScale.x + .02f * Time.deltaTime;
+	aro.transform.localScale = scaleForX;
+	var scaleForY = aro.transform.localScale;
+	scaleForY.y=aro.transform.localScale.y + .02f * Time.deltaTime;
+	aro.transform.localScale = scaleForY;
 
 }
 else{
-	var zz = aro.transform.localScale;
-	zz.x = 0;
-	aro.transform.localScale = zz;
-	var zzzz = aro.transform.localScale;
-	zzzz.y = 0;
-	aro.transform.localScale = zzzz;
+	var scaleForX = aro.transform.localScale;
+	scaleForX.x = 0;
+	aro.transform.localScale = scaleForX;
+	var scaleForY = aro.transform.localScale;
+	scaleForY.y = 0;
+	aro.transform.localScale = scaleForY;
 
 
 }
@@ -545,21 +545,21 @@ else timer = 2;
 aro.pixelInset = new Rect(Screen.width-83.8f * Screen.width/width,578 * Screen.height/height,53.69f*Screen.width/width,95.5f*Screen.width/width);
 
 if(aro.transform.localScale.x<.02f){
-	var xx = aro.transform.localScale;
-	xx.x = aro.transform.localScale.x + .02f * Time.deltaTime;
-	aro.transform.localScale = xx;
-	var yy = aro.transform.localScale;
-	yy.y=aro.transform.localScale.y + .02f * Time.deltaTime;
-	aro.transform.localScale = yy;
+	var scaleForX = aro.transform.localScale;
+	scaleForX.x = aro.transform.localScale.x + .02f * Time.deltaTime;
+	aro.transform.localScale = scaleForX;
+	var scaleForY = aro.transform.localScale;
+	scaleForY.y=aro.transform.localScale.y + .02f * Time.deltaTime;
+	aro.transform.localScale = scaleForY;
 
 }
 else{
-	var zz = aro.transform.localScale;
-	zz.x = 0;
-	aro.transform.localScale = zz;
-	var zzzz = aro.transform.localScale;
-	zzzz.y = 0;
-	aro.transform.localScale = zzzz;
+	var scaleForX = aro.transform.localScale;
+	scaleForX.x = 0;
+	aro.transform.localScale = scaleForX;
+	var scaleForY = aro.transform.localScale;
+	scaleForY.y = 0;
+	aro.transform.localScale = scaleForY;
 
 
 }
@@ -577,21 +577,21 @@ else timer = 2;
 aro.pixelInset = new Rect(Screen.width-209 * Screen.width/width,611 * Screen.height/height,97.175f*Screen.width/width,68.77f*Screen.width/width);
 
 if(aro.transform.localScale.x<.02f){
-	var xx = aro.transform.localScale;
-	xx.x = aro.transform.localScale.x + .02f * Time.deltaTime;
-	aro.transform.localScale = xx;
-	var yy = aro.transform.localScale;
-	yy.y=aro.transform.localScale.y + .02f * Time.deltaTime;
-	aro.transform.localScale = yy;
+	var scaleForX = aro.transform.localScale;
+	scaleForX.x = aro.transform.localScale.x + .02f * Time.deltaTime;
+	aro.transform.localScale = scaleForX;
+	var scaleForY = aro.transform.localScale;
+	scaleForY.y=aro.transform.localScale.y + .02f * Time.deltaTime;
+	aro.transform.localScale = scaleForY;
 
 }
 else{
-	var zz = aro.transform.localScale;
-	zz.x = 0;
-	aro.transform.localScale = zz;
-	var zzzz = aro.transform.localScale;
-	zzzz.y = 0;
-	aro.transform.localScale = zzzz;
+	var scaleForX = aro.transform.localScale;
+	scaleForX.x = 0;
+	aro.transform.localScale = scaleForX;
+	var scaleForY = aro.transform.localScale;
+	scaleForY.y = 0;
+	aro.transform.localScale = scaleForY;
 
 
 }
@@ -609,21 +609,21 @@ aro.pixelInset = new Rect(Screen.width*.01f,.76f*Screen.height,200 * Screen.widt
 
 // This ring pulses to 0.01 at 0.01 per second, so it also takes about 1 s per pulse.
 if(aro.transform.localScale.x<.01f){
-	var xx = aro.transform.localScale;
-	xx.x = aro.transform.localScale.x + .01f * Time.deltaTime;
-	aro.transform.localScale = xx;
-	var yy = aro.transform.localScale;
-	yy.y=aro.transform.localScale.y + .01f * Time.deltaTime;
-	aro.transform.localScale = yy;
+	var scaleForX = aro.transform.localScale;
+	scaleForX.x = aro.transform.localScale.x + .01f * Time.deltaTime;
+	aro.transform.localScale = scaleForX;
+	var scaleForY = aro.transform.localScale;
+	scaleForY.y=aro.transform.localScale.y + .01f * Time.deltaTime;
+	aro.transform.localScale = scaleForY;
 
 }
 else{
-	var zz = aro.transform.localScale;
-	zz.x = 0;
-	aro.transform.localScale = zz;
-	var zzzz = aro.transform.localScale;
-	zzzz.y = 0;
-	aro.transform.localScale = zzzz;
+	var scaleForX = aro.transform.localScale;
+	scaleForX.x = 0;
+	aro.transform.localScale = scaleForX;
+	var scaleForY = aro.transform.localScale;
+	scaleForY.y = 0;
+	aro.transform.localScale = scaleForY;
 
 
 }
@@ -683,12 +683,12 @@ timer = 0;
 muestraAyuda = false;
 finger[0].enabled = false;
 finger[1].enabled = false;
-var zz = aro.transform.localScale;
-zz.x = 0;
-aro.transform.localScale = zz;
-var zzzz = aro.transform.localScale;
-zzzz.y = 0;
-aro.transform.localScale = zzzz;
+var scaleForX = aro.transform.localScale;
+scaleForX.x = 0;
+aro.transform.localScale = scaleForX;
+var scaleForY = aro.transform.localScale;
+scaleForY.y = 0;
+aro.transform.localScale = scaleForY;
 aro.enabled = false;
 once = false;
 // once2 flips on each Ok, and the sun warning below shows only while it is false.
