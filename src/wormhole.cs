@@ -126,9 +126,9 @@ public class wormhole : MonoBehaviour {
 				// Alpha rises by 1 per second, so the tunnel is fully opaque 1 second after it
 				// starts from 0.
 				if (inside.transform.gameObject.GetComponent<Renderer>().material.color.a < 1) {
-					float AUX = inside.transform.gameObject.GetComponent<Renderer>().material.color.a + Time.deltaTime;
+					float alpha = inside.transform.gameObject.GetComponent<Renderer>().material.color.a + Time.deltaTime;
 					Color auxColor = inside.transform.gameObject.GetComponent<Renderer>().material.color;
-					auxColor.a = AUX;
+					auxColor.a = alpha;
 					inside.transform.gameObject.GetComponent<Renderer>().material.color = auxColor;
 				}
 				myTransform.Rotate(new Vector3(0,0,1*acelerar));
