@@ -197,13 +197,13 @@ public class plane : MonoBehaviour {
 		// blips use a 25-unit icon offset by them.
 		if( aTexture == sunTex || aTexture == sunTex2 )
 		{
-			var r = new Rect((mapCenter.x - ((19*Screen.width)/width)), (mapCenter.y - ((17 * Screen.height)/height)), (40*Screen.width/width), (40 * Screen.width/width));
-			GUI.DrawTexture(r, aTexture as Texture);
+			var sunRect = new Rect((mapCenter.x - ((19*Screen.width)/width)), (mapCenter.y - ((17 * Screen.height)/height)), (40*Screen.width/width), (40 * Screen.width/width));
+			GUI.DrawTexture(sunRect, aTexture as Texture);
 		}
 		else
 		{
-			var r1 = new Rect( mapCenter.x - ((11*Screen.width)/width) + bX , mapCenter.y - ((9.45f * Screen.height)/height) + bY, (25*Screen.width/width), (25 * Screen.width/width));
-			GUI.DrawTexture(r1, aTexture as Texture);
+			var blipRect = new Rect( mapCenter.x - ((11*Screen.width)/width) + bX , mapCenter.y - ((9.45f * Screen.height)/height) + bY, (25*Screen.width/width), (25 * Screen.width/width));
+			GUI.DrawTexture(blipRect, aTexture as Texture);
 		}
 
 		// Fixed 50-pixel hit box around the blip, not scaled with the screen.
