@@ -46,8 +46,8 @@ public class scriptPlaneta1Terrain : MonoBehaviour {
 		// GetInt returns 0 for a key never saved, so enemies stay active until this scene's key
 		// has been set to 1, unless in simulator mode.
 		if(simulator || PlayerPrefs.GetInt(SceneManager.GetActiveScene().name)==1){
-			for(int a=0;a<buscaEnemigos.Length;a++){
-				buscaEnemigos[a].SetActive(false);
+			for(int i=0;i<buscaEnemigos.Length;i++){
+				buscaEnemigos[i].SetActive(false);
 			}
 		}
 		// A missing or zero "dia" key selects the day setup; any other value selects night.
