@@ -49,13 +49,13 @@ public class scriptPeople : MonoBehaviour
 		corre = false;
 		animator = (Animator)GetComponent("Animator");
 		animator.SetBool("run", false);
-		if (!simulator && !scriptPlayer.roloevivo && (PlayerPrefs.GetInt("insideGliese") != 1 || !((string)SceneManager.GetActiveScene().name == "insideGliese")) && (PlayerPrefs.GetInt("insideEarth") != 0 || !((string)SceneManager.GetActiveScene().name == "insideEarth")))
+		if (!simulator && !scriptPlayer.roloevivo && (PlayerPrefs.GetInt("insideGliese") != 1 || !(SceneManager.GetActiveScene().name == "insideGliese")) && (PlayerPrefs.GetInt("insideEarth") != 0 || !(SceneManager.GetActiveScene().name == "insideEarth")))
 		{
 			if (PlayerPrefs.GetInt("sSystem1") != 0)
 			{
 				return;
 			}
-			if ((string)SceneManager.GetActiveScene().name != "insideEarth" || gameObject.tag != "people2")
+			if (SceneManager.GetActiveScene().name != "insideEarth" || gameObject.tag != "people2")
 			{
 				return;
 			}
@@ -70,14 +70,14 @@ public class scriptPeople : MonoBehaviour
 		{
 			GiraYmueve(player.transform.position, myTransform.position, player.transform.position);
 		}
-		if ((((string)SceneManager.GetActiveScene().name == "insideEarth" && gameObject.tag == "people") || (string)SceneManager.GetActiveScene().name == "insideKepler22b"))
+		if (((SceneManager.GetActiveScene().name == "insideEarth" && gameObject.tag == "people") || SceneManager.GetActiveScene().name == "insideKepler22b"))
 		{
 			GiraYmueve(myTransform.position + 10 * Vector3.forward, myTransform.position, myTransform.position + 10 * Vector3.forward);
-			if ((string)SceneManager.GetActiveScene().name == "insideEarth")
+			if (SceneManager.GetActiveScene().name == "insideEarth")
 			{
 				UnityEngine.Object.Destroy(gameObject, 10);
 			}
-			else if ((string)SceneManager.GetActiveScene().name == "insideKepler22b")
+			else if (SceneManager.GetActiveScene().name == "insideKepler22b")
 			{
 				cont += Time.deltaTime;
 				if (!(cont < 10))
@@ -89,7 +89,7 @@ public class scriptPeople : MonoBehaviour
 		}
 		else
 		{
-			if (!((string)SceneManager.GetActiveScene().name == "insideGliese") && !((string)SceneManager.GetActiveScene().name == "insideEarth"))
+			if (!(SceneManager.GetActiveScene().name == "insideGliese") && !(SceneManager.GetActiveScene().name == "insideEarth"))
 			{
 				return;
 			}
