@@ -112,21 +112,21 @@ public class scriptPeople : MonoBehaviour
 	{
 		if (!(distancia >= distVista) && !unaVez2)
 		{
-			int num = 0;
-			Component[] componentsInChildren = GetComponentsInChildren(typeof(Renderer));
-			for (int length = componentsInChildren.Length; num < length; num++)
+			int i = 0;
+			Component[] renderers = GetComponentsInChildren(typeof(Renderer));
+			for (int length = renderers.Length; i < length; i++)
 			{
-				((Renderer)componentsInChildren[num]).enabled = true;
+				((Renderer)renderers[i]).enabled = true;
 			}
 			unaVez2 = true;
 		}
 		if (!(distancia < distVista) && unaVez2)
 		{
-			int num2 = 0;
-			Component[] componentsInChildren2 = GetComponentsInChildren(typeof(Renderer));
-			for (int length2 = componentsInChildren2.Length; num2 < length2; num2++)
+			int i = 0;
+			Component[] renderers = GetComponentsInChildren(typeof(Renderer));
+			for (int length = renderers.Length; i < length; i++)
 			{
-				((Renderer)componentsInChildren2[num2]).enabled = false;
+				((Renderer)renderers[i]).enabled = false;
 			}
 			unaVez2 = false;
 		}
