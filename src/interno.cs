@@ -18,10 +18,10 @@ public class interno : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		Renderer[] componentsInChildren;
+		Renderer[] shownRenderers;
 		int i;
-		Renderer[] componentsInChildren2;
-		int j;
+		Renderer[] hiddenRenderers;
+		int count;
 		
 		// Saturn shows the renderers once, with 40 or fewer radar enemies and within 800; Jupiter
 		// within 1300 is checked every frame regardless of unaVez.
@@ -29,9 +29,9 @@ public class interno : MonoBehaviour
 		{
 			{
 				i = 0;
-				componentsInChildren = GetComponentsInChildren<Renderer>();
-				for (j = Extensions.get_length(componentsInChildren); i < j; i++)
-					componentsInChildren[i].enabled = true;
+				shownRenderers = GetComponentsInChildren<Renderer>();
+				for (count = Extensions.get_length(shownRenderers); i < count; i++)
+					shownRenderers[i].enabled = true;
 			}
 			unaVez = true;
 			return;
@@ -41,9 +41,9 @@ public class interno : MonoBehaviour
 		if (!unaVez)
 		{
 			i = 0;
-			componentsInChildren2 = GetComponentsInChildren<Renderer>();
-			for (j = Extensions.get_length(componentsInChildren2); i < j; i++)
-				componentsInChildren2[i].enabled = false;
+			hiddenRenderers = GetComponentsInChildren<Renderer>();
+			for (count = Extensions.get_length(hiddenRenderers); i < count; i++)
+				hiddenRenderers[i].enabled = false;
 		}
 	}
 }
