@@ -16,17 +16,17 @@ public class FPSInputController : MonoBehaviour
 	{
 		// Squares the input size, capped at 1: factor 0.5 gives z 0.25, -0.5 gives -0.25, 2 gives
 		// 1.
-		Vector3 vector = new Vector3(0, 0, scriptPlayer.factor);
-		if (vector != Vector3.zero)
+		Vector3 directionVector = new Vector3(0, 0, scriptPlayer.factor);
+		if (directionVector != Vector3.zero)
 		{
-			float num = vector.magnitude;
-			vector /= num;
-			num = Mathf.Min(1, num);
-			num *= num;
-			vector *= num;
+			float directionLength = directionVector.magnitude;
+			directionVector /= directionLength;
+			directionLength = Mathf.Min(1, directionLength);
+			directionLength *= directionLength;
+			directionVector *= directionLength;
 		}
 		// Turns the local forward input into world space by the player's rotation.
-		motor.inputMoveDirection = transform.rotation * vector;
+		motor.inputMoveDirection = transform.rotation * directionVector;
 		motor.inputJump = jump;
 	}
 }
