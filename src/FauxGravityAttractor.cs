@@ -19,7 +19,7 @@ public class FauxGravityAttractor : MonoBehaviour
 		Vector3  lhv = default( Vector3 );
 		Vector3  forward = default( Vector3 );
 		Transform transform = body.transform;
-		Rigidbody component = body.GetComponent<Rigidbody>();
+		Rigidbody bodyRigidbody = body.GetComponent<Rigidbody>();
 		if (useLocalUpVector)
 			up = this.transform.up;
 		else
@@ -28,14 +28,14 @@ public class FauxGravityAttractor : MonoBehaviour
 			up.Normalize();
 		}
 		// Only bodies with frozen rotation are turned, so physics doesn't rotate them too.
-		if (component.freezeRotation)
+		if (bodyRigidbody.freezeRotation)
 		{
 			lhv = transform.up;
-			Quaternion quaternion = Quaternion.FromToRotation(lhv, up);
-			quaternion *= transform.rotation;
+			Quaternion targetRotation = Quaternion.FromToRotation(lhv, up);
+			targetRotation *= transform.rotation;
 			// The up difference is applied on top of the current rotation, keeping heading; 0.003
 			// moves 0.3% of the way per call.
-			transform.rotation = Quaternion.Slerp(transform.rotation, quaternion, 0.003f);
+			transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, 0.003f);
 			forward = transform.forward;
 		}
 	}
