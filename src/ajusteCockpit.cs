@@ -9,9 +9,8 @@ public class ajusteCockpit : MonoBehaviour
 		// Wide screens only: true for 2560x1080 (2.37:1), false for 1920x1080 (1.78:1).
 		if (Screen.width >= (2 * Screen.height))
 		{
-			int num = -384;
 			Vector3 localPosition = transform.localPosition;
-			localPosition.z = num;
+			localPosition.z = -384;
 			transform.localPosition = localPosition;
 		}
 	}
