@@ -53,10 +53,10 @@ public class b : MonoBehaviour
 	
 	public virtual void detectar()
 	{
-		float num = Vector3.Distance(myTransform.position, player.position);
+		float distancia = Vector3.Distance(myTransform.position, player.position);
 		// Opens under 200 and closes at 300 or more; between the two neither the timer nor the
 		// state changes, so the door can't flap at one edge.
-		if (num < 200)
+		if (distancia < 200)
 		{
 			cont2 += Time.deltaTime;
 			// cont2 starts at 10, so the first opening happens on the first frame in range; after
@@ -72,7 +72,7 @@ public class b : MonoBehaviour
 			}
 		}
 		else
-			if (num >= 300)
+			if (distancia >= 300)
 			{
 				cont2 += Time.deltaTime;
 				if ((!(closed)) && (!(cont2 <= 10)))
