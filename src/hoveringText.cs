@@ -30,13 +30,13 @@ public class hoveringText : MonoBehaviour
 		else
 			cam = camera2;
 		camTransform = cam.transform;
-		Vector3 vector = camTransform.InverseTransformPoint(target.position);
+		Vector3 relativePosition = camTransform.InverseTransformPoint(target.position);
 		// Keeps the point at least 1 unit in front of the camera, so targets behind it don't
 		// project mirrored.
-		vector.z = Mathf.Max(vector.z, 1f);
+		relativePosition.z = Mathf.Max(relativePosition.z, 1f);
 		// offset is added in camera space; the result is a viewport position from 0 to 1, as
 		// GUIText expects.
-		thisTransform.position = cam.WorldToViewportPoint(camTransform.TransformPoint(vector + offset));
+		thisTransform.position = cam.WorldToViewportPoint(camTransform.TransformPoint(relativePosition + offset));
 		// With the default 0.05 border, x and y stay within 0.05 to 0.95.
 		if (clampToScreen)
 			thisTransform.position = new Vector3(Mathf.Clamp(thisTransform.position.x, clampBorderSize, 1f - clampBorderSize), Mathf.Clamp(thisTransform.position.y, clampBorderSize, 1f - clampBorderSize), thisTransform.position.z);
