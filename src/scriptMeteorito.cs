@@ -36,23 +36,23 @@ public class scriptMeteorito : MonoBehaviour
 
 	public virtual void meteorito()
 	{
-		Vector3 vector = new Vector3(UnityEngine.Random.Range(-900, 900), UnityEngine.Random.Range(500, 1000), UnityEngine.Random.Range(-900, 900));
+		Vector3 spawnPosition = new Vector3(UnityEngine.Random.Range(-900, 900), UnityEngine.Random.Range(500, 1000), UnityEngine.Random.Range(-900, 900));
 		myTransform.position = Vector3.MoveTowards(myTransform.position, objetivo, Time.deltaTime * rockVel);
 		myTransform.Rotate(Vector3.forward * 10 * Time.deltaTime);
 		if (!(myTransform.position.y > -4))
 		{
 			Explotar();
 			objetivo = new Vector3(UnityEngine.Random.Range(-900, 900), -4, UnityEngine.Random.Range(-900, 900));
-			myTransform.position = vector;
+			myTransform.position = spawnPosition;
 		}
 	}
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		Vector3 vector = new Vector3(UnityEngine.Random.Range(-900, 900), UnityEngine.Random.Range(500, 1000), UnityEngine.Random.Range(-900, 900));
+		Vector3 spawnPosition = new Vector3(UnityEngine.Random.Range(-900, 900), UnityEngine.Random.Range(500, 1000), UnityEngine.Random.Range(-900, 900));
 		Explotar();
 		objetivo = new Vector3(UnityEngine.Random.Range(-900, 900), -4, UnityEngine.Random.Range(-900, 900));
-		myTransform.position = vector;
+		myTransform.position = spawnPosition;
 		if (other.gameObject.tag == "player0")
 		{
 			scriptHealth.curHp = 0;
