@@ -56,9 +56,8 @@ public class scriptAtm2 : MonoBehaviour {
 				// checked before the enemy is lifted 250 units and its scale restored.
 				enemigo.gameObject.transform.localScale -= Vector3.one * 0.01f * Time.deltaTime;
 			} else {
-				float temp = enemigo.gameObject.transform.position.y + 250;
-				Vector3 temp2 = enemigo.gameObject.transform.position;
-				enemigo.gameObject.transform.position = temp2 = new Vector3(temp2.x, temp, temp2.z);
+				Vector3 position = enemigo.gameObject.transform.position;
+				enemigo.gameObject.transform.position = position = new Vector3(position.x, position.y + 250, position.z);
 				enemigo.gameObject.transform.localScale = size;
 				reducirEnemigo = false;	
 			}
