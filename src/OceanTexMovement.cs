@@ -10,7 +10,7 @@ public class OceanTexMovement : MonoBehaviour {
 	public float limite = 0.01f;
 	public float scrollSpeed = 0.01f;
 	public float dir = 0;
-	float dir2;
+	float verticalOffset;
 	
 
 	void Update ()
@@ -19,15 +19,15 @@ public class OceanTexMovement : MonoBehaviour {
 			velocidad += 0.2f * Time.deltaTime;
 			
 		if( dir == 0 )
-			dir2 = 0;
+			verticalOffset = 0;
 		else if( dir > 0 )
-			dir2 += velocidad * Time.deltaTime;
+			verticalOffset += velocidad * Time.deltaTime;
 			
 		// Wraps the vertical offset back to zero past 100 so the float never grows without bound.
-		if( dir2 > 100 )
-			dir2 = 0;
+		if( verticalOffset > 100 )
+			verticalOffset = 0;
 	
 		float offset = Time.time * scrollSpeed;
-		GetComponent<Renderer>().material.SetTextureOffset ( "_MainTex", new Vector2(-offset, dir2));
+		GetComponent<Renderer>().material.SetTextureOffset ( "_MainTex", new Vector2(-offset, verticalOffset));
 	}
 }
