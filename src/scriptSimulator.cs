@@ -12,7 +12,7 @@ public class scriptSimulator : MonoBehaviour {
 	/// Vertical scroll offset of the fact text, in 1280x720 GUI units. OnGUI keeps it between the
 	/// current place's arriba and 0.
 	/// </summary>
-	private float x;
+	private float scroll;
 
     // Informacion del planeta actual e imagenes
 
@@ -209,7 +209,7 @@ public class scriptSimulator : MonoBehaviour {
                 }
 
                 // Every toggle, open or close, restarts the text at the top.
-                x = 0;
+                scroll = 0;
 			}
 
             // The phase and delta come from touch 0, but the position tested is touch i's. With
@@ -221,10 +221,10 @@ public class scriptSimulator : MonoBehaviour {
 
                 if (new Rect(Screen.width / 2 - 400 * Screen.width / width, Screen.height / 2 - 250 * Screen.height / height, 800 * Screen.width / width, 500 * Screen.height / height).Contains(myTouches[i].position))
                 {
-                    // Touch y grows upward, so an upward drag (positive delta) makes x more
+                    // Touch y grows upward, so an upward drag (positive delta) makes scroll more
                     // negative and brings lower text into view. The factor 5 means a 10-pixel drag
-                    // moves the text 50 units. OnGUI clamps x afterwards.
-                    x += -touchDeltaPosition.y * 5;
+                    // moves the text 50 units. OnGUI clamps scroll afterwards.
+                    scroll += -touchDeltaPosition.y * 5;
                     // Any drag inside the panel shrinks an enlarged picture.
                     ampliar = false;
                     ampliar2 = false;
@@ -272,8 +272,8 @@ public class scriptSimulator : MonoBehaviour {
             string titulo = null, texto = null;
 
             // arriba and abajo belong together. abajo is the height of the text label, and the
-            // pictures are drawn at 20 + abajo + x with a height of 170. arriba is the lowest
-            // value x may take. Each branch picks them so that abajo + arriba is about 310. At
+            // pictures are drawn at 20 + abajo + scroll with a height of 170. arriba is the lowest
+            // value scroll may take. Each branch picks them so that abajo + arriba is about 310. At
             // full scroll, the bottom of the pictures then meets the bottom of the 500-unit panel.
             // If a text gets longer or shorter, both numbers must change.
             float tamaño = 0, arriba = 0, abajo = 0;
@@ -309,7 +309,7 @@ public class scriptSimulator : MonoBehaviour {
                         " - Gravedad: 274 m/s² | 899 ft/s² \n\n - Temperatura: \n\n   Superficie: 5500 ºC |  10000 ºF \n\n   Núcleo: 15 Millones ºC | 27 Millones ºF \n\n\n" +
                         " - Imagen: Esta imagen es una combinación de dos imágenes capturadas por Observatorio de Dinámica Solar de la NASA (SDO)";
                 }
-                // Sun example: at x = -650 the picture's top is 20 + 960 - 650 = 330, and 330 +
+                // Sun example: at scroll = -650 the picture's top is 20 + 960 - 650 = 330, and 330 +
                 // 170 = 500. 272 centres a single 256-wide picture in the 800-wide panel: (800 -
                 // 256) / 2 = 272.
                 tamaño = 272;
@@ -945,13 +945,13 @@ public class scriptSimulator : MonoBehaviour {
                 }
             }
 
-            // The clamp runs after the branch has set arriba. It keeps x between arriba (text
+            // The clamp runs after the branch has set arriba. It keeps scroll between arriba (text
             // scrolled fully up) and 0 (top of the text). If no branch matched, arriba is still 0
             // and the text cannot scroll.
-            if(x<arriba)
-                x = arriba;
-            else if(x>0)
-                x = 0;
+            if(scroll<arriba)
+                scroll = arriba;
+            else if(scroll>0)
+                scroll = 0;
 
 			// Centred alignment for the title; the body switches the same style to MiddleLeft
 			// below.
@@ -975,15 +975,15 @@ public class scriptSimulator : MonoBehaviour {
 
             fontTextura.alignment = TextAnchor.MiddleLeft;
             	
-            // The label's top is x and its height is abajo. Text and pictures therefore scroll
+            // The label's top is scroll and its height is abajo. Text and pictures therefore scroll
             // together, with the pictures 20 units below the label's bottom.
-            GUI.Label(new Rect(2, x, 800, abajo),texto);
+            GUI.Label(new Rect(2, scroll, 800, abajo),texto);
 
             if (!ampliar)
             {
                 // Clicking the picture enlarges it. The enlarged copy then covers the whole panel,
                 // text included.
-                if (GUI.Button(new Rect(tamaño, 20 + abajo+x, 256, 170), textura))
+                if (GUI.Button(new Rect(tamaño, 20 + abajo+scroll, 256, 170), textura))
                     ampliar = true;
             }
             else
@@ -997,7 +997,7 @@ public class scriptSimulator : MonoBehaviour {
                 if (!ampliar2)
                 {
                     // The second picture sits at the left edge, on the same row as the first.
-                    if (GUI.Button(new Rect(0, 20 + abajo+x, 256, 170), textura2))
+                    if (GUI.Button(new Rect(0, 20 + abajo+scroll, 256, 170), textura2))
                         ampliar2 = true;
                 }
                 else
@@ -1028,16 +1028,16 @@ public class scriptSimulator : MonoBehaviour {
                 ampliar2 = false;
             }
             // Runs on both opening and closing, so the text always starts at the top.
-            x = 0;
+            scroll = 0;
 		}
 
 		if (mostrar) {
-			// Scrolls at 100 units per second. s lowers x to bring lower text into view, and w
+			// Scrolls at 100 units per second. s lowers scroll to bring lower text into view, and w
 			// goes back up. Unlike a touch drag, this leaves an enlarged picture open.
 			if (Input.GetKey ("s")) {
-				x -= 100 * Time.deltaTime;
+				scroll -= 100 * Time.deltaTime;
 			} else if (Input.GetKey ("w")) {
-				x += 100 * Time.deltaTime;
+				scroll += 100 * Time.deltaTime;
 			}
 		}
 
