@@ -152,11 +152,11 @@ public class Radar : MonoBehaviour
 			enemyCount.text = enemigos.Length.ToString();
 			if (language == 0)
 			{
-				credits.text = RuntimeServices.op_Addition("Credits: ", mainMenu.coins);
+				credits.text = "Credits: " + mainMenu.coins;
 			}
 			else
 			{
-				credits.text = RuntimeServices.op_Addition("Créditos: ", mainMenu.coins);
+				credits.text = "Créditos: " + mainMenu.coins;
 			}
 			// Credits rise by the drop in count, e.g. enemigosIni 5 and 3 left gives 2 credits; a
 			// rise in count awards nothing and leaves the baseline unchanged.
@@ -218,7 +218,7 @@ public class Radar : MonoBehaviour
 		// 192 px map at scale 0.3 shows up to 320 units.
 		if (!(dist > mapWidth * 0.5f / mapScale))
 		{
-			GUI.DrawTexture(new Rect(mapCenter.x + bX, mapCenter.y + bY, 6f, 6f), (Texture)RuntimeServices.Coerce(aTexture, typeof(Texture)));
+			GUI.DrawTexture(new Rect(mapCenter.x + bX, mapCenter.y + bY, 6f, 6f), (Texture)aTexture);
 		}
 	}
 

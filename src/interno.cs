@@ -25,12 +25,12 @@ public class interno : MonoBehaviour
 		
 		// Saturn shows the renderers once, with 40 or fewer radar enemies and within 800; Jupiter
 		// within 1300 is checked every frame regardless of unaVez.
-		if ((!unaVez && ((UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "insideSaturn") && (Extensions.get_length(Radar.enemigos) <= 40) && (Vector3.Distance(myTransform.position, target.transform.position) < 800))) || ((UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "insideJupiter") && (!(Vector3.Distance(this.transform.position, target.position) > 1300))))
+		if ((!unaVez && ((UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "insideSaturn") && (Radar.enemigos.Length <= 40) && (Vector3.Distance(myTransform.position, target.transform.position) < 800))) || ((UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "insideJupiter") && (!(Vector3.Distance(this.transform.position, target.position) > 1300))))
 		{
 			{
 				i = 0;
 				shownRenderers = GetComponentsInChildren<Renderer>();
-				for (count = Extensions.get_length(shownRenderers); i < count; i++)
+				for (count = shownRenderers.Length; i < count; i++)
 					shownRenderers[i].enabled = true;
 			}
 			unaVez = true;
@@ -42,7 +42,7 @@ public class interno : MonoBehaviour
 		{
 			i = 0;
 			hiddenRenderers = GetComponentsInChildren<Renderer>();
-			for (count = Extensions.get_length(hiddenRenderers); i < count; i++)
+			for (count = hiddenRenderers.Length; i < count; i++)
 				hiddenRenderers[i].enabled = false;
 		}
 	}

@@ -148,11 +148,11 @@ public class scriptNucleo : MonoBehaviour
 		}
 		if (language == 0)
 		{
-			tiempo.text = RuntimeServices.op_Addition("Self Destruct System \n", Mathf.Round(timer).ToString());
+			tiempo.text = "Self Destruct System \n" + Mathf.Round(timer).ToString();
 		}
 		else
 		{
-			tiempo.text = RuntimeServices.op_Addition("Sistema de autodestrucción \n", Mathf.Round(timer).ToString());
+			tiempo.text = "Sistema de autodestrucción \n" + Mathf.Round(timer).ToString();
 		}
 		if (!scriptPlayer.pause)
 		{
@@ -196,7 +196,7 @@ public class scriptNucleo : MonoBehaviour
 			unaVez = true;
 			timer = 0;
 			scriptPlayer.lastLevelLoaded = "planeta";
-			if (PlayerPrefs.GetInt((string)SceneManager.GetActiveScene().name) == 0)
+			if (PlayerPrefs.GetInt(SceneManager.GetActiveScene().name) == 0)
 			{
 				mainMenu.coins += 20;
 				scriptPlayer.muestraBonus = true;
@@ -210,7 +210,7 @@ public class scriptNucleo : MonoBehaviour
 					((Renderer)toHide[i]).enabled = false;
 				}
 			}
-			PlayerPrefs.SetInt((string)SceneManager.GetActiveScene().name, 1);
+			PlayerPrefs.SetInt(SceneManager.GetActiveScene().name, 1);
 			yield return new WaitForSeconds(3);
 			scriptPlayer.muestraBonus = false;
 			loadingScreen.loading = true;

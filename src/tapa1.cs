@@ -30,7 +30,7 @@ using Object = UnityEngine.Object;
         {
             // Opens at numEnemy or fewer radar enemies with target within distancia. Nothing here
             // clears the flag, so opening continues until destroyed.
-            if (((UnityScript.Lang.Extensions.get_length(Radar.enemigos)) <= numEnemy) && !(Vector3.Distance(myTransform.position, target.transform.position) >= distancia))
+            if (((Radar.enemigos.Length) <= numEnemy) && !(Vector3.Distance(myTransform.position, target.transform.position) >= distancia))
             {
                 abrirTapa = true;
             }

@@ -22,7 +22,7 @@ public partial class tapa2 : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        if ((go && (UnityScript.Lang.Extensions.get_length(Radar.enemigos) <=
+        if ((go && (Radar.enemigos.Length <=
              enemigosRestantes)))
         {
             // Deactivating stops FixedUpdate, so this never turns back on from here.
