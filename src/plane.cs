@@ -214,17 +214,17 @@ public class plane : MonoBehaviour {
 		{
 			foreach(Touch touch in Input.touches)
 			{
-				Vector2 o = touch.position;
+				Vector2 touchPoint = touch.position;
 				// Touch y counts from the bottom and GUI y from the top, so it is flipped before
 				// testing the rect.
-				o.y = Screen.height - o.y;
+				touchPoint.y = Screen.height - touchPoint.y;
 				
-				if( touchedPosMap.Contains(o) && go.name == "Mercury" && system == 0 )
+				if( touchedPosMap.Contains(touchPoint) && go.name == "Mercury" && system == 0 )
 				{
 					scriptPlayer.planetName = "Mercury";
 					scriptPlayer.findPlanet = true;
 				}
-				else if( touchedPosMap.Contains(o) && go.name == "Venus" )
+				else if( touchedPosMap.Contains(touchPoint) && go.name == "Venus" )
 				{
 					// Each planet unlocks once the PlayerPrefs flags of the earlier stops are 1;
 					// simulator bypasses every check.
@@ -236,7 +236,7 @@ public class plane : MonoBehaviour {
 					else
 						StartCoroutine(muestra());
 				}
-				else if( touchedPosMap.Contains(o) && go.name == "Earth" && system == 0 )
+				else if( touchedPosMap.Contains(touchPoint) && go.name == "Earth" && system == 0 )
 				{	
 					if(simulator || PlayerPrefs.GetInt("insideVenus") == 1 )
 					{
@@ -246,7 +246,7 @@ public class plane : MonoBehaviour {
 					else
 						StartCoroutine(muestra());
 				}
-				else if( touchedPosMap.Contains(o) && go.name == "Mars" && system == 0 )
+				else if( touchedPosMap.Contains(touchPoint) && go.name == "Mars" && system == 0 )
 				{	
 					if(simulator || (PlayerPrefs.GetInt("insideEarth") == 1 && PlayerPrefs.GetInt("insideMoon") == 1 ))
 					{
@@ -256,7 +256,7 @@ public class plane : MonoBehaviour {
 					else
 						StartCoroutine(muestra());
 				}
-				else if( touchedPosMap.Contains(o) && go.name == "Jupiter" && system == 0 )
+				else if( touchedPosMap.Contains(touchPoint) && go.name == "Jupiter" && system == 0 )
 				{	
 					if(simulator || PlayerPrefs.GetInt("insideMars") == 1 )
 					{
@@ -266,7 +266,7 @@ public class plane : MonoBehaviour {
 					else
 						StartCoroutine(muestra());
 				}
-				else if( touchedPosMap.Contains(o) && go.name == "Saturn" && system == 0 )
+				else if( touchedPosMap.Contains(touchPoint) && go.name == "Saturn" && system == 0 )
 				{
 					// Once the planet's own flag is set it stays reachable even if the earlier
 					// flags are not.
@@ -278,7 +278,7 @@ public class plane : MonoBehaviour {
 					else
 						StartCoroutine(muestra());
 				}
-				else if( touchedPosMap.Contains(o) && go.name == "Uranus" && system == 0 )
+				else if( touchedPosMap.Contains(touchPoint) && go.name == "Uranus" && system == 0 )
 				{	
 					if(simulator || ((PlayerPrefs.GetInt("insideSaturn") == 1 && PlayerPrefs.GetInt("insideTitan") == 1 && PlayerPrefs.GetInt("insideEnceladus") == 1 && PlayerPrefs.GetInt("insideEuropa") == 1 || PlayerPrefs.GetInt("insideUranus") == 1 )))
 					{
@@ -288,7 +288,7 @@ public class plane : MonoBehaviour {
 					else
 						StartCoroutine(muestra());
 				}
-				else if( touchedPosMap.Contains(o) && go.name == "Neptune" && system == 0 )
+				else if( touchedPosMap.Contains(touchPoint) && go.name == "Neptune" && system == 0 )
 				{	
 					if(simulator || ((PlayerPrefs.GetInt("insideUranus") == 1 && PlayerPrefs.GetInt("insideTitan") == 1 && PlayerPrefs.GetInt("insideEnceladus") == 1 && PlayerPrefs.GetInt("insideEuropa") == 1) || PlayerPrefs.GetInt("insideNeptune") == 1) )
 					{
@@ -298,12 +298,12 @@ public class plane : MonoBehaviour {
 					else
 						StartCoroutine(muestra());
 				}
-				else if( touchedPosMap.Contains(o) && go.name == "Nebula_R" && system == 0 )
+				else if( touchedPosMap.Contains(touchPoint) && go.name == "Nebula_R" && system == 0 )
 				{	
 					scriptPlayer.planetName = "Nebula_R";
 					scriptPlayer.findPlanet = true;
 				}
-				else if( touchedPosMap.Contains(o) && go.name == "Nebula_B" && system == 0 )
+				else if( touchedPosMap.Contains(touchPoint) && go.name == "Nebula_B" && system == 0 )
 				{	
 					scriptPlayer.planetName = "Nebula_B";
 					scriptPlayer.findPlanet = true;

@@ -292,26 +292,26 @@ public class scriptPlaneta1Terrain : MonoBehaviour {
 			if(SceneManager.GetActiveScene().name=="insideJupiter" || SceneManager.GetActiveScene().name=="insideSaturn"){
 				// language 0 selects English. Any other value selects Spanish.
 				if(language==0)
-					GUI.Label(new Rect(width/2-350,720/2-100,700,200),"Destroy all enemies and core. Then leave the place.");
+					GUI.Label(new Rect(width/2-350,guiHeight/2-100,700,200),"Destroy all enemies and core. Then leave the place.");
 				else
-					GUI.Label(new Rect(width/2-350,720/2-100,700,200),"Destruye a todos los enemigos y al nucleo. Luego sal del lugar.");
+					GUI.Label(new Rect(width/2-350,guiHeight/2-100,700,200),"Destruye a todos los enemigos y al nucleo. Luego sal del lugar.");
 			
 			}else if(SceneManager.GetActiveScene().name=="insideGliese"){
 				if(language==0)
-					GUI.Label(new Rect(width/2-350,720/2-100,700,200),"Destroy all enemies, rescue humans, land on the base. Then bring humans back to the Earth to earn credits.");
+					GUI.Label(new Rect(width/2-350,guiHeight/2-100,700,200),"Destroy all enemies, rescue humans, land on the base. Then bring humans back to the Earth to earn credits.");
 				else
-					GUI.Label(new Rect(width/2-350,720/2-100,700,200),"Destruye a todos los enemigos, rescata a los seres humanos, aterriza en la base. Luego lleva a los humanos a la Tierra para obtener creditos.");
+					GUI.Label(new Rect(width/2-350,guiHeight/2-100,700,200),"Destruye a todos los enemigos, rescata a los seres humanos, aterriza en la base. Luego lleva a los humanos a la Tierra para obtener creditos.");
 			}else if(SceneManager.GetActiveScene().name=="insideKepler22b"){
 				// The Kepler text is longer, so it uses a 300-high box that starts higher up.
 				if(language==0)
-					GUI.Label(new Rect(width/2-350,720/2-120,700,300),"You have reached Kepler 22b, your mission is to colonize the planet, to do that, first you must free it from dangerous creatures, then you must return to the earth and bring humans back to colonized the planet. You have to build at least 2 towns to colonize the planet");
+					GUI.Label(new Rect(width/2-350,guiHeight/2-120,700,300),"You have reached Kepler 22b, your mission is to colonize the planet, to do that, first you must free it from dangerous creatures, then you must return to the earth and bring humans back to colonized the planet. You have to build at least 2 towns to colonize the planet");
 				else
-				GUI.Label(new Rect(width/2-350,720/2-150,700,300),"Has llegado a Kepler 22b, tu misión es colonizar el planeta, para ello debes primero liberarlo de criaturas peligrosas, luego deberás regresar a la tierra y traer humanos para que lo colonicen. Debes construir al menos 2 pueblos para colonizar el planeta.");
+				GUI.Label(new Rect(width/2-350,guiHeight/2-150,700,300),"Has llegado a Kepler 22b, tu misión es colonizar el planeta, para ello debes primero liberarlo de criaturas peligrosas, luego deberás regresar a la tierra y traer humanos para que lo colonicen. Debes construir al menos 2 pueblos para colonizar el planeta.");
 			}else{
 				if(language==0)
-					GUI.Label(new Rect(width/2-350,720/2-100,700,200),"Destroy all enemies and then land on the base.");
+					GUI.Label(new Rect(width/2-350,guiHeight/2-100,700,200),"Destroy all enemies and then land on the base.");
 				else
-					GUI.Label(new Rect(width/2-350,720/2-100,700,200),"Destruye a todos los enemigos y luego aterriza en la base.");
+					GUI.Label(new Rect(width/2-350,guiHeight/2-100,700,200),"Destruye a todos los enemigos y luego aterriza en la base.");
 			}
 		}
 	}	
