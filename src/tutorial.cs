@@ -164,10 +164,10 @@ else aro.pixelInset = new Rect(Screen.width-130 * Screen.width/width,Screen.heig
 // then collapses to 0. This repeats as a pulse.
 if(aro.transform.localScale.x<.02f){
 	var scaleForX = aro.transform.localScale;
-	scaleForX.x = aro.transform.localScale.x + .02f * Time.deltaTime;
+	scaleForX.x += .02f * Time.deltaTime;
 	aro.transform.localScale = scaleForX;
 	var scaleForY = aro.transform.localScale;
-	scaleForY.y=aro.transform.localScale.y + .02f * Time.deltaTime;
+	scaleForY.y += .02f * Time.deltaTime;
 	aro.transform.localScale = scaleForY;
 
 }
@@ -280,10 +280,10 @@ aro.pixelInset = new Rect(Screen.width-130 * Screen.width/width,80 * Screen.heig
 
 if(aro.transform.localScale.x<.02f){
 	var scaleForX = aro.transform.localScale;
-	scaleForX.x = aro.transform.localScale.x + .02f * Time.deltaTime;
+	scaleForX.x += .02f * Time.deltaTime;
 	aro.transform.localScale = scaleForX;
 	var scaleForY = aro.transform.localScale;
-	scaleForY.y=aro.transform.localScale.y + .02f * Time.deltaTime;
+	scaleForY.y += .02f * Time.deltaTime;
 	aro.transform.localScale = scaleForY;
 
 }
@@ -353,10 +353,10 @@ else{
 
 	if(aro.transform.localScale.x<.02f){
 		var scaleForX = aro.transform.localScale;
-		scaleForX.x = aro.transform.localScale.x + .02f * Time.deltaTime;
+		scaleForX.x += .02f * Time.deltaTime;
 		aro.transform.localScale = scaleForX;
 		var scaleForY = aro.transform.localScale;
-		scaleForY.y=aro.transform.localScale.y + .02f * Time.deltaTime;
+		scaleForY.y += .02f * Time.deltaTime;
 		aro.transform.localScale = scaleForY;
 
 	}
@@ -433,10 +433,10 @@ else aro.pixelInset = new Rect(Screen.width-130 * Screen.width/width,Screen.heig
 
 if(aro.transform.localScale.x<.02f){
 	var scaleForX = aro.transform.localScale;
-	scaleForX.x = aro.transform.localScale.x + .02f * Time.deltaTime;
+	scaleForX.x += .02f * Time.deltaTime;
 	aro.transform.localScale = scaleForX;
 	var scaleForY = aro.transform.localScale;
-	scaleForY.y=aro.transform.localScale.y + .02f * Time.deltaTime;
+	scaleForY.y += .02f * Time.deltaTime;
 	aro.transform.localScale = scaleForY;
 
 }
@@ -464,10 +464,10 @@ aro.pixelInset = new Rect(Screen.width-330 * Screen.width/width,80 * Screen.heig
 
 if(aro.transform.localScale.x<.02f){
 	var scaleForX = aro.transform.localScale;
-	scaleForX.x = aro.transform.localScale.x + .02f * Time.deltaTime;
+	scaleForX.x += .02f * Time.deltaTime;
 	aro.transform.localScale = scaleForX;
 	var scaleForY = aro.transform.localScale;
-	scaleForY.y=aro.transform.localScale.y + .02f * Time.deltaTime;
+	scaleForY.y += .02f * Time.deltaTime;
 	aro.transform.localScale = scaleForY;
 
 }
@@ -546,10 +546,10 @@ aro.pixelInset = new Rect(Screen.width-83.8f * Screen.width/width,578 * Screen.h
 
 if(aro.transform.localScale.x<.02f){
 	var scaleForX = aro.transform.localScale;
-	scaleForX.x = aro.transform.localScale.x + .02f * Time.deltaTime;
+	scaleForX.x += .02f * Time.deltaTime;
 	aro.transform.localScale = scaleForX;
 	var scaleForY = aro.transform.localScale;
-	scaleForY.y=aro.transform.localScale.y + .02f * Time.deltaTime;
+	scaleForY.y += .02f * Time.deltaTime;
 	aro.transform.localScale = scaleForY;
 
 }
@@ -578,10 +578,10 @@ aro.pixelInset = new Rect(Screen.width-209 * Screen.width/width,611 * Screen.hei
 
 if(aro.transform.localScale.x<.02f){
 	var scaleForX = aro.transform.localScale;
-	scaleForX.x = aro.transform.localScale.x + .02f * Time.deltaTime;
+	scaleForX.x += .02f * Time.deltaTime;
 	aro.transform.localScale = scaleForX;
 	var scaleForY = aro.transform.localScale;
-	scaleForY.y=aro.transform.localScale.y + .02f * Time.deltaTime;
+	scaleForY.y += .02f * Time.deltaTime;
 	aro.transform.localScale = scaleForY;
 
 }
@@ -610,10 +610,10 @@ aro.pixelInset = new Rect(Screen.width*.01f,.76f*Screen.height,200 * Screen.widt
 // This ring pulses to 0.01 at 0.01 per second, so it also takes about 1 s per pulse.
 if(aro.transform.localScale.x<.01f){
 	var scaleForX = aro.transform.localScale;
-	scaleForX.x = aro.transform.localScale.x + .01f * Time.deltaTime;
+	scaleForX.x += .01f * Time.deltaTime;
 	aro.transform.localScale = scaleForX;
 	var scaleForY = aro.transform.localScale;
-	scaleForY.y=aro.transform.localScale.y + .01f * Time.deltaTime;
+	scaleForY.y += .01f * Time.deltaTime;
 	aro.transform.localScale = scaleForY;
 
 }
